@@ -1,0 +1,556 @@
+namespace PeldaRix
+{
+    partial class EvrovoRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public EvrovoRibbon()
+            : base(AddInHost.GetApplicationFactory().GetRibbonFactory())
+        {
+            InitializeComponent();
+        }
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.TabEvrovo = this.Factory.CreateRibbonTab();
+            this.GroupMap = this.Factory.CreateRibbonGroup();
+            this.GroupLayers = this.Factory.CreateRibbonGroup();
+            this.ButtonShowMap = this.Factory.CreateRibbonButton();
+            this.GroupSettings = this.Factory.CreateRibbonGroup();
+            this.ButtonSaveMap = this.Factory.CreateRibbonButton();
+            this.ButtonLoadMap = this.Factory.CreateRibbonButton();
+            this.ButtonOpenSavedMaps = this.Factory.CreateRibbonButton();
+            this.ToggleMapVisible = this.Factory.CreateRibbonToggleButton();
+            this.cmdGeocodeData = this.Factory.CreateRibbonButton();
+            this.ButtonAddData = this.Factory.CreateRibbonButton();
+            this.cmdToggleCluster = this.Factory.CreateRibbonToggleButton();
+            this.GroupClusters = this.Factory.CreateRibbonGroup();
+            this.EditBoxBingKey = this.Factory.CreateRibbonEditBox();
+            this.ButtonRunPrediction = this.Factory.CreateRibbonButton();
+            this.LabelStatus = this.Factory.CreateRibbonLabel();
+            this.ToggleHeatmap = this.Factory.CreateRibbonToggleButton();
+            this.Heatmapsize = this.Factory.CreateRibbonDropDown();
+            this.HeatmapIntensity = this.Factory.CreateRibbonDropDown();
+            this.GroupHeatmap = this.Factory.CreateRibbonGroup();
+            this.GroupPins = this.Factory.CreateRibbonGroup();
+            this.TogglePins = this.Factory.CreateRibbonToggleButton();
+            this.GroupDataTables = this.Factory.CreateRibbonGroup();
+            this.ButtonPredictionSend = this.Factory.CreateRibbonButton();
+            this.ButtonDataTables = this.Factory.CreateRibbonButton();
+            this.ButtonClearPins = this.Factory.CreateRibbonButton();
+            this.GroupExport = this.Factory.CreateRibbonGroup();
+            this.ButtonExportPdf = this.Factory.CreateRibbonButton();
+            this.ButtonExportWord = this.Factory.CreateRibbonButton();
+            this.ButtonExportPowerPoint = this.Factory.CreateRibbonButton();
+            this.ButtonExportImage = this.Factory.CreateRibbonButton();
+            this.ButtonEmailMap = this.Factory.CreateRibbonButton();
+            this.ButtonRefreshMap = this.Factory.CreateRibbonButton();
+            this.ButtonPrint = this.Factory.CreateRibbonButton();
+            this.SeparatorExport = this.Factory.CreateRibbonSeparator();
+            this.GroupOptions = this.Factory.CreateRibbonGroup();
+            this.ToggleShowLabels = this.Factory.CreateRibbonToggleButton();
+            this.ToggleShowTraffic = this.Factory.CreateRibbonToggleButton();
+            this.ToggleShowLegend = this.Factory.CreateRibbonToggleButton();
+            this.ToggleShowGrid = this.Factory.CreateRibbonToggleButton();
+            this.ToggleAutoLoad = this.Factory.CreateRibbonToggleButton();
+            this.BoxHeatmapOptions = this.Factory.CreateRibbonBox();
+            this.BoxIntensity = this.Factory.CreateRibbonBox();
+            this.BoxSize = this.Factory.CreateRibbonBox();
+            this.ToggleShowBorders = this.Factory.CreateRibbonToggleButton();
+            this.ToggleShowRoutes = this.Factory.CreateRibbonToggleButton();
+            this.ToggleShowZones = this.Factory.CreateRibbonToggleButton();
+            this.ToggleShowHeatOverlay = this.Factory.CreateRibbonToggleButton();
+            this.ToggleHeatOverlay = this.Factory.CreateRibbonToggleButton();
+            this.ToggleLegend = this.Factory.CreateRibbonToggleButton();
+            this.GroupPrediction = this.Factory.CreateRibbonGroup();
+            this.TabEvrovo.SuspendLayout();
+            this.GroupMap.SuspendLayout();
+            this.GroupLayers.SuspendLayout();
+            this.GroupSettings.SuspendLayout();
+            this.GroupClusters.SuspendLayout();
+            this.GroupPins.SuspendLayout();
+            this.GroupDataTables.SuspendLayout();
+            this.GroupExport.SuspendLayout();
+            this.GroupOptions.SuspendLayout();
+            this.BoxHeatmapOptions.SuspendLayout();
+            this.BoxIntensity.SuspendLayout();
+            this.BoxSize.SuspendLayout();
+            this.GroupPrediction.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // TabEvrovo
+            // 
+            this.TabEvrovo.Groups.Add(this.GroupSettings);
+            this.TabEvrovo.Groups.Add(this.GroupClusters);
+            this.TabEvrovo.Groups.Add(this.GroupPins);
+            this.TabEvrovo.Groups.Add(this.GroupExport);
+            this.TabEvrovo.Groups.Add(this.GroupOptions);
+            this.TabEvrovo.Groups.Add(this.GroupPrediction);
+            this.TabEvrovo.Groups.Add(this.GroupLayers);
+            this.TabEvrovo.Label = "Evrovo";
+            this.TabEvrovo.Name = "TabEvrovo";
+            // 
+            // GroupMap
+            // 
+            this.GroupMap.Label = "Evrovo";
+            this.GroupMap.Name = "GroupMap";
+            // 
+            // GroupLayers
+            // 
+            this.GroupLayers.Items.Add(this.ButtonShowMap);
+            this.GroupLayers.Label = "License";
+            this.GroupLayers.Name = "GroupLayers";
+            // 
+            // ButtonShowMap
+            // 
+            this.ButtonShowMap.Label = "License Maps \r\nOf All Possibilities!";
+            this.ButtonShowMap.Name = "ButtonShowMap";
+            this.ButtonShowMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.License_Click);
+            // 
+            // GroupSettings
+            // 
+            this.GroupSettings.Items.Add(this.ButtonSaveMap);
+            this.GroupSettings.Items.Add(this.ButtonLoadMap);
+            this.GroupSettings.Items.Add(this.ButtonOpenSavedMaps);
+            this.GroupSettings.Items.Add(this.ToggleMapVisible);
+            this.GroupSettings.Items.Add(this.cmdGeocodeData);
+            this.GroupSettings.Items.Add(this.ButtonAddData);
+            this.GroupSettings.Items.Add(this.cmdToggleCluster);
+            this.GroupSettings.Label = "Get Data";
+            this.GroupSettings.Name = "GroupSettings";
+            // 
+            // ButtonSaveMap
+            // 
+            this.ButtonSaveMap.Image = global::PeldaRix.Properties.Resources.addpoint;
+            this.ButtonSaveMap.Label = "Map Points";
+            this.ButtonSaveMap.Name = "ButtonSaveMap";
+            this.ButtonSaveMap.ShowImage = true;
+            this.ButtonSaveMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddData_Click);
+            // 
+            // ButtonLoadMap
+            // 
+            this.ButtonLoadMap.Image = global::PeldaRix.Properties.Resources.opendata;
+            this.ButtonLoadMap.Label = "Open Data";
+            this.ButtonLoadMap.Name = "ButtonLoadMap";
+            this.ButtonLoadMap.ShowImage = true;
+            this.ButtonLoadMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.OpenData_Click);
+            // 
+            // ButtonOpenSavedMaps
+            // 
+            this.ButtonOpenSavedMaps.Image = global::PeldaRix.Properties.Resources.refresh;
+            this.ButtonOpenSavedMaps.Label = "Refresh";
+            this.ButtonOpenSavedMaps.Name = "ButtonOpenSavedMaps";
+            this.ButtonOpenSavedMaps.ShowImage = true;
+            this.ButtonOpenSavedMaps.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Refresh_Click);
+            // 
+            // ToggleMapVisible
+            // 
+            this.ToggleMapVisible.Image = global::PeldaRix.Properties.Resources.globe;
+            this.ToggleMapVisible.Label = "Toggle Map";
+            this.ToggleMapVisible.Name = "ToggleMapVisible";
+            this.ToggleMapVisible.ShowImage = true;
+            this.ToggleMapVisible.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.cmdToggleMap_Click);
+            // 
+            // cmdGeocodeData
+            // 
+            this.cmdGeocodeData.Image = global::PeldaRix.Properties.Resources.geocode;
+            this.cmdGeocodeData.Label = "Geocode";
+            this.cmdGeocodeData.Name = "cmdGeocodeData";
+            this.cmdGeocodeData.ScreenTip = "Geocode or create sublocations";
+            this.cmdGeocodeData.ShowImage = true;
+            this.cmdGeocodeData.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Geocode_Click);
+            // 
+            // ButtonAddData
+            // 
+            this.ButtonAddData.Image = global::PeldaRix.Properties.Resources.geocodekey;
+            this.ButtonAddData.Label = "Geocode Key";
+            this.ButtonAddData.Name = "ButtonAddData";
+            this.ButtonAddData.ShowImage = true;
+            this.ButtonAddData.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.GeocodeKey_Click);
+            // 
+            // cmdToggleCluster
+            // 
+            this.cmdToggleCluster.Image = global::PeldaRix.Properties.Resources.pushpin;
+            this.cmdToggleCluster.Label = "Disable Clustering";
+            this.cmdToggleCluster.Name = "cmdToggleCluster";
+            this.cmdToggleCluster.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ToggleCluster_Click);
+            // 
+            // GroupClusters
+            // 
+            this.GroupClusters.Items.Add(this.EditBoxBingKey);
+            this.GroupClusters.Items.Add(this.ButtonRunPrediction);
+            this.GroupClusters.Items.Add(this.LabelStatus);
+            this.GroupClusters.Label = "Географски код на";
+            this.GroupClusters.Name = "GroupClusters";
+            // 
+            // EditBoxBingKey
+            // 
+            this.EditBoxBingKey.Label = "اطار";
+            this.EditBoxBingKey.ShowLabel = false;
+            this.EditBoxBingKey.Text = null;
+            // 
+            // ButtonRunPrediction
+            // 
+            this.ButtonRunPrediction.Label = "Провери ключ";
+            this.ButtonRunPrediction.Name = "ButtonRunPrediction";
+            this.ButtonRunPrediction.Visible = false;
+            this.ButtonRunPrediction.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RunSearch_Click);
+            // 
+            // LabelStatus
+            // 
+            this.LabelStatus.Label = " ";
+            this.LabelStatus.Name = "LabelStatus";
+            // 
+            // ToggleHeatmap
+            // 
+            this.ToggleHeatmap.Image = global::PeldaRix.Properties.Resources.heatmap;
+            this.ToggleHeatmap.Name = "ToggleHeatmap";
+            this.ToggleHeatmap.ScreenTip = "Heatmap";
+            this.ToggleHeatmap.ShowImage = true;
+            this.ToggleHeatmap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Heatmap_Click);
+            // 
+            // Heatmapsize
+            // 
+            this.Heatmapsize.Label = "";
+            this.Heatmapsize.Name = "Heatmapsize";
+            this.Heatmapsize.ShowLabel = false;
+            this.Heatmapsize.SizeString = "14777777";
+            this.Heatmapsize.Visible = false;
+            this.Heatmapsize.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.HeatmapSize_SelectionChanged);
+            // 
+            // HeatmapIntensity
+            // 
+            this.HeatmapIntensity.Label = "";
+            this.HeatmapIntensity.Name = "HeatmapIntensity";
+            this.HeatmapIntensity.ShowLabel = false;
+            this.HeatmapIntensity.SizeString = "14777777";
+            this.HeatmapIntensity.Visible = false;
+            this.HeatmapIntensity.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.HeatmapIntensity_SelectionChanged);
+            // 
+            // GroupHeatmap
+            // 
+            this.GroupHeatmap.Label = "Геокодирай";
+            this.GroupHeatmap.Name = "GroupHeatmap";
+            // 
+            // GroupPins
+            // 
+            this.GroupPins.Items.Add(this.TogglePins);
+            this.GroupPins.Items.Add(this.ButtonDataTables);
+            this.GroupPins.Items.Add(this.ButtonClearPins);
+            this.GroupPins.Items.Add(this.ToggleHeatOverlay);
+            this.GroupPins.Items.Add(this.ToggleHeatmap);
+            this.GroupPins.Items.Add(this.Heatmapsize);
+            this.GroupPins.Items.Add(this.HeatmapIntensity);
+            this.GroupPins.Label = "Manage";
+            this.GroupPins.Name = "GroupPins";
+            // 
+            // TogglePins
+            // 
+            this.TogglePins.Checked = true;
+            this.TogglePins.Image = global::PeldaRix.Properties.Resources.pushpin;
+            this.TogglePins.Label = "Map Pins View";
+            this.TogglePins.Name = "TogglePins";
+            this.TogglePins.ShowImage = true;
+            this.TogglePins.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Pins_Click);
+            // 
+            // GroupDataTables
+            // 
+            this.GroupDataTables.Items.Add(this.ButtonPredictionSend);
+            this.GroupDataTables.Label = "φίλτρο";
+            this.GroupDataTables.Name = "GroupDataTables";
+            // 
+            // ButtonPredictionSend
+            // 
+            this.ButtonPredictionSend.Label = "Надежда одноставно";
+            this.ButtonPredictionSend.Name = "ButtonPredictionSend";
+            this.ButtonPredictionSend.Visible = false;
+            this.ButtonPredictionSend.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PredictionSend_Click);
+            // 
+            // ButtonDataTables
+            // 
+            this.ButtonDataTables.Image = global::PeldaRix.Properties.Resources.filter;
+            this.ButtonDataTables.Label = "Filter Data";
+            this.ButtonDataTables.Name = "ButtonDataTables";
+            this.ButtonDataTables.ScreenTip = "Query data using filter builder";
+            this.ButtonDataTables.ShowImage = true;
+            this.ButtonDataTables.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.FilterData_Click);
+            // 
+            // ButtonClearPins
+            // 
+            this.ButtonClearPins.Image = global::PeldaRix.Properties.Resources.map_edit;
+            this.ButtonClearPins.Label = "MapSettings";
+            this.ButtonClearPins.Name = "ButtonClearPins";
+            this.ButtonClearPins.ShowImage = true;
+            this.ButtonClearPins.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.MapSettings_Click);
+            // 
+            // GroupExport
+            // 
+            this.GroupExport.Items.Add(this.ButtonExportPdf);
+            this.GroupExport.Items.Add(this.ButtonExportWord);
+            this.GroupExport.Items.Add(this.ButtonExportPowerPoint);
+            this.GroupExport.Items.Add(this.ButtonExportImage);
+            this.GroupExport.Items.Add(this.ButtonEmailMap);
+            this.GroupExport.Items.Add(this.ButtonRefreshMap);
+            this.GroupExport.Items.Add(this.ButtonPrint);
+            this.GroupExport.Items.Add(this.SeparatorExport);
+            this.GroupExport.Label = "Share";
+            this.GroupExport.Name = "GroupExport";
+            // 
+            // ButtonExportPdf
+            // 
+            this.ButtonExportPdf.Image = global::PeldaRix.Properties.Resources.printmap;
+            this.ButtonExportPdf.Label = "Print Map";
+            this.ButtonExportPdf.Name = "ButtonExportPdf";
+            this.ButtonExportPdf.ShowImage = true;
+            this.ButtonExportPdf.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PrintMap_Click);
+            // 
+            // ButtonExportWord
+            // 
+            this.ButtonExportWord.Image = global::PeldaRix.Properties.Resources.word;
+            this.ButtonExportWord.Label = "MS-Word";
+            this.ButtonExportWord.Name = "ButtonExportWord";
+            this.ButtonExportWord.ShowImage = true;
+            this.ButtonExportWord.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportWord_Click);
+            // 
+            // ButtonExportPowerPoint
+            // 
+            this.ButtonExportPowerPoint.Image = global::PeldaRix.Properties.Resources.imageexport;
+            this.ButtonExportPowerPoint.Label = "Image Export";
+            this.ButtonExportPowerPoint.Name = "ButtonExportPowerPoint";
+            this.ButtonExportPowerPoint.ShowImage = true;
+            this.ButtonExportPowerPoint.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ImageExport_Click);
+            // 
+            // ButtonExportImage
+            // 
+            this.ButtonExportImage.Image = global::PeldaRix.Properties.Resources.outlook;
+            this.ButtonExportImage.Label = "Outlook";
+            this.ButtonExportImage.Name = "ButtonExportImage";
+            this.ButtonExportImage.ShowImage = true;
+            this.ButtonExportImage.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportOutlook_Click);
+            // 
+            // ButtonEmailMap
+            // 
+            this.ButtonEmailMap.Image = global::PeldaRix.Properties.Resources.ppt;
+            this.ButtonEmailMap.Label = "PowerPoint";
+            this.ButtonEmailMap.Name = "ButtonEmailMap";
+            this.ButtonEmailMap.ShowImage = true;
+            this.ButtonEmailMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportPowerPoint_Click);
+            // 
+            // ButtonRefreshMap
+            // 
+            this.ButtonRefreshMap.Image = global::PeldaRix.Properties.Resources.pdf;
+            this.ButtonRefreshMap.Label = "PDF";
+            this.ButtonRefreshMap.Name = "ButtonRefreshMap";
+            this.ButtonRefreshMap.ShowImage = true;
+            this.ButtonRefreshMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportPdf_Click);
+            // 
+            // ButtonPrint
+            // 
+            this.ButtonPrint.Image = global::PeldaRix.Properties.Resources.export;
+            this.ButtonPrint.Label = "Export";
+            this.ButtonPrint.Name = "ButtonPrint";
+            this.ButtonPrint.ShowImage = true;
+            this.ButtonPrint.Visible = false;
+            // 
+            // SeparatorExport
+            // 
+            this.SeparatorExport.Name = "SeparatorExport";
+            this.SeparatorExport.Visible = false;
+            // 
+            // GroupOptions
+            // 
+            this.GroupOptions.Items.Add(this.ToggleShowLabels);
+            this.GroupOptions.Items.Add(this.ToggleShowTraffic);
+            this.GroupOptions.Items.Add(this.ToggleShowLegend);
+            this.GroupOptions.Items.Add(this.ToggleShowGrid);
+            this.GroupOptions.Items.Add(this.ToggleAutoLoad);
+            this.GroupOptions.Label = "Tools";
+            this.GroupOptions.Name = "GroupOptions";
+            // 
+            // ToggleShowLabels
+            // 
+            this.ToggleShowLabels.Image = global::PeldaRix.Properties.Resources._20161222_143221;
+            this.ToggleShowLabels.Label = "World View";
+            this.ToggleShowLabels.Name = "ToggleShowLabels";
+            this.ToggleShowLabels.ShowImage = true;
+            // 
+            // ToggleShowTraffic
+            // 
+            this.ToggleShowTraffic.Image = global::PeldaRix.Properties.Resources.bingsearch;
+            this.ToggleShowTraffic.Label = "Bing Search";
+            this.ToggleShowTraffic.Name = "ToggleShowTraffic";
+            this.ToggleShowTraffic.ShowImage = true;
+            this.ToggleShowTraffic.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.BingSearch_Click);
+            // 
+            // ToggleShowLegend
+            // 
+            this.ToggleShowLegend.Image = global::PeldaRix.Properties.Resources.bingsbox;
+            this.ToggleShowLegend.Label = "Bing Search Box";
+            this.ToggleShowLegend.Name = "ToggleShowLegend";
+            this.ToggleShowLegend.ShowImage = true;
+            this.ToggleShowLegend.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ShowSearchBox_Click);
+            // 
+            // ToggleShowGrid
+            // 
+            this.ToggleShowGrid.Image = global::PeldaRix.Properties.Resources.tour;
+            this.ToggleShowGrid.Label = "Б®«ҐўӘ·  бҐ аҐ­жҐ";
+            this.ToggleShowGrid.Name = "ToggleShowGrid";
+            this.ToggleShowGrid.ShowImage = true;
+            this.ToggleShowGrid.Visible = false;
+            this.ToggleShowGrid.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.StartTour_Click);
+            // 
+            // ToggleAutoLoad
+            // 
+            this.ToggleAutoLoad.Image = global::PeldaRix.Properties.Resources.bingcalc;
+            this.ToggleAutoLoad.Label = "Distance";
+            this.ToggleAutoLoad.Name = "ToggleAutoLoad";
+            this.ToggleAutoLoad.ShowImage = true;
+            this.ToggleAutoLoad.Visible = false;
+            // 
+            // BoxHeatmapOptions
+            // 
+            this.BoxHeatmapOptions.BoxStyle = Microsoft.Office.Tools.Ribbon.RibbonBoxStyle.Vertical;
+            this.BoxHeatmapOptions.Items.Add(this.BoxIntensity);
+            this.BoxHeatmapOptions.Items.Add(this.BoxSize);
+            this.BoxHeatmapOptions.Name = "BoxHeatmapOptions";
+            // 
+            // BoxIntensity
+            // 
+            this.BoxIntensity.Items.Add(this.ToggleShowBorders);
+            this.BoxIntensity.Items.Add(this.ToggleShowRoutes);
+            this.BoxIntensity.Items.Add(this.ToggleShowZones);
+            this.BoxIntensity.Items.Add(this.ToggleShowHeatOverlay);
+            this.BoxIntensity.Name = "BoxIntensity";
+            // 
+            // BoxSize
+            // 
+            this.BoxSize.Items.Add(this.ToggleLegend);
+            this.BoxSize.Name = "BoxSize";
+            // 
+            // GroupPrediction
+            // 
+            this.GroupPrediction.Items.Add(this.BoxHeatmapOptions);
+            this.GroupPrediction.Label = "Region";
+            this.GroupPrediction.Name = "GroupPrediction";
+            // 
+            // EvrovoRibbon
+            // 
+            this.Name = "EvrovoRibbon";
+            this.RibbonType = "Microsoft.Excel.Workbook";
+            this.Tabs.Add(this.TabEvrovo);
+            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.EvrovoRibbon_Load);
+            this.TabEvrovo.ResumeLayout(false);
+            this.TabEvrovo.PerformLayout();
+            this.GroupMap.ResumeLayout(false);
+            this.GroupMap.PerformLayout();
+            this.GroupLayers.ResumeLayout(false);
+            this.GroupLayers.PerformLayout();
+            this.GroupSettings.ResumeLayout(false);
+            this.GroupSettings.PerformLayout();
+            this.GroupClusters.ResumeLayout(false);
+            this.GroupClusters.PerformLayout();
+            this.GroupPins.ResumeLayout(false);
+            this.GroupPins.PerformLayout();
+            this.GroupDataTables.ResumeLayout(false);
+            this.GroupDataTables.PerformLayout();
+            this.GroupExport.ResumeLayout(false);
+            this.GroupExport.PerformLayout();
+            this.GroupOptions.ResumeLayout(false);
+            this.GroupOptions.PerformLayout();
+            this.BoxHeatmapOptions.ResumeLayout(false);
+            this.BoxHeatmapOptions.PerformLayout();
+            this.BoxIntensity.ResumeLayout(false);
+            this.BoxIntensity.PerformLayout();
+            this.BoxSize.ResumeLayout(false);
+            this.BoxSize.PerformLayout();
+            this.GroupPrediction.ResumeLayout(false);
+            this.GroupPrediction.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        internal Microsoft.Office.Tools.Ribbon.RibbonTab TabEvrovo;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupLayers;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonShowMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupSettings;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonSaveMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonLoadMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonOpenSavedMaps;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleMapVisible;
+        public Microsoft.Office.Tools.Ribbon.RibbonButton cmdGeocodeData;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonAddData;
+        public Microsoft.Office.Tools.Ribbon.RibbonToggleButton cmdToggleCluster;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupClusters;
+        internal Microsoft.Office.Tools.Ribbon.RibbonEditBox EditBoxBingKey;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonRunPrediction;
+        internal Microsoft.Office.Tools.Ribbon.RibbonLabel LabelStatus;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleHeatmap;
+        public Microsoft.Office.Tools.Ribbon.RibbonDropDown Heatmapsize;
+        public Microsoft.Office.Tools.Ribbon.RibbonDropDown HeatmapIntensity;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupHeatmap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupPins;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton TogglePins;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupDataTables;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonDataTables;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonClearPins;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonPrint;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupExport;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportPdf;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportWord;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportPowerPoint;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportImage;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonEmailMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonRefreshMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonSeparator SeparatorExport;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupOptions;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowLabels;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowTraffic;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowLegend;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowGrid;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleAutoLoad;
+        internal Microsoft.Office.Tools.Ribbon.RibbonBox BoxHeatmapOptions;
+        internal Microsoft.Office.Tools.Ribbon.RibbonBox BoxIntensity;
+        internal Microsoft.Office.Tools.Ribbon.RibbonBox BoxSize;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowBorders;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowRoutes;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowZones;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowHeatOverlay;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleHeatOverlay;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleLegend;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupPrediction;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonPredictionSend;
+        public Microsoft.Office.Tools.Ribbon.RibbonButton cmdPrediction;
+    }
+
+    partial class ThisRibbonCollection
+    {
+        internal EvrovoRibbon EvrovoRibbon
+        {
+            get { return this.GetRibbon<EvrovoRibbon>(); }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+namespace WorksheetTools {
+    using System;
+    using System.IO;
+    using System.Xml.Serialization;
+    using Microsoft.Office.Interop.Excel;
+    using oc9inivYsyKObgT9LE;
+    using AddInHost;
+    using PeldaRix;
+    using AppConstants;
+
+    internal static class WorksheetLocator {
+
+        public static bool HasSheet() {
+            if (FindSheet() == null) {
+                return false;
+            }
+            return true;
+        }
+
+        public static bool IsSheetVisible() {
+            Worksheet sheet = WorksheetLocator.FindSheet();
+            if (sheet != null) {
+                if (sheet.Visible != XlSheetVisibility.xlSheetVisible) {
+                    return false;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        public static void SetSheetVisible(bool visible) {
+            Worksheet sheet = WorksheetLocator.FindSheet();
+            if (sheet != null) {
+                // Hiding uses the ordinary hidden state, not very hidden, so the user can unhide
+                // the sheet from Excel.
+                sheet.Visible = (visible ? XlSheetVisibility.xlSheetVisible : XlSheetVisibility.xlSheetHidden);
+            }
+        }
+
+        public static Worksheet FindSheet() {
+            foreach (Worksheet sheet in AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets) {
+                // The sheet name is upper-cased before comparing, so a match is case-insensitive
+                // only if the looked-up name is itself upper case.
+                if ((sheet.Name.ToUpper() == StringLookup.BgeQfhHiIi(106))) {
+                    return sheet;
+                }
+            }
+            return null;
+        }
+
+        public static Worksheet GetOrCreateSheet() {
+            Worksheet worksheet = WorksheetLocator.FindSheet();
+            if ((worksheet == null)) {
+                Worksheet current = AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.ActiveSheet;
+                // Passing the last sheet as the "After" argument appends the new sheet at the end
+                // of the workbook, so existing sheet positions stay unchanged.
+                worksheet = AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets.Add(Type.Missing, AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets[AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets.Count], Type.Missing, Type.Missing);
+                worksheet.Name = StringLookup.BgeQfhHiIi(106);
+                // Very hidden means the sheet does not appear in the Unhide dialog; only code can
+                // show it again, as SetSheetVisible does.
+                worksheet.Visible = XlSheetVisibility.xlSheetVeryHidden;
+                // Adding a sheet makes it active, so the sheet that was active before is restored.
+                current.Activate();
+                System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(AppDataLocator.dHAtlF4c5X());
+                System.IO.FileInfo[] files = directoryInfo.GetFiles();
+                foreach (System.IO.FileInfo fileInfo in files) {
+                    try {
+                        System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(EvrovoDataTable));
+                        System.IO.StreamReader streamReader = new System.IO.StreamReader(fileInfo.FullName);
+                        System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(streamReader, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null });
+                        EvrovoDataTable evrovoDataTable = (EvrovoDataTable)xmlSerializer.Deserialize(xmlReader);
+                        streamReader.Close();
+                        // Only tables whose stored workbook name exactly matches the active
+                        // workbook's name are saved again; tables for other workbooks are skipped.
+                        if ((evrovoDataTable.workbook.CompareTo(AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Name) == 0)) {
+                            evrovoDataTable.Save();
+                        }
+                    }
+                    catch (Exception) {
+                    }
+                }
+            }
+            return worksheet;
+        }
+    }
+}
