@@ -65,15 +65,39 @@ namespace AddInHost
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static global::RibbonHost GetRibbonHost()
+        internal static global::PeldaRix.ThisRibbonCollection GetRibbonHost()
         {
             // Built on first call and then reused; SetApplicationFactory must have run first,
             // since the factory supplies the ribbon factory.
             if ((pfsA1sWNQE == null))
             {
-                pfsA1sWNQE = new global::RibbonHost(uBhAnUdphW.GetRibbonFactory());
+                pfsA1sWNQE = new global::PeldaRix.ThisRibbonCollection(uBhAnUdphW.GetRibbonFactory());
             }
             return pfsA1sWNQE;
+        }
+
+        private static PeldaRix.ThisAddIn SHCACjH3fi;
+        private static global::Microsoft.Office.Tools.Excel.ApplicationFactory uBhAnUdphW;
+        private static global::PeldaRix.ThisRibbonCollection pfsA1sWNQE;
+
+        internal static global::Microsoft.Office.Tools.Excel.ApplicationFactory Factory
+        {
+            get { return GetApplicationFactory(); }
+        }
+
+        internal static global::Microsoft.Office.Tools.Excel.ApplicationFactory YT9AigLxEh()
+        {
+            return GetApplicationFactory();
+        }
+
+        internal static global::PeldaRix.ThisRibbonCollection GetRibbons()
+        {
+            return GetRibbonHost();
+        }
+
+        internal static global::PeldaRix.ThisRibbonCollection qpAAk15wGf()
+        {
+            return GetRibbonHost();
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using PeldaRix;
 using WorksheetTools;
-using Storage;
 
 namespace Data
 {

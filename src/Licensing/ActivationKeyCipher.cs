@@ -3,6 +3,7 @@ using System.Drawing;
 using Microsoft.Office.Tools;
 using System.Security.Cryptography;
 using System.IO;
+using System.Runtime.CompilerServices;
 
 namespace Licensing
 {
@@ -129,6 +130,235 @@ namespace Licensing
             keyThirteenthLoaded = false;
             cachedKeyFourteenth = "";
             keyFourteenthLoaded = false;
+        }
+        // Keys cached on first use. The first two hold device facts, the rest keys read from the
+        // hidden string table; each loaded flag tells whether its key has been filled.
+        private static string cachedKeyFirst;
+        private static bool deviceSerialQueried;
+        private static string cachedKeySecond;
+        private static bool deviceIdQueried;
+        private static string cachedKeyThird;
+        private static bool keyThirdLoaded;
+        private static string cachedKeyFourth;
+        private static bool keyFourthLoaded;
+        private static string cachedKeyFifth;
+        private static bool keyFifthLoaded;
+        private static string cachedKeySixth;
+        private static bool keySixthLoaded;
+        private static string cachedKeySeventh;
+        private static bool keySeventhLoaded;
+        private static string cachedKeyEighth;
+        private static bool keyEighthLoaded;
+        private static string cachedKeyNinth;
+        private static bool keyNinthLoaded;
+        private static string cachedKeyTenth;
+        private static bool keyTenthLoaded;
+        private static string cachedKeyEleventh;
+        private static bool keyEleventhLoaded;
+        private static string cachedKeyTwelfth;
+        private static bool keyTwelfthLoaded;
+        private static string cachedKeyThirteenth;
+        private static bool keyThirteenthLoaded;
+        private static string cachedKeyFourteenth;
+        private static bool keyFourteenthLoaded;
+
+        /// <summary>
+        /// Encrypts what is left of the input with AES under the given key (16, 24 or 32 bytes).
+        /// The random IV is written first, so DecryptStream can read it back. closeInput closes
+        /// the input stream once it has been read.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal byte[] EncryptStream(Stream input, byte[] key, bool closeInput)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = key;
+                MemoryStream output = new MemoryStream();
+                output.Write(aes.IV, 0, aes.IV.Length);
+                using (CryptoStream crypto = new CryptoStream(output, aes.CreateEncryptor(), CryptoStreamMode.Write))
+                {
+                    input.CopyTo(crypto);
+                }
+                if (closeInput)
+                {
+                    input.Close();
+                }
+                // ToArray still works after the crypto stream has closed the memory stream.
+                return output.ToArray();
+            }
+        }
+        /// <summary>
+        /// Reverses EncryptStream: reads the IV from the start of the input, then decrypts the
+        /// rest with the given key. A wrong key or damaged data throws CryptographicException.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal byte[] DecryptStream(Stream input, byte[] key, bool closeInput)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = key;
+                byte[] iv = new byte[aes.BlockSize >> 3];
+                input.Read(iv, 0, iv.Length);
+                aes.IV = iv;
+                MemoryStream output = new MemoryStream();
+                using (CryptoStream crypto = new CryptoStream(output, aes.CreateDecryptor(), CryptoStreamMode.Write))
+                {
+                    input.CopyTo(crypto);
+                }
+                if (closeInput)
+                {
+                    input.Close();
+                }
+                return output.ToArray();
+            }
+        }
+        /// <summary>
+        /// DecryptStream under the default key, which is the program's own hidden string, read on
+        /// first use and hashed to 32 key bytes.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal byte[] DecryptStreamWithDefaultKey(Stream input, bool closeInput)
+        {
+            if (!keyThirdLoaded)
+            {
+                cachedKeyThird = AppConstants.StringLookup.GetString(89780);
+                keyThirdLoaded = true;
+            }
+            return DecryptStream(input, ComputeHashedKeyBytes(cachedKeyThird), closeInput);
+        }
+        /// <summary>
+        /// Reverses the order of the characters; scrambling the result again gives the text back.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string ScrambleText(string text)
+        {
+            char[] chars = text.ToCharArray();
+            Array.Reverse(chars);
+            return new string(chars);
+        }
+        /// <summary>
+        /// Writes each byte as three digits, for example 72 and 101 give "072101": the form
+        /// DecryptFromDigitTriplets reads.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BytesToText(byte[] bytes)
+        {
+            string text = "";
+            for (int i = 0; i < bytes.Length; i++) { text += bytes[i].ToString("000"); }
+            return text;
+        }
+        /// <summary>
+        /// Fingerprint A: the machine facts the flags choose (machine name, user name, OS
+        /// version, processor count), in that order, each after a separator.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildFingerprintA(bool first, bool second, bool third, bool fourth)
+        {
+            string text = "";
+            if (first) { text += ColorFormatter.GetBaseText() + Environment.MachineName; }
+            if (second) { text += ColorFormatter.GetBaseText() + Environment.UserName; }
+            if (third) { text += ColorFormatter.GetBaseText() + Environment.OSVersion.ToString(); }
+            if (fourth) { text += ColorFormatter.GetBaseText() + Environment.ProcessorCount.ToString(); }
+            return text;
+        }
+        /// <summary>
+        /// Fingerprint B: the same facts as A in the reverse order.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildFingerprintB(bool first, bool second, bool third, bool fourth)
+        {
+            string text = "";
+            if (fourth) { text += ColorFormatter.GetBaseText() + Environment.ProcessorCount.ToString(); }
+            if (third) { text += ColorFormatter.GetBaseText() + Environment.OSVersion.ToString(); }
+            if (second) { text += ColorFormatter.GetBaseText() + Environment.UserName; }
+            if (first) { text += ColorFormatter.GetBaseText() + Environment.MachineName; }
+            return text;
+        }
+        /// <summary>
+        /// Fingerprint C: the same facts as A joined with no separator.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildFingerprintC(bool first, bool second, bool third, bool fourth)
+        {
+            string text = "";
+            if (first) { text += Environment.MachineName; }
+            if (second) { text += Environment.UserName; }
+            if (third) { text += Environment.OSVersion.ToString(); }
+            if (fourth) { text += Environment.ProcessorCount.ToString(); }
+            return text;
+        }
+        /// <summary>
+        /// Fingerprint D: fingerprint A in upper case, so the case of the names does not matter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildFingerprintD(bool first, bool second, bool third, bool fourth)
+        {
+            return BuildFingerprintA(first, second, third, fourth).ToUpperInvariant();
+        }
+        /// <summary>
+        /// The SHA-256 of fingerprint A as 64 hex characters.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildHashedFingerprintA(bool first, bool second, bool third, bool fourth)
+        {
+            byte[] hash = ComputeHashedKeyBytes(BuildFingerprintA(first, second, third, fourth));
+            string text = "";
+            for (int i = 0; i < hash.Length; i++) { text += hash[i].ToString("X2"); }
+            return text;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildHashedFingerprintB(bool first, bool second, bool third, bool fourth)
+        {
+            byte[] hash = ComputeHashedKeyBytes(BuildFingerprintB(first, second, third, fourth));
+            string text = "";
+            for (int i = 0; i < hash.Length; i++) { text += hash[i].ToString("X2"); }
+            return text;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string BuildHashedFingerprintC(bool first, bool second, bool third, bool fourth)
+        {
+            byte[] hash = ComputeHashedKeyBytes(BuildFingerprintC(first, second, third, fourth));
+            string text = "";
+            for (int i = 0; i < hash.Length; i++) { text += hash[i].ToString("X2"); }
+            return text;
+        }
+        /// <summary>
+        /// The text's UTF-8 bytes, unhashed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static byte[] ComputeKeyBytes(string text)
+        {
+            return System.Text.Encoding.UTF8.GetBytes(text);
+        }
+        /// <summary>
+        /// The SHA-256 of the text's UTF-8 bytes: 32 bytes, also a valid AES key.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static byte[] ComputeHashedKeyBytes(string text)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                return sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text));
+            }
+        }
+        /// <summary>
+        /// The MD5 digest the key generators put first: 16 bytes, which as unpadded hex can be
+        /// fewer than 20 characters. Reset starts the hash afresh.
+        /// </summary>
+        internal static class DigestHelper
+        {
+            private static readonly MD5 digest = MD5.Create();
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void Reset()
+            {
+                digest.Initialize();
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static byte[] ComputeDigest(string text)
+            {
+                return digest.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text));
+            }
         }
         internal partial class ColorFormatter
         {
@@ -330,6 +560,25 @@ namespace Licensing
                 if ((checkMiddle) && (normalized.Substring(8, 4) != expectedMiddle)) { return false; }
                 if ((checkLast) && (!allowedLastBlocks.Contains(normalized.Substring(12, 4)))) { return false; }
                 return true;
+            }
+            /// <summary>
+            /// Loads the expected first and third blocks and the allowed second and last blocks
+            /// once. They are the program's own values, read from the hidden string table; each
+            /// list is one string with its blocks separated by GetBaseText.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private static void EnsureBlocksLoaded()
+            {
+                if (initialized)
+                {
+                    return;
+                }
+                string[] separator = new string[] { GetBaseText() };
+                expectedPrefix = AppConstants.StringLookup.GetString(89700);
+                expectedMiddle = AppConstants.StringLookup.GetString(89720);
+                allowedSecondBlocks = new System.Collections.ArrayList(AppConstants.StringLookup.GetString(89740).Split(separator, StringSplitOptions.None));
+                allowedLastBlocks = new System.Collections.ArrayList(AppConstants.StringLookup.GetString(89760).Split(separator, StringSplitOptions.None));
+                initialized = true;
             }
             private static string expectedPrefix;
             private static string expectedMiddle;

@@ -341,6 +341,181 @@ namespace Licensing
                 payload.GetSections().Add(section);
                 return payload;
             }
+
+            // The record's values, declared in the order BuildRecord writes them. Flags section.
+            internal bool IsActive;
+            internal bool IsVerified;
+            internal bool IsLocked2;
+            internal bool IsHidden;
+            internal bool IsReadOnly;
+            internal string CachePath;
+            internal string SecondaryPath;
+            internal string Summary;
+            internal string Description;
+            internal bool IsTaxable;
+            internal bool j29HsToig5;
+            internal bool IsArchived;
+            internal bool IsPinned;
+            internal bool IsShared;
+            internal bool IsExported;
+            internal bool IsImported;
+            internal bool IsSigned;
+            internal bool IsEncrypted;
+            internal bool IsCompressed;
+            internal bool IsValidated;
+            internal bool IsApproved;
+            internal bool IsRejected;
+            internal bool IsPublished;
+            internal bool IsScheduled;
+            internal bool IsNotified;
+            internal bool IsEscalated;
+            internal bool IsFlagged;
+            internal bool IsInsured;
+            internal bool IsMerged;
+            internal bool IsSplit;
+            internal bool IsTemplate;
+            internal bool IsDefault;
+            internal bool IsMandatory;
+            internal bool IsRecurring;
+            internal int Priority;
+            internal bool IsBillable;
+            internal bool IsGuest;
+            internal bool IsTrial;
+            internal bool IsDraft;
+            internal bool IsUrgent;
+            internal bool IsLegacy;
+            internal string Label;
+            internal string Note;
+            internal string Holder;
+            internal string BackupPath;
+            internal string City;
+            internal string ArchivePath;
+            internal string Code;
+            internal bool IsCertified;
+            internal bool IsExpired;
+            internal HardwareFingerprint Fingerprint;
+            internal string Remarks;
+            internal string Country;
+            internal Hashtable Attributes;
+            internal bool IsFinal;
+            // Terms and dates section.
+            internal bool IsReviewed;
+            internal bool IsReleased;
+            internal bool IsConfirmed;
+            internal bool IsAudited;
+            internal bool IsConsented;
+            internal bool IsMarked;
+            internal bool IsStarred;
+            internal bool IsWatched;
+            internal bool IsSubscribed;
+            internal bool IsPaid;
+            internal bool IsRegistered;
+            internal bool AllowTrial;
+            internal bool AllowExtension;
+            internal bool IsSettled;
+            internal DateTime CreatedOn;
+            internal bool zk78ibINIU;
+            internal bool IsOpen;
+            internal bool IsClosed;
+            internal int State;
+            internal int Index;
+            internal int Offset;
+            internal int Quantity;
+            internal int Rank;
+            internal int GraceCount;
+            internal int Total;
+            internal bool IsSealed;
+            internal string Channel;
+            internal bool IsLocked;
+            internal bool IsEditable;
+            internal bool IsDemo;
+            internal bool IsCollapsed;
+            internal bool IsBlocked;
+            internal string Edition;
+            internal int Sequence;
+            internal bool IsBordered;
+            internal DateTime IssueDate;
+            // Holder details and colours section.
+            internal string FirstName;
+            internal string LastName;
+            internal string Street;
+            internal string PostalCode;
+            internal string Province;
+            internal string Phone;
+            internal string VHo8LBCO53;
+            internal string Website;
+            internal System.Drawing.Color PrimaryColor;
+            internal System.Drawing.Color SecondaryColor;
+            internal string Footer;
+        }
+
+        /// <summary>
+        /// The sections of an activation record, kept in the order they are added.
+        /// </summary>
+        internal sealed class HardwarePayload
+        {
+            private readonly ArrayList sections = new ArrayList();
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public ArrayList GetSections()
+            {
+                return sections;
+            }
+        }
+
+        /// <summary>
+        /// One named section of an activation record: its entries (key, value, comment) in the
+        /// order they are added.
+        /// </summary>
+        internal sealed class LicenseSection
+        {
+            private readonly string name;
+            private readonly ArrayList entries = new ArrayList();
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public LicenseSection(string name)
+            {
+                this.name = name;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void AddValue(string key, string value, string comment)
+            {
+                entries.Add(new string[] { key, value, comment });
+            }
+        }
+
+        /// <summary>
+        /// The machine fingerprint of a licence record: its bytes, and their hex text with dashes
+        /// (ToString) or without (ToCompactString).
+        /// </summary>
+        internal sealed class HardwareFingerprint
+        {
+            private readonly byte[] bytes;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public HardwareFingerprint(byte[] bytes)
+            {
+                this.bytes = bytes;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public byte[] GetBytes()
+            {
+                return (byte[])bytes.Clone();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public string ToCompactString()
+            {
+                return BitConverter.ToString(bytes).Replace("-", "");
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override string ToString()
+            {
+                return BitConverter.ToString(bytes);
+            }
         }
     }
 }

@@ -15,6 +15,11 @@ namespace LicensingUi
     [LicenseProvider(typeof(Licensing2.AddInLicenseProvider))]
     internal class LicenseDialog : Form
     {
+        public LicenseDialog()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Returns the assembly title. If the title attribute is missing or empty, it falls back to
         /// the assembly file name.

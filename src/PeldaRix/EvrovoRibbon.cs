@@ -15,6 +15,7 @@ using System.Drawing.Imaging;
 using System.Reflection;
 namespace PeldaRix
 {
+    using AddInHost = global::AddInHost.AddInHost;
     public partial class EvrovoRibbon
     {
         private System.Windows.Forms.WebBrowser browser;
@@ -376,6 +377,7 @@ namespace PeldaRix
             catch
             {
             }
+            ShowMapHtml(html);
         }
         #endregion
         public void ToggleMap()
@@ -758,7 +760,7 @@ namespace PeldaRix
                 else
                 {
 
-                    frmExpired frmx = new frmExpired();
+                    frmDemoExpired frmx = new frmDemoExpired();
                     frmx.ShowDialog();
                     return false;
                 }

@@ -1,5 +1,6 @@
 namespace PeldaRix
 {
+    using AddInHost = global::AddInHost.AddInHost;
     partial class EvrovoRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
         /// <summary>
@@ -84,6 +85,13 @@ namespace PeldaRix
             this.ToggleHeatOverlay = this.Factory.CreateRibbonToggleButton();
             this.ToggleLegend = this.Factory.CreateRibbonToggleButton();
             this.GroupPrediction = this.Factory.CreateRibbonGroup();
+            this.cmdPrediction = this.Factory.CreateRibbonButton();
+            this.tabUtility = this.Factory.CreateRibbonTab();
+            this.lblFreeVersionName = this.Factory.CreateRibbonLabel();
+            this.ButtonImportGpx = this.Factory.CreateRibbonButton();
+            this.ButtonShowSheetMap = this.Factory.CreateRibbonButton();
+            this.ButtonSavedMaps = this.Factory.CreateRibbonButton();
+            this.ButtonSaveSettings = this.Factory.CreateRibbonButton();
             this.TabEvrovo.SuspendLayout();
             this.GroupMap.SuspendLayout();
             this.GroupLayers.SuspendLayout();
@@ -119,6 +127,7 @@ namespace PeldaRix
             // GroupLayers
             // 
             this.GroupLayers.Items.Add(this.ButtonShowMap);
+            this.GroupLayers.Items.Add(this.lblFreeVersionName);
             this.GroupLayers.Label = "License";
             this.GroupLayers.Name = "GroupLayers";
             // 
@@ -247,6 +256,15 @@ namespace PeldaRix
             this.HeatmapIntensity.SizeString = "14777777";
             this.HeatmapIntensity.Visible = false;
             this.HeatmapIntensity.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.HeatmapIntensity_SelectionChanged);
+            for (int level = 1; level <= 7; level++)
+            {
+                Microsoft.Office.Tools.Ribbon.RibbonDropDownItem sizeItem = this.Factory.CreateRibbonDropDownItem();
+                sizeItem.Label = level.ToString();
+                this.Heatmapsize.Items.Add(sizeItem);
+                Microsoft.Office.Tools.Ribbon.RibbonDropDownItem intensityItem = this.Factory.CreateRibbonDropDownItem();
+                intensityItem.Label = level.ToString();
+                this.HeatmapIntensity.Items.Add(intensityItem);
+            }
             // 
             // GroupHeatmap
             // 
@@ -277,6 +295,7 @@ namespace PeldaRix
             // GroupDataTables
             // 
             this.GroupDataTables.Items.Add(this.ButtonPredictionSend);
+            this.GroupDataTables.Items.Add(this.cmdPrediction);
             this.GroupDataTables.Label = "φίλτρο";
             this.GroupDataTables.Name = "GroupDataTables";
             // 
@@ -286,6 +305,22 @@ namespace PeldaRix
             this.ButtonPredictionSend.Name = "ButtonPredictionSend";
             this.ButtonPredictionSend.Visible = false;
             this.ButtonPredictionSend.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PredictionSend_Click);
+            // 
+            // cmdPrediction
+            // 
+            this.cmdPrediction.Label = "Prediction";
+            this.cmdPrediction.Name = "cmdPrediction";
+            this.cmdPrediction.Visible = false;
+            // 
+            // tabUtility
+            // 
+            this.tabUtility.Label = "Utility";
+            this.tabUtility.Name = "tabUtility";
+            // 
+            // lblFreeVersionName
+            // 
+            this.lblFreeVersionName.Label = " ";
+            this.lblFreeVersionName.Name = "lblFreeVersionName";
             // 
             // ButtonDataTables
             // 
@@ -385,6 +420,10 @@ namespace PeldaRix
             this.GroupOptions.Items.Add(this.ToggleShowLegend);
             this.GroupOptions.Items.Add(this.ToggleShowGrid);
             this.GroupOptions.Items.Add(this.ToggleAutoLoad);
+            this.GroupOptions.Items.Add(this.ButtonImportGpx);
+            this.GroupOptions.Items.Add(this.ButtonShowSheetMap);
+            this.GroupOptions.Items.Add(this.ButtonSavedMaps);
+            this.GroupOptions.Items.Add(this.ButtonSaveSettings);
             this.GroupOptions.Label = "Tools";
             this.GroupOptions.Name = "GroupOptions";
             // 
@@ -428,6 +467,30 @@ namespace PeldaRix
             this.ToggleAutoLoad.ShowImage = true;
             this.ToggleAutoLoad.Visible = false;
             // 
+            // ButtonImportGpx
+            // 
+            this.ButtonImportGpx.Label = "Import GPX";
+            this.ButtonImportGpx.Name = "ButtonImportGpx";
+            this.ButtonImportGpx.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ImportGpx_Click);
+            // 
+            // ButtonShowSheetMap
+            // 
+            this.ButtonShowSheetMap.Label = "Show Sheet Map";
+            this.ButtonShowSheetMap.Name = "ButtonShowSheetMap";
+            this.ButtonShowSheetMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ShowSheetMap_Click);
+            // 
+            // ButtonSavedMaps
+            // 
+            this.ButtonSavedMaps.Label = "Open Saved Maps";
+            this.ButtonSavedMaps.Name = "ButtonSavedMaps";
+            this.ButtonSavedMaps.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.OpenSavedMaps_Click);
+            // 
+            // ButtonSaveSettings
+            // 
+            this.ButtonSaveSettings.Label = "Save Settings";
+            this.ButtonSaveSettings.Name = "ButtonSaveSettings";
+            this.ButtonSaveSettings.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.SaveSettings_Click);
+            // 
             // BoxHeatmapOptions
             // 
             this.BoxHeatmapOptions.BoxStyle = Microsoft.Office.Tools.Ribbon.RibbonBoxStyle.Vertical;
@@ -459,6 +522,7 @@ namespace PeldaRix
             this.Name = "EvrovoRibbon";
             this.RibbonType = "Microsoft.Excel.Workbook";
             this.Tabs.Add(this.TabEvrovo);
+            this.Tabs.Add(this.tabUtility);
             this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.EvrovoRibbon_Load);
             this.TabEvrovo.ResumeLayout(false);
             this.TabEvrovo.PerformLayout();
@@ -544,6 +608,12 @@ namespace PeldaRix
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupPrediction;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonPredictionSend;
         public Microsoft.Office.Tools.Ribbon.RibbonButton cmdPrediction;
+        internal Microsoft.Office.Tools.Ribbon.RibbonTab tabUtility;
+        internal Microsoft.Office.Tools.Ribbon.RibbonLabel lblFreeVersionName;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonImportGpx;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonShowSheetMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonSavedMaps;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonSaveSettings;
     }
 
     partial class ThisRibbonCollection

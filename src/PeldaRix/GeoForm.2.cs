@@ -10,6 +10,7 @@ namespace PeldaRix
 {
     public partial class GeoForm : Form
     {
+        private bool forcode;
 
         /// <summary>
         /// Starts one background thread per selected row; the click returns before any lookup
@@ -17,7 +18,7 @@ namespace PeldaRix
         /// </summary>
         void GeocodeButtonClick(object sender, EventArgs e)
         {
-            label8.Text = "Geocoding, please wait.";
+            FieldLabel8.Text = "Geocoding, please wait.";
             if (forcode == true)
             {
                 MessageBox.Show("Please wait until the existing batch is complete before starting another");

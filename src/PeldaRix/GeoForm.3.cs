@@ -596,6 +596,8 @@ namespace PeldaRix
 
         }
 
+        private delegate void BarDelegate();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateBar()
         {

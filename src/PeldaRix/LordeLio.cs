@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using Data;
 
 
 namespace PeldaRix
-{   
+{
+    using AddInHost = global::AddInHost.AddInHost;   
     /// <summary>
     /// Exposed to COM with no generated class interface, so scripting callers bind only through the
     /// IAddInVSTO interface members.

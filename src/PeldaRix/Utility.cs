@@ -14,6 +14,11 @@ namespace PeldaRix
 {
     public static class Utility
     {
+        public static bool ExcelEnabled
+        {
+            get { return !ThisAddIn.getIsStandaloneMode(); }
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string SharedDecrypt(string value)
         {

@@ -382,7 +382,7 @@ namespace Reporting {
             System.Text.StringBuilder script = new System.Text.StringBuilder();
             // Labels are blanked for every pin whenever the ribbon check box is cleared, even if a
             // label column is set.
-            if ((AddInHost.AddInHost.qpAAk15wGf().EvrovoRibbon.LYsFo75Chm.Checked 
+            if ((AddInHost.AddInHost.qpAAk15wGf().EvrovoRibbon.ToggleShowLabels.Checked 
                         == false)) {
                 label = "";
             }

@@ -3,7 +3,6 @@ namespace WorksheetTools {
     using System.IO;
     using System.Xml.Serialization;
     using Microsoft.Office.Interop.Excel;
-    using oc9inivYsyKObgT9LE;
     using AddInHost;
     using PeldaRix;
     using AppConstants;

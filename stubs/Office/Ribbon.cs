@@ -129,6 +129,10 @@ namespace Microsoft.Office.Tools.Ribbon
         public string ScreenTip { get; set; }
 
         public string SuperTip { get; set; }
+
+        public bool ShowLabel { get; set; } = true;
+
+        public string SizeString { get; set; }
     }
 
     public class RibbonTab : RibbonComponent
@@ -161,8 +165,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public Image Image { get; set; }
 
         public bool ShowImage { get; set; }
-
-        public bool ShowLabel { get; set; } = true;
 
         public RibbonControlSize ControlSize { get; set; }
 
