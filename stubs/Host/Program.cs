@@ -249,7 +249,6 @@ namespace ExcelHost
                 frame.Controls.Add(pane.Control);
                 panes.Controls.Add(frame);
             }
-            panes.Visible = panes.Controls.Count > 0;
         }
 
         private void OpenWorkbook()
