@@ -31,7 +31,7 @@ namespace Licensing2
             }
             if (allowExceptions)
             {
-                throw new LicenseException(type, instance);
+                throw new LicenseException(type);
             }
             return null;
         }

@@ -52,7 +52,7 @@ namespace ExcelHost
         private readonly Excel.Application excel;
         private readonly PeldaRix.ThisAddIn addIn;
         private readonly IRibbonExtension[] ribbons;
-        private readonly TabControl ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 200 };
+        private readonly TabControl ribbonTabs = new TabControl { Dock = DockStyle.Top, Height = 330 };
         private readonly ComboBox sheets = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
         private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
         private readonly Panel panes = new Panel { Dock = DockStyle.Right, Width = 420 };
@@ -118,7 +118,7 @@ namespace ExcelHost
             foreach (var tab in ribbons.OfType<RibbonBase>().SelectMany(r => r.Tabs).Where(t => t.Visible && t.Groups.Any(g => g.Visible)))
             {
                 var page = new TabPage(tab.Label);
-                var row = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, WrapContents = false };
+                var row = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
                 foreach (var group in tab.Groups.Where(g => g.Visible))
                 {
                     var box = new GroupBox { Text = group.Label, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
