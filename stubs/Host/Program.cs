@@ -81,6 +81,8 @@ namespace ExcelHost
             Controls.Add(files);
             Controls.Add(status);
             addIn.CustomTaskPanes.Changed += (s, e) => ShowPanes();
+            // An exception out of one of the add-in's own forms goes to the status line too.
+            Application.ThreadException += (s, e) => statusLine.Text = e.Exception.GetType().Name + ": " + e.Exception.Message;
             Refresh(null);
         }
 
