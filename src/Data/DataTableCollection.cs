@@ -28,19 +28,17 @@ namespace Data
                 {
                     if (m.enabled)
                     {
-                        // The marker count is taken from the row number after the last colon, so
-                        // "A1:F25" counts as 25; this assumes each range starts on row 1.
-                        int i = m.dataRange.LastIndexOf(":") + 1;
-
-                        total += Convert.ToInt32(m.dataRange.Substring(i));
+                        // The marker count is the row number at the end of the address, so "A1:F25"
+                        // and "$A$1:$F$25" count as 25; this assumes each range starts on row 1.
+                        total += Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(m.dataRange, @"\d+$").Value);
                     }
                 }
                 return total;
             }
             catch (Exception)
             {
-                // Any range that has no colon or a non-numeric tail makes the whole total 0, not
-                // just that one table's share.
+                // Any range that does not end in a row number makes the whole total 0, not just
+                // that one table's share.
                 return 0;
             }
         }

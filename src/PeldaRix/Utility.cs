@@ -230,9 +230,7 @@ namespace PeldaRix
 
             StringBuilder sb = new StringBuilder();
 
-            int startPos = mdt.dataRange.LastIndexOf(":C") + 1;
-
-            int lastRow = Convert.ToInt32(mdt.dataRange.Substring(startPos, mdt.dataRange.Length - startPos));
+            int lastRow = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(mdt.dataRange, @"\d+$").Value);
 
             for (int row = 1; row <= lastRow; row++)
             {
