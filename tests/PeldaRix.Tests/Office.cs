@@ -19,6 +19,7 @@ namespace PeldaRix.Tests
         static Office()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataHome);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(DataHome, "Desktop"));
             Excel = new Excel.Application();
             Excel.Workbooks.Add();
             AddIn = ExcelHost.OfficeHost.StartAddIn(Excel, out Ribbons);
