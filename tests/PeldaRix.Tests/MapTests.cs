@@ -26,6 +26,7 @@ namespace PeldaRix.Tests
             LicenseManager.CurrentContext = runTime;
             Office.AddIn.CurrentVersion = ThisAddIn.EvrovoVersion.Viewer;
             Office.Ribbon.ShowPins(true);
+            Office.Ribbon.Heatmapsize.SelectedItemIndex = Office.Ribbon.HeatmapIntensity.SelectedItemIndex = 2;
         }
 
         [Fact]
