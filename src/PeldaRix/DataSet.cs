@@ -276,8 +276,8 @@ namespace PeldaRix
                     if( (lat >= minLat && lat <= maxLat && lon >= minLn && lon <= maxLn) ||
                         (cnt == 0  && mdt.firstRowHeadings))
                     {
-                        Regex rr1 = new Regex(@"\d+$");
-                        // The trailing row number of the source address is swapped for the running
+                        Regex rr1 = new Regex(@"\d+");
+                        // Both row numbers of the source row's address are swapped for the running
                         // count, so the header and each matching row are written to rows 1, 2, 3…
                         // of the target sheet.
                         string range = rr1.Replace(drc.Address[Excel.XlReferenceStyle.xlA1], (++cnt).ToString());
@@ -294,7 +294,7 @@ namespace PeldaRix
             {
                 return null;
             }
-            int ilocc = mdt.dataRange.LastIndexOf(':');
+            int ilocc = mdt.dataRange.TrimEnd("0123456789".ToCharArray()).Length - 1;
 
             // The result reuses the data range's start and column letter with the copied row count
             // as the end, e.g. "A1:F200" with 12 rows copied gives "A1:F12".

@@ -707,6 +707,9 @@ namespace Microsoft.Office.Interop.Excel
                             if (value is Array array && array.Rank == 2)
                             {
                                 int i = r - area.Top + array.GetLowerBound(0), j = c - area.Left + array.GetLowerBound(1);
+                                // A single row (or column) of values is repeated down (or across) the range, as Excel does.
+                                i = array.GetLength(0) == 1 ? array.GetLowerBound(0) : i;
+                                j = array.GetLength(1) == 1 ? array.GetLowerBound(1) : j;
                                 bool inside = i <= array.GetUpperBound(0) && j <= array.GetUpperBound(1);
                                 Worksheet.SetCell(r, c, inside ? array.GetValue(i, j) : null);
                             }

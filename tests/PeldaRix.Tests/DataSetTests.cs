@@ -1,0 +1,216 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using Data;
+using WorksheetTools;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace PeldaRix.Tests
+{
+    /// <summary>A new workbook (the active one) with five capitals under a header row on Sheet1, and the add-in's rows for data sets.</summary>
+    internal static class Capitals
+    {
+        private static readonly string[] Rows = { "Name,Latitude,Longitude", "Paris,48.8566,2.3522", "Oslo,59.9139,10.7522", "Rome,41.9028,12.4964", "Lisbon,38.7223,-9.1393", "Berlin,52.52,13.405" };
+
+        public static Excel.Worksheet NewBook()
+        {
+            Excel.Worksheet sheet = Office.Excel.Workbooks.Add().ActiveSheet;
+            for (int r = 0; r < Rows.Length; r++)
+            {
+                var cells = Rows[r].Split(',');
+                for (int c = 0; c < cells.Length; c++)
+                {
+                    sheet.Cells[r + 1, c + 1] = cells[c];
+                }
+            }
+            return sheet;
+        }
+
+        /// <summary>A set over the capitals as Map Points names one: zero-based label, latitude and longitude columns 0, 1, 2.</summary>
+        public static EvrovoDataTable Set(string name, string range = "$A$1:$C$6") =>
+            new EvrovoDataTable { name = name, sheet = "Sheet1", dataRange = range, firstRowHeadings = true, LabelFieldId = 0, latFieldId = 1, lngFieldId = 2 };
+
+        /// <summary>One column of the hidden sheet's rows, down to the first empty name.</summary>
+        public static object[] Saved(int column = 1)
+        {
+            var sheet = WorksheetLocator.FindSheet();
+            return Enumerable.Range(1, 20).TakeWhile(r => sheet.Cells[r, 1].Value != null).Select(r => (object)sheet.Cells[r, column].Value).ToArray();
+        }
+    }
+
+    public class DataSetTests : IDisposable
+    {
+        private readonly LicenseContext runTime = LicenseManager.CurrentContext;
+        private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "peldarix-sets-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly Excel.Worksheet sheet = Capitals.NewBook();
+
+        public DataSetTests()
+        {
+            LicenseManager.CurrentContext = new DesigntimeLicenseContext();
+        }
+
+        public void Dispose()
+        {
+            LicenseManager.CurrentContext = runTime;
+            Office.AddIn.CurrentVersion = ThisAddIn.EvrovoVersion.Viewer;
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void MapPointsAsksTheRowLimitFirstThenStopsBuildingItsFormAtTheHiddenNameOfThePinImages()
+        {
+            Capitals.Set("Rivers", "$A$1:$C$98").Save();
+            // What AddData_Click does behind the licence gate: the enabled sets' rows and the selection's against the edition's limit.
+            Func<string, bool> allowed = address =>
+            {
+                Office.Excel.Selection = sheet.Range[address];
+                return Utility.IsActionAllowedForVersion(new DataTableCollection().EnabledRangeTotal(), ((Excel.Range)Office.Excel.Selection).Rows.Count);
+            };
+            bool over = true;
+            var seen = Dialogs.Answer(() => over = allowed("A1:C6"), Dialogs.Click("No"));
+
+            Assert.False(over);
+            Assert.StartsWith("MessageBox: Currently 6 row selected and 98 existing exceeds the maximum allowed of Viewer version of 100.", seen.Single());
+            Assert.True(allowed("A1:C2"));
+            // The data-set editor reads its pin images from a resource under a hidden name, finds none, and naming the first image throws.
+            var stop = Record.Exception(() => new frmAddData());
+            Assert.IsType<IndexOutOfRangeException>(stop);
+            Assert.Contains("EditDataSet.InitializeComponent", stop.StackTrace);
+        }
+
+        [Fact]
+        public void OpenDataRefusesEnabledSetsOverTheLimitThenStopsBuildingItsFormLikeMapPoints()
+        {
+            Capitals.Set("Rivers", "$A$1:$C$98").Save();
+            Capitals.Set("Capitals").Save();
+            // What OpenData_Click does behind the licence gate: only the enabled sets' rows count.
+            bool allowed = true;
+            var seen = Dialogs.Answer(() => allowed = Utility.IsActionAllowedForVersion(new DataTableCollection().EnabledRangeTotal(), 0), Dialogs.Click("No"));
+
+            Assert.False(allowed);
+            Assert.StartsWith("MessageBox: Currently 104 row exceeds", seen.Single());
+            Assert.IsType<IndexOutOfRangeException>(Record.Exception(() => new frmMyDataTables()));
+        }
+
+        [Fact]
+        public void SetsTravelWithTheSavedWorkbookOnItsVeryHiddenSheet()
+        {
+            var capitals = Capitals.Set("Capitals");
+            capitals.PinIcon = "Fire Pin";
+            capitals.InfoboxColumns = "All Columns";
+            capitals.Save();
+            var rivers = Capitals.Set("Rivers", "$A$1:$C$3");
+            rivers.enabled = false;
+            rivers.Save();
+            string path = Path.Combine(folder, "trip.xlsx");
+            sheet.Parent.SaveAs(path);
+
+            Office.Excel.Workbooks.Open(path);
+            var loaded = new DataTableCollection();
+
+            Assert.Equal(new[] { "Capitals", "Rivers" }, loaded.Select(t => t.name));
+            var c = loaded[0];
+            Assert.Equal(("Sheet1", "$A$1:$C$6", true, 0, 1, 2, "Fire Pin", "All Columns"), (c.sheet, c.dataRange, c.firstRowHeadings, c.LabelFieldId, c.latFieldId, c.lngFieldId, c.PinIcon, c.InfoboxColumns));
+            Assert.False(loaded[1].enabled);
+            Assert.Equal(Utility.GetChecksum(c), c.Checksum);
+            Assert.Equal(Excel.XlSheetVisibility.xlSheetVeryHidden, WorksheetLocator.FindSheet().Visible);
+        }
+
+        [Theory]
+        [InlineData(ThisAddIn.EvrovoVersion.Pro, true)]
+        [InlineData(ThisAddIn.EvrovoVersion.Viewer, false)]
+        public void MdtFileOfASavedWorkbookWithoutTheSheetIsImportedAndSavedIntoItOutsideTheViewer(ThisAddIn.EvrovoVersion edition, bool imported)
+        {
+            string path = Path.Combine(folder, "capitals.xlsx"), mdt = Path.Combine(AppDataLocator.GetDataFolder(), "capitals.mdt");
+            sheet.Parent.SaveAs(path);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(DataSetTests).Assembly.Location), "Data", "capitals.mdt"), mdt);
+            try
+            {
+                Office.AddIn.CurrentVersion = edition;
+                Office.Excel.Workbooks.Open(path);
+                Assert.Equal(imported ? new[] { "Capitals" } : new string[0], new DataTableCollection().Select(t => t.name));
+            }
+            finally
+            {
+                File.Delete(mdt);
+            }
+
+            Office.Excel.Workbooks.Open(path);
+            Assert.Equal(imported, WorksheetLocator.HasSheet());
+        }
+
+        [Theory]
+        [InlineData("$A$1:$D$20", true, "$A$2:$D$20")]
+        [InlineData("$A$1:$D$20", false, "$A$1:$D$20")]
+        [InlineData("A1:D20", true, "A1:D20")]
+        public void RealDataRangeStartsBelowTheHeadingsOfAnAbsoluteAddress(string range, bool headings, string data)
+        {
+            Assert.Equal(data, new EvrovoDataTable { dataRange = range, firstRowHeadings = headings }.RealDataRange);
+        }
+
+        [Theory]
+        [InlineData(25, "A1:F25")]
+        [InlineData(45, "A1:F25", "$A$1:$D$20")]
+        [InlineData(0, "A1:F25", "A:F")]
+        public void EnabledRangeTotalAddsTheRowNumberEndingEachEnabledRange(int total, params string[] ranges)
+        {
+            var tables = new DataTableCollection();
+            tables.AddRange(ranges.Select(r => new EvrovoDataTable { dataRange = r }));
+            tables.Add(new EvrovoDataTable { dataRange = "A1:F500", enabled = false });
+
+            Assert.Equal(total, tables.EnabledRangeTotal());
+        }
+
+        [Fact]
+        public void NamesMatchIgnoringCaseAndSaveAllWritesTheListOverTheSheet()
+        {
+            Capitals.Set("Capitals").Save();
+            Capitals.Set("Rivers").Save();
+            var tables = new DataTableCollection();
+
+            Assert.True(tables.ContainsTable("CAPITALS"));
+            Assert.False(tables.ContainsTable("Lakes"));
+            tables.FindByName("rivers").enabled = false;
+            tables.RemoveByName("capitals");
+            Assert.Equal(new object[] { "Rivers" }, Capitals.Saved());
+            tables.SaveAll();
+            Assert.Equal(new object[] { false }, Capitals.Saved(2));
+        }
+
+        [Fact]
+        public void LoadGivesDefaultsForBlankOptionCellsAndDropsARowThatFailsToLoad()
+        {
+            foreach (var name in new[] { "Capitals", "Broken", "Rivers" })
+            {
+                Capitals.Set(name).Save();
+            }
+            var hidden = WorksheetLocator.FindSheet();
+            for (int column = 13; column <= 17; column++)
+            {
+                hidden.Cells[1, column].Value = null;
+            }
+            hidden.Cells[2, 2].Value = "yes";
+
+            var tables = new DataTableCollection();
+
+            Assert.Equal(new[] { "Capitals", "Rivers" }, tables.Select(t => t.name));
+            Assert.Equal(new object[] { "Capitals", "Rivers" }, Capitals.Saved());
+            var t0 = tables[0];
+            Assert.Equal((true, "", true, 0, true), (t0.DisplayInfobox, t0.InfoboxColumns, t0.ClickToDataRow, t0.ClickHyperlinkColumn, t0.AllowPinDrag));
+        }
+
+        [Fact]
+        public void ChecksumChangesWhenALatitudeChanges()
+        {
+            var set = Capitals.Set("Capitals");
+            string before = Utility.GetChecksum(set);
+
+            Assert.Equal(before, Utility.GetChecksum(set));
+            sheet.Cells[3, 2] = "60";
+            Assert.NotEqual(before, Utility.GetChecksum(set));
+        }
+    }
+}
