@@ -496,7 +496,7 @@ namespace PeldaRix
                 string lng1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
                 string lat2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
                 string lng2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
-                double num = DistanceCalculator.distance(Convert.ToDouble(lat1), Convert.ToDouble(lng1), Convert.ToDouble(lat2), Convert.ToDouble(lng2), Convert.ToChar("km"));
+                double num = DistanceCalculator.distance(Convert.ToDouble(lat1), Convert.ToDouble(lng1), Convert.ToDouble(lat2), Convert.ToDouble(lng2), 'K');
                 if (cancelled)
                 {
                     return add;
@@ -623,9 +623,9 @@ namespace PeldaRix
         private string GetCultureParameter()
         {
             // Uses the culture of the thread that calls it, which is the worker thread here. For
-            // example, "en-GB" gives "culture=en-GB", and the invariant culture gives "culture="
+            // example, "en-GB" gives "&culture=en-GB", and the invariant culture gives "&culture="
             // with an empty value.
-            return "culture=" + Thread.CurrentThread.CurrentCulture.Name;
+            return "&culture=" + Thread.CurrentThread.CurrentCulture.Name;
         }
     }
 }

@@ -110,7 +110,17 @@ namespace PeldaRix
 
 public class isocode
 {
-    private System.Collections.Hashtable codes;
+    private System.Collections.Hashtable codes = new System.Collections.Hashtable();
+
+    public isocode()
+    {
+        // Lower-case English country name -> ISO two-letter code, from .NET's region data.
+        foreach (System.Globalization.CultureInfo culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures))
+        {
+            System.Globalization.RegionInfo region = new System.Globalization.RegionInfo(culture.Name);
+            codes[region.EnglishName.ToLower()] = region.TwoLetterISORegionName;
+        }
+    }
 
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getcode(string countryName)
