@@ -143,17 +143,6 @@ namespace BingMapsStandIn
             return Rate(found, max);
         }
 
-        /// <summary>The places nearest a point, for Locations/{lat},{lng}.</summary>
-        public List<XElement> FindNear(double lat, double lng, int max)
-        {
-            Func<Place, double> dist = p => Math.Pow(double.Parse(p.Latitude, CultureInfo.InvariantCulture) - lat, 2)
-                + Math.Pow((double.Parse(p.Longitude, CultureInfo.InvariantCulture) - lng) * Math.Cos(lat * Math.PI / 180), 2);
-            Place best = Places.OrderBy(dist).FirstOrDefault();
-            // Within about 1 km counts as the place itself.
-            bool close = best != null && Math.Sqrt(dist(best)) * 111.2 < 1;
-            return best == null ? new List<XElement>() : new List<XElement> { Location(best, close ? "High" : "Low", new[] { close ? "Good" : "UpHierarchy" }) };
-        }
-
         /// <summary>
         /// Keeps the best candidates: the most precise entity type, then the most fields matched.
         /// Street level with every given field matched is High, any other street match and postcode
@@ -192,8 +181,7 @@ namespace BingMapsStandIn
         static string Join(string separator, params string[] parts) => string.Join(separator, parts.Where(s => s != ""));
 
         /// <summary>
-        /// One Location in the service's XML shape (Name, Point/Latitude...), followed by the same
-        /// values under the JSON-style names that GeoForm.SendGeocodeRequest reads (name, confidence,
+        /// One Location under the names GeoForm.SendGeocodeRequest reads (name, confidence,
         /// matchCodes, usageType, point/coordinates, address/..., geocodePoint/...).
         /// </summary>
         public static XElement Location(Place p, string confidence, IEnumerable<string> matchCodes)
@@ -209,14 +197,6 @@ namespace BingMapsStandIn
             }.Where(a => a.Item2 != "").ToList();
             Func<string, XName> json = name => Ns + (char.ToLowerInvariant(name[0]) + name.Substring(1));
             return new XElement(Ns + "Location",
-                new XElement(Ns + "Name", formatted),
-                new XElement(Ns + "Point", new XElement(Ns + "Latitude", p.Latitude), new XElement(Ns + "Longitude", p.Longitude)),
-                new XElement(Ns + "EntityType", p.EntityType),
-                new XElement(Ns + "Address", address.Select(a => new XElement(Ns + a.Item1, a.Item2))),
-                new XElement(Ns + "Confidence", confidence),
-                matchCodes.Select(c => new XElement(Ns + "MatchCode", c)),
-                new XElement(Ns + "GeocodePoint", new XElement(Ns + "Latitude", p.Latitude), new XElement(Ns + "Longitude", p.Longitude),
-                    new XElement(Ns + "CalculationMethod", "Rooftop"), usage.Select(u => new XElement(Ns + "UsageType", u))),
                 new XElement(Ns + "name", formatted),
                 new XElement(Ns + "point", new XElement(Ns + "coordinates", p.Latitude), new XElement(Ns + "coordinates", p.Longitude)),
                 new XElement(Ns + "entityType", p.EntityType),

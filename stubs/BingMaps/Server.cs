@@ -2,7 +2,6 @@
 // 127.0.0.1, set as the HTTP proxy, that answers GET http://dev.virtualearth.net/REST/v1/Locations?...
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -103,9 +102,9 @@ namespace BingMapsStandIn
 
         /// <summary>
         /// The XML answer to a request target (absolute URI or path and query), or null when it is
-        /// not a Locations request. Locations?q=... is a free-form query, Locations/{lat},{lng} a
-        /// point, anything else a structured query (addressLine, locality, adminDistrict,
-        /// postalCode, countryRegion). c, culture, key and other parameters are ignored.
+        /// not a Locations request. Locations?q=... is a free-form query, anything else a structured
+        /// query (addressLine, locality, adminDistrict, postalCode, countryRegion). c, culture, key
+        /// and other parameters are ignored.
         /// </summary>
         public string Answer(string target)
         {
@@ -133,14 +132,8 @@ namespace BingMapsStandIn
                 return null;
             }
             int max = query.TryGetValue("maxResults", out string m) && int.TryParse(m, out int n) && n > 0 ? Math.Min(n, 20) : 5;
-            string[] point = path.Substring(prefix.Length).TrimStart('/').Split(',');
             List<XElement> found;
-            if (point.Length == 2 && double.TryParse(point[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double lat)
-                && double.TryParse(point[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double lng))
-            {
-                found = Gazetteer.FindNear(lat, lng, max);
-            }
-            else if (path.Length > prefix.Length)
+            if (path.Length > prefix.Length)
             {
                 found = new List<XElement>();
             }
