@@ -163,8 +163,8 @@ namespace PeldaRix
         {
             get
             {
-                Evrovo pane = TaskPaneControl1;
-                return CurrentData.TaskPaneValue;
+                // The CustomTaskPane is made with the pane, on first use.
+                return TaskPaneControl1 == null ? null : CurrentData.TaskPaneValue;
             }
         }
 
