@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Data;
 using WorksheetTools;
 using Xunit;
@@ -60,9 +61,9 @@ namespace PeldaRix.Tests
         }
 
         [Fact]
-        public void MapPointsAsksTheRowLimitFirstThenStopsBuildingItsFormAtTheHiddenNameOfThePinImages()
+        public void MapPointsAsksTheRowLimitFirstThenPreviewsTheSelectionAndSavesTheNamedSetForItsRange()
         {
-            Capitals.Set("Rivers", "$A$1:$C$98").Save();
+            Capitals.Set("Rivers", "$A$1:$C$96").Save();
             // What AddData_Click does behind the licence gate: the enabled sets' rows and the selection's against the edition's limit.
             Func<string, bool> allowed = address =>
             {
@@ -73,16 +74,24 @@ namespace PeldaRix.Tests
             var seen = Dialogs.Answer(() => over = allowed("A1:C6"), Dialogs.Click("No"));
 
             Assert.False(over);
-            Assert.StartsWith("MessageBox: Currently 6 row selected and 98 existing exceeds the maximum allowed of Viewer version of 100.", seen.Single());
-            Assert.True(allowed("A1:C2"));
-            // The data-set editor reads its pin images from a resource under a hidden name, finds none, and naming the first image throws.
-            var stop = Record.Exception(() => new frmAddData());
-            Assert.IsType<IndexOutOfRangeException>(stop);
-            Assert.Contains("EditDataSet.InitializeComponent", stop.StackTrace);
+            Assert.StartsWith("MessageBox: Currently 6 row selected and 96 existing exceeds the maximum allowed of Viewer version of 100.", seen.Single());
+            Assert.True(allowed("A1:C4"));
+            var form = new frmAddData { SelectedData = (Excel.Range)Office.Excel.Selection, sheet = sheet.Name, workbook = sheet.Parent.Name };
+            System.Data.DataTable preview = null;
+            Dialogs.Answer(() => form.ShowDialog(), f =>
+            {
+                preview = (System.Data.DataTable)Dialogs.Find<DataGridView>(f, g => true).DataSource;
+                Dialogs.Type("Cities", "OK")(f);
+            });
+
+            Assert.Equal(new[] { "Name", "Latitude", "Longitude" }, preview.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "Paris", "Oslo", "Rome" }, preview.Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+            var cities = new DataTableCollection().FindByName("Cities");
+            Assert.Equal(("Sheet1", "$A$1:$C$4", true), (cities.sheet, cities.dataRange, cities.firstRowHeadings));
         }
 
         [Fact]
-        public void OpenDataRefusesEnabledSetsOverTheLimitThenStopsBuildingItsFormLikeMapPoints()
+        public void OpenDataRefusesEnabledSetsOverTheLimitAndItsDoneSavesASetUntickedInItsList()
         {
             Capitals.Set("Rivers", "$A$1:$C$98").Save();
             Capitals.Set("Capitals").Save();
@@ -92,7 +101,25 @@ namespace PeldaRix.Tests
 
             Assert.False(allowed);
             Assert.StartsWith("MessageBox: Currently 104 row exceeds", seen.Single());
-            Assert.IsType<IndexOutOfRangeException>(Record.Exception(() => new frmMyDataTables()));
+            Capitals.Set("Rivers", "$A$1:$C$3").Save();
+            Assert.True(Utility.IsActionAllowedForVersion(new DataTableCollection().EnabledRangeTotal(), 0));
+            var form = new frmMyDataTables();
+            // Its Load lists the sets only at run time.
+            LicenseManager.CurrentContext = runTime;
+            var result = DialogResult.None;
+            string listed = null;
+            Dialogs.Answer(() => result = form.ShowDialog(), f =>
+            {
+                var list = Dialogs.Find<CheckedListBox>(f, l => true);
+                listed = string.Join(", ", list.Items.Cast<string>().Select((name, i) => name + "=" + list.GetItemChecked(i)));
+                list.SelectedItem = "Capitals";
+                list.SetItemChecked(list.SelectedIndex, false);
+                Dialogs.Click("Done")(f);
+            });
+
+            Assert.Equal("Rivers=True, Capitals=True", listed);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new[] { true, false }, new DataTableCollection().Select(t => t.enabled));
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace PeldaRix.Properties
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
     {
 
-        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        private static Settings defaultInstance;
 
         public static Settings Default
         {
