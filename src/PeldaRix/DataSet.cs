@@ -296,9 +296,9 @@ namespace PeldaRix
             }
             int ilocc = mdt.dataRange.TrimEnd("0123456789".ToCharArray()).Length - 1;
 
-            // The result reuses the data range's start and column letter with the copied row count
-            // as the end, e.g. "A1:F200" with 12 rows copied gives "A1:F12".
-            return mdt.dataRange.Substring(0, ilocc + 1) + cnt.ToString();
+            // The result reuses the data range's columns from row 1, where the copied rows start,
+            // with the copied row count as the end, e.g. "A5:F200" with 12 rows copied gives "A1:F12".
+            return new Regex(@"\d+").Replace(mdt.dataRange.Substring(0, ilocc + 1), "1") + cnt.ToString();
 
         }
     }

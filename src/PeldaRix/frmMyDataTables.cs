@@ -70,7 +70,13 @@ namespace PeldaRix
 
         private void btnDataTableNew_Click(object sender, EventArgs e)
         {
-            this._mdts.RemoveByName((string)this.chkDataTables.SelectedItem);
+            // A new set is made as Map Points makes it: from the selection, within the edition's row limit.
+            Microsoft.Office.Interop.Excel.Range rowsSelected = AddInHost.AddInHost.ThisAddIn.Application.Selection;
+            if (!Utility.IsActionAllowedForVersion(this._mdts.EnabledRangeTotal(), rowsSelected.Rows.Count))
+            {
+                return;
+            }
+            new frmAddData { SelectedData = rowsSelected, sheet = rowsSelected.Worksheet.Name, workbook = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Name }.ShowDialog();
             this.frmMyDataTables_Load();
         }
 
@@ -125,9 +131,8 @@ namespace PeldaRix
         {
             try
             {
-                // The table is looked up from SelectedItem, not from e.Index, so ticking a row
-                // other than the selected one changes the selected table's flag.
-                EvrovoDataTable mdt = this._mdts.FindByName((string)this.chkDataTables.SelectedItem);
+                // The table is looked up from the row being ticked, which need not be the selected one.
+                EvrovoDataTable mdt = this._mdts.FindByName((string)this.chkDataTables.Items[e.Index]);
                 mdt.enabled = (e.NewValue == CheckState.Checked);
             }
             catch (System.Exception ex)

@@ -97,6 +97,8 @@ namespace PeldaRix.Tests
             Assert.Equal("$A$1:$C$4", (string)central.UsedRange.Address);
             Assert.Equal(new object[] { "Name", "Paris", "Rome", "Berlin" }, new object[] { central.Cells[1, 1].Value, central.Cells[2, 1].Value, central.Cells[3, 1].Value, central.Cells[4, 1].Value });
             Assert.Equal(13.405, (double)central.Cells[4, 3].Value);
+            // A range below row 1 without headings: the copied rows still start at row 1.
+            Assert.Equal("$A$1:$C$3", api.DataSets.Create("Below", "Sheet1", 0, "$A$2:$C$6", 1, 2, firstRowHeadings: false).ExtractSubset("40:55", "0:15", "Central"));
         }
 
         [Theory]

@@ -113,13 +113,32 @@ namespace PeldaRix.Tests
                 var list = Dialogs.Find<CheckedListBox>(f, l => true);
                 listed = string.Join(", ", list.Items.Cast<string>().Select((name, i) => name + "=" + list.GetItemChecked(i)));
                 list.SelectedItem = "Capitals";
-                list.SetItemChecked(list.SelectedIndex, false);
+                // Unticking a row that is not the selected one.
+                list.SetItemChecked(0, false);
                 Dialogs.Click("Done")(f);
             });
 
             Assert.Equal("Rivers=True, Capitals=True", listed);
             Assert.Equal(DialogResult.OK, result);
-            Assert.Equal(new[] { true, false }, new DataTableCollection().Select(t => t.enabled));
+            Assert.Equal(new[] { false, true }, new DataTableCollection().Select(t => t.enabled));
+
+            // New makes a set from the selection through Map Points' form, which the test builds behind the licence.
+            LicenseManager.CurrentContext = new DesigntimeLicenseContext();
+            form = new frmMyDataTables();
+            LicenseManager.CurrentContext = runTime;
+            Office.Excel.Selection = sheet.Range["A1:C4"];
+            Dialogs.Answer(() => form.ShowDialog(), f =>
+            {
+                LicenseManager.CurrentContext = new DesigntimeLicenseContext();
+                Dialogs.Click("New")(f);
+                listed = string.Join(", ", Dialogs.Find<CheckedListBox>(f, l => true).Items.Cast<string>());
+            }, add =>
+            {
+                LicenseManager.CurrentContext = runTime;
+                Dialogs.Type("Cities", "OK")(add);
+            });
+
+            Assert.Equal("Rivers, Capitals, Cities", listed);
         }
 
         [Fact]
