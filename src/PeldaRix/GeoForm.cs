@@ -67,18 +67,18 @@ namespace PeldaRix
         {
             Microsoft.Office.Tools.Excel.Worksheet actualWorkSheet = AddInHost.AddInHost.Factory.GetVstoObject(AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[Geosheet]);
             Microsoft.Office.Interop.Excel.Range usedrange = actualWorkSheet.UsedRange;
-            // Cuts a selection, such as a whole column, down to the sheet's used row count, so the
-            // loops don't walk about a million empty rows. It keeps the selection's top-left cell,
-            // so rows are counted from the selection start, not from the used range.
+            // Cuts a selection, such as a whole column, down to the sheet's used rows, so the
+            // loops don't walk about a million empty rows. It keeps the selection's top-left cell
+            // and ends at the used range's last row.
             if (GeoSelectedData.Rows.Count > usedrange.Rows.Count)
             {
-                GeoSelectedData = GeoSelectedData.Resize[usedrange.Rows.Count];
+                GeoSelectedData = GeoSelectedData.Resize[Math.Min(GeoSelectedData.Rows.Count, usedrange.Row + usedrange.Rows.Count - GeoSelectedData.Row)];
             }
 
             // Cuts the columns the same way, keeping the row count already set.
             if (GeoSelectedData.Columns.Count > usedrange.Columns.Count)
             {
-                GeoSelectedData = GeoSelectedData.Resize[GeoSelectedData.Rows.Count, usedrange.Columns.Count];
+                GeoSelectedData = GeoSelectedData.Resize[GeoSelectedData.Rows.Count, Math.Min(GeoSelectedData.Columns.Count, usedrange.Column + usedrange.Columns.Count - GeoSelectedData.Column)];
             }
             // Always builds with the first row as headers, whatever the checkbox shows;
             // RefreshGrid is what applies the checkbox. Header names taken here fill the combo

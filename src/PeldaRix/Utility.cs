@@ -320,25 +320,25 @@ namespace PeldaRix
                         if (iPos > -1)
                         {
 
-                            // get currency up to ]
+                            // get currency up to ], e.g. "$" from "[$$-409]"
 
                             int iPos2 = arrFormat[i].IndexOf("]", iPos);
 
-                            string MoneyPrefix = arrFormat[i].Substring(iPos + 1, iPos2 - (iPos + 1));
+                            string MoneyPrefix = arrFormat[i].Substring(iPos + 2, iPos2 - (iPos + 2)).Split('-')[0];
                             arrFormat[i] = arrFormat[i].Substring(0, iPos) + arrFormat[i].Substring(iPos2 + 1);
 
                             if (i == 0)
                             {
-                                Positive_prefix = @"@""" + MoneyPrefix + @""";";
+                                Positive_prefix = MoneyPrefix + "@";
                             } else if (i == 1)
                             {
-                                Negative_prefix = @"@""" + MoneyPrefix + @""";";
+                                Negative_prefix = MoneyPrefix + "@";
                             } else if (i == 2)
                             {
-                                Zero_prefix = @"@""" + MoneyPrefix + @""";";
+                                Zero_prefix = MoneyPrefix + "@";
                             } else
                             {
-                                cur = @"@""" + MoneyPrefix + @""";";
+                                cur = MoneyPrefix + "@";
                             }
                             
                         }
@@ -454,7 +454,7 @@ namespace PeldaRix
                   , Microsoft.Office.Interop.Excel.XlSearchOrder.xlByColumns
                   , Microsoft.Office.Interop.Excel.XlSearchDirection.xlPrevious, false);
 
-            return lastColumn.Column;
+            return lastColumn != null ? lastColumn.Column : 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -475,7 +475,7 @@ namespace PeldaRix
                , Microsoft.Office.Interop.Excel.XlSearchOrder.xlByRows
                , Microsoft.Office.Interop.Excel.XlSearchDirection.xlPrevious, false);
 
-            return lastCell.Row;
+            return lastCell != null ? lastCell.Row : 0;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

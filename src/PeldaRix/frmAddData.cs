@@ -30,15 +30,15 @@ namespace PeldaRix
 
                 // Clamp the selection to the sheet's used range so a whole-column selection (about
                 // a million rows) is not carried into the dataset address. The resize keeps the
-                // selection's top-left cell.
+                // selection's top-left cell and ends at the used range's last row or column.
                 if (SelectedData.Rows.Count > usedRange.Rows.Count)
                 {
-                    SelectedData = SelectedData.Resize[usedRange.Rows.Count, Type.Missing];
+                    SelectedData = SelectedData.Resize[Math.Min(SelectedData.Rows.Count, usedRange.Row + usedRange.Rows.Count - SelectedData.Row), Type.Missing];
                 }
 
                 if (SelectedData.Columns.Count > usedRange.Columns.Count)
                 {
-                    SelectedData = SelectedData.Resize[SelectedData.Rows.Count, usedRange.Columns.Count];
+                    SelectedData = SelectedData.Resize[SelectedData.Rows.Count, Math.Min(SelectedData.Columns.Count, usedRange.Column + usedRange.Columns.Count - SelectedData.Column)];
                 }
 
                 // load only the first few rows for "as is" preview

@@ -88,6 +88,12 @@ namespace PeldaRix.Tests
             Assert.Equal(new object[] { "Paris", "Oslo", "Rome" }, preview.Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
             var cities = new DataTableCollection().FindByName("Cities");
             Assert.Equal(("Sheet1", "$A$1:$C$4", true), (cities.sheet, cities.dataRange, cities.firstRowHeadings));
+
+            // Whole columns, with the data starting below row 1, keep every row down to the last one.
+            sheet.Range["A1:C1"].ClearContents();
+            form = new frmAddData { SelectedData = sheet.Range["A:C"], sheet = sheet.Name, workbook = sheet.Parent.Name };
+            Dialogs.Answer(() => form.ShowDialog(), Dialogs.Type("Towns", "OK"));
+            Assert.Equal("$A$1:$C$6", new DataTableCollection().FindByName("Towns").dataRange);
         }
 
         [Fact]
@@ -186,6 +192,22 @@ namespace PeldaRix.Tests
 
             Office.Excel.Workbooks.Open(path);
             Assert.Equal(imported, WorksheetLocator.HasSheet());
+        }
+
+        [Theory]
+        [InlineData(1234.5, "[$$-409]#,##0.00", "$1,234.50")]
+        [InlineData(-2.0, "[$\u20ac-407]0.00;([$\u20ac-407]0.00)", "\u20ac(2.00)")]
+        public void NumberFormatsShowTheirCurrencySymbolBeforeTheNumber(object value, string format, string shown)
+        {
+            Assert.Equal(shown, Utility.GetHtmlFromExcelNumberFormat(value, format));
+        }
+
+        [Fact]
+        public void LastRowAndColumnUsedOfAnEmptySheetAreZero()
+        {
+            Excel.Worksheet empty = Office.Excel.Workbooks.Add().ActiveSheet;
+            Assert.Equal((0, 0), (Utility.GetLastRowUsed(empty), Utility.GetLastColumnUsed(empty)));
+            Assert.Equal((6, 3), (Utility.GetLastRowUsed(sheet), Utility.GetLastColumnUsed(sheet)));
         }
 
         [Theory]
