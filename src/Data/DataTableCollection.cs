@@ -156,9 +156,11 @@ namespace Data
                         try
                         {
                             XmlSerializer ser = new XmlSerializer(typeof(EvrovoDataTable));
-                            TextReader lineItems = new StreamReader(thisFile.FullName);
-                            EvrovoDataTable thisMDT = (EvrovoDataTable)ser.Deserialize(lineItems);
-                            lineItems.Close();
+                            EvrovoDataTable thisMDT;
+                            using (TextReader lineItems = new StreamReader(thisFile.FullName))
+                            {
+                                thisMDT = (EvrovoDataTable)ser.Deserialize(lineItems);
+                            }
                             // Only files whose stored workbook name matches the active workbook's
                             // name are imported; an import that fails is skipped without notice.
                             if (thisMDT.workbook == AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Name)

@@ -87,32 +87,32 @@ namespace PeldaRix
             cboLabelField.SelectedIndexChanged += new System.EventHandler(cboLabelField_SelectedIndexChanged);
             cboNumericField.SelectedIndexChanged += new System.EventHandler(cboNumericField_SelectedIndexChanged);
 
-            // A separate tooltip is created for each control.
-            ToolTip toolTip = new ToolTip();
+            // A separate tooltip is created for each control, and disposed with it.
+            ToolTip toolTip = new ToolTip(components);
             toolTip.SetToolTip(lblSheetValue, StringLookup.GetString(10028));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(lblRangeValue, StringLookup.GetString(10238));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(txtName, StringLookup.GetString(10418));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(cboLatitude, StringLookup.GetString(10522));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(cboLongitude, StringLookup.GetString(10620));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(cboDataType, StringLookup.GetString(10720));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(cboNumericField, StringLookup.GetString(10838));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(cboLabelField, StringLookup.GetString(10994));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(cboIcon, StringLookup.GetString(11144));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(chkAllowPinMove, StringLookup.GetString(11232));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(chkShowInfoBox,StringLookup.GetString(11346));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(chkScrollToDataRow, StringLookup.GetString(11496));
-            toolTip = new ToolTip();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(chkOpenHyperlink,StringLookup.GetString(11688));
         }
 
@@ -433,6 +433,7 @@ namespace PeldaRix
             {
                 table.InfoboxColumns = infoboxColumns.SelectedColumns;
             }
+            infoboxColumns.Dispose();
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -465,6 +466,7 @@ namespace PeldaRix
             {
                 table.ClickHyperlinkColumn = hyperlinkColumn.SelectedColumn - 1;
             }
+            hyperlinkColumn.Dispose();
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

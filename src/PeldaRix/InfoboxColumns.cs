@@ -120,8 +120,8 @@ namespace PeldaRix
                     ComboBox cboX_X = (ComboBox)Controls.Find("cbo" + i + "_X", false)[0];
                     SelectedColumns += "," + cboX.SelectedIndex + "/" + cboX_X.SelectedIndex;
                 }
-                SelectedColumns = SelectedColumns.Replace("-1,-1","");
-                SelectedColumns = SelectedColumns.Replace(",,",""); // If we leave a blank place out, shift the place columns
+                SelectedColumns = SelectedColumns.Replace("-1/-1","");
+                SelectedColumns = SelectedColumns.Replace(",,",","); // If we leave a blank place out, shift the place columns
                 // OK is reported only from here, and Cancel comes from CancelButton. If an
                 // exception occurs above, the dialog stays open with no result set.
                 DialogResult = DialogResult.OK;

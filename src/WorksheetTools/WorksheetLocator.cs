@@ -65,10 +65,11 @@ namespace WorksheetTools {
                 foreach (System.IO.FileInfo fileInfo in files) {
                     try {
                         System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(EvrovoDataTable));
-                        System.IO.StreamReader streamReader = new System.IO.StreamReader(fileInfo.FullName);
-                        System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(streamReader, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null });
-                        EvrovoDataTable evrovoDataTable = (EvrovoDataTable)xmlSerializer.Deserialize(xmlReader);
-                        streamReader.Close();
+                        EvrovoDataTable evrovoDataTable;
+                        using (System.IO.StreamReader streamReader = new System.IO.StreamReader(fileInfo.FullName)) {
+                            System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(streamReader, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null });
+                            evrovoDataTable = (EvrovoDataTable)xmlSerializer.Deserialize(xmlReader);
+                        }
                         // Only tables whose stored workbook name exactly matches the active
                         // workbook's name are saved again; tables for other workbooks are skipped.
                         if ((evrovoDataTable.workbook.CompareTo(AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Name) == 0)) {
