@@ -18,8 +18,8 @@ public class InspectPoly
         int num;
 
         // Count is taken before the closing point is appended, so the loop walks exactly num
-        // edges. The caller's list grows by one point on every call, and an empty list throws at
-        // poly[0].
+        // edges. The closing point is taken off the caller's list again once copied, and an empty
+        // list throws at poly[0].
         num = poly.Count();
         // Add the first point to the end
         poly.Add(new LatLong()
@@ -29,6 +29,7 @@ public class InspectPoly
         });
 
         LatLong[] p2 = poly.ToArray();
+        poly.RemoveAt(num);
 
         int wn = 0; ;
         for (int i = 0; i < num; i++)

@@ -349,7 +349,7 @@ namespace PeldaRix
         }
         private void personalKeyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Export.captureImage();
+            BMButton_Click(sender, e);
         }
         private void menuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {

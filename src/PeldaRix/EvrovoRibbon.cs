@@ -817,16 +817,16 @@ namespace PeldaRix
                 gpxsheet.Range["J6LuqmowJ20O45SNafE3q1JZ", System.Reflection.Missing.Value].Value2 = "c/32fswf03c8bchopqNCBIi1";
                 gpxsheet.Range["J6LuqmowJ20O1Hnw1Li1", System.Reflection.Missing.Value].Value2 = "JkynKyzUidpRXLueAV65";
                 gpxsheet.Range["J6LuqmowJ20Op8N2PY/p", System.Reflection.Missing.Value].Value2 = "J+ViaZ2yj62JYCmFbaGa";
-                // recs[x] is written to sheet row x + 1, below the header row; for example,
-                // recs[1] goes to row 2.
-                for (Int32 x = 1; x < gpxreader.recs.Count; x++)
+                // recs[x] is written to sheet row x + 2, below the header row; for example,
+                // recs[0] goes to row 2.
+                for (Int32 x = 0; x < gpxreader.recs.Count; x++)
                 {
-                    gpxsheet.Range["Krq7cA==" + (x + 1).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].type;
-                    gpxsheet.Range["y0OK7w==" + (x + 1).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].lat;
-                    gpxsheet.Range["nqmvjw==" + (x + 1).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].lng;
-                    gpxsheet.Range["KIQnGw==" + (x + 1).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].ele;
-                    gpxsheet.Range["JZyeYA==" + (x + 1).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].name;
-                    gpxsheet.Range["3kZYHQ==" + (x + 1).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].time;
+                    gpxsheet.Range["Krq7cA==" + (x + 2).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].type;
+                    gpxsheet.Range["y0OK7w==" + (x + 2).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].lat;
+                    gpxsheet.Range["nqmvjw==" + (x + 2).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].lng;
+                    gpxsheet.Range["KIQnGw==" + (x + 2).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].ele;
+                    gpxsheet.Range["JZyeYA==" + (x + 2).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].name;
+                    gpxsheet.Range["3kZYHQ==" + (x + 2).ToString(), System.Reflection.Missing.Value].Value2 = gpxreader.recs[x].time;
                 }
             }
         }

@@ -73,6 +73,7 @@ namespace PeldaRix
                 // The clipboard is the only output of this method, and exportToPdf reads the image
                 // back from there. Any exception leaves the clipboard unchanged.
                 Clipboard.SetImage(i1);
+                BitGraph.Dispose();
             }
             catch
             { }
@@ -150,19 +151,22 @@ namespace PeldaRix
                 doc.Add(myImage);
 
 
-                // The file is opened before doc.Close runs in finally, so the viewer may find it
-                // incomplete or locked.
+                // The document is closed, and so written out, before the viewer opens the file.
+                doc.Close();
                 Process.Start(AppDataLocator.GetDesktopPath() + @"\" + fileName);
 
             }
-            catch (DocumentException)
+            catch (DocumentException de)
             {
+                MessageBox.Show(de.Message);
             }
-            catch (IOException)
+            catch (IOException ioe)
             {
+                MessageBox.Show(ioe.Message);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -202,6 +206,7 @@ namespace PeldaRix
             Rectangle rect = new Rectangle(0, 0, Convert.ToInt32(Width), Convert.ToInt32(NewHeight));
 
             imageHandler.DrawImage(Image, rect, 0, 0, SourceWidth, SourceHeight, GraphicsUnit.Pixel);
+            imageHandler.Dispose();
 
             return newImage;
         }

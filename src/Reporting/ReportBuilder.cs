@@ -45,8 +45,8 @@ namespace Reporting {
             // numbers from the earlier page.
             this.chunkCount = 0;
             System.Text.StringBuilder page = new System.Text.StringBuilder();
-            // Any exception from here on is swallowed by the empty catch at the end. The caller
-            // then gets the page text built up to that point, not an error.
+            // Any exception from here on goes on to the caller, which reports it, so no page is
+            // shown half built.
             try {
                 page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40532));
                 page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40780));
@@ -366,6 +366,7 @@ namespace Reporting {
                 page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(42120));
             }
             catch (System.Exception) {
+                throw;
             }
             return page.ToString();
         }
@@ -508,9 +509,15 @@ namespace Reporting {
         private string BuildPathLayer(PeldaRix.EvrovoDataTable table) {
             System.Text.StringBuilder script = new System.Text.StringBuilder();
             Microsoft.Office.Tools.Excel.Worksheet worksheet = GetWorksheet(table.sheet);
-            // SpecialCells raises a COM exception when the range has no visible cells. That
-            // happens outside any local try, so it reaches the catch in BuildPage.
-            Microsoft.Office.Interop.Excel.Range visibleCells = worksheet.Range[table.RealDataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
+            // SpecialCells raises a COM exception when the range has no visible cells, as when a
+            // filter hides every data row; the table then adds no layer.
+            Microsoft.Office.Interop.Excel.Range visibleCells;
+            try {
+                visibleCells = worksheet.Range[table.RealDataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
+            }
+            catch (System.Runtime.InteropServices.COMException) {
+                return script.ToString();
+            }
             try {
                 // Removal of the named control is attempted on every build. The catch makes a
                 // missing control harmless.
@@ -632,7 +639,14 @@ namespace Reporting {
         private string BuildPointLayer(PeldaRix.EvrovoDataTable table) {
             System.Text.StringBuilder script = new System.Text.StringBuilder();
             Microsoft.Office.Tools.Excel.Worksheet worksheet = GetWorksheet(table.sheet);
-            Microsoft.Office.Interop.Excel.Range visibleCells = worksheet.Range[table.RealDataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
+            Microsoft.Office.Interop.Excel.Range visibleCells;
+            try {
+                visibleCells = worksheet.Range[table.RealDataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
+            }
+            catch (System.Runtime.InteropServices.COMException) {
+                // A filter that hides every data row leaves no cells, and the table adds no layer.
+                return script.ToString();
+            }
             try {
                 worksheet.Controls.Remove(AppConstants.StringLookup.BgeQfhHiIi(66818));
             }

@@ -52,7 +52,8 @@ namespace PeldaRix.Tests
             LicenseManager.CurrentContext = new DesigntimeLicenseContext();
             Office.Ribbon.cmdToggleCluster.Checked = true;
 
-            Assert.Empty(Dialogs.Answer(Office.Ribbon.cmdToggleCluster.PerformClick));
+            // The reload builds the map page, which stops at its hidden map key and says so.
+            Assert.Equal(new[] { "MessageBox: #32788" }, Dialogs.Answer(Office.Ribbon.cmdToggleCluster.PerformClick));
 
             Assert.False(Office.AddIn.Clustering);
             Assert.Equal("dfQCgUDMiAfnVuj6YRwT", Office.Ribbon.cmdToggleCluster.Label);
@@ -111,8 +112,10 @@ namespace PeldaRix.Tests
             var desktop = AppDataLocator.GetDesktopPath();
             var before = Directory.GetFiles(desktop, "MapCopy-*.pdf");
 
-            Dialogs.Answer(Office.Ribbon.ButtonRefreshMap.PerformClick, Dialogs.Type("Depots in May", "OK"));
+            var seen = Dialogs.Answer(Office.Ribbon.ButtonRefreshMap.PerformClick, Dialogs.Type("Depots in May", "OK"));
 
+            // The map pane can't be built here, so no image reaches the clipboard, and the user is told.
+            Assert.StartsWith("MessageBox: Object reference not set", seen.Last());
             var pdf = Directory.GetFiles(desktop, "MapCopy-*.pdf").Except(before).Single();
             var reader = new PdfReader(pdf);
             Assert.Equal(1, reader.NumberOfPages);
