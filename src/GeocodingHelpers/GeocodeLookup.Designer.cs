@@ -11,23 +11,23 @@ namespace GeocodingHelpers {
                 string query = "";
                 if (address.StreetAddress != null)
                 {
-                    query += AppConstants.StringLookup.GetString(22856) + address.StreetAddress;
+                    query += AppConstants.StringLookup.GetString(22856) + Uri.EscapeDataString(address.StreetAddress);
                 }
                 if (address.Locality != null)
                 {
-                    query += AppConstants.StringLookup.GetString(22886) + address.Locality;
+                    query += AppConstants.StringLookup.GetString(22886) + Uri.EscapeDataString(address.Locality);
                 }
                 if (address.AdminDistrict != null)
                 {
-                    query += AppConstants.StringLookup.GetString(67712) + address.AdminDistrict;
+                    query += AppConstants.StringLookup.GetString(67712) + Uri.EscapeDataString(address.AdminDistrict);
                 }
                 if (address.Postalcode != null)
                 {
-                    query += AppConstants.StringLookup.GetString(67744) + address.Postalcode;
+                    query += AppConstants.StringLookup.GetString(67744) + Uri.EscapeDataString(address.Postalcode);
                 }
                 if (address.Country != null)
                 {
-                    query += AppConstants.StringLookup.GetString(67768) + address.Country;
+                    query += AppConstants.StringLookup.GetString(67768) + Uri.EscapeDataString(address.Country);
                 }
 
                 string url = AppConstants.StringLookup.GetString(67790) + query + AppConstants.StringLookup.GetString(23112) + key;
@@ -36,7 +36,7 @@ namespace GeocodingHelpers {
 
 
                 System.Xml.Linq.XNamespace ns = AppConstants.StringLookup.GetString(23378);
-                System.Xml.Linq.XElement location = root.Descendants(ns + AppConstants.StringLookup.GetString(23486)).SingleOrDefault();
+                System.Xml.Linq.XElement location = root.Descendants(ns + AppConstants.StringLookup.GetString(23486)).FirstOrDefault();
                 string ignored = location.Element(ns + AppConstants.StringLookup.GetString(23506)).Value;
                 string lat = location.Element(ns + AppConstants.StringLookup.GetString(24088)).Element(ns + AppConstants.StringLookup.GetString(24102)).Value;
                 string lng = location.Element(ns + AppConstants.StringLookup.GetString(24088)).Element(ns + AppConstants.StringLookup.GetString(24122)).Value;

@@ -113,19 +113,19 @@ namespace PeldaRix
                 {
                     if (add.StreetAddress.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&addressLine=" + add.StreetAddress;
+                        addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                     }
                     if (add.Locality.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&locality=" + add.Locality;
+                        addressString = addressString + "&locality=" + Uri.EscapeDataString(add.Locality);
                     }
                     if (add.AdminDistrict.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&adminDistrict=" + add.AdminDistrict;
+                        addressString = addressString + "&adminDistrict=" + Uri.EscapeDataString(add.AdminDistrict);
                     }
                     if (add.Postalcode.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&postalCode=" + add.Postalcode;
+                        addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                     }
                     if (add.Country.Trim().CompareTo("") != 0)
                     {
@@ -150,19 +150,19 @@ namespace PeldaRix
                 {
                     if (add.StreetAddress.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&addressLine=" + add.StreetAddress;
+                        addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                     }
                     if (add.Locality.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&locality=" + add.Locality;
+                        addressString = addressString + "&locality=" + Uri.EscapeDataString(add.Locality);
                     }
                     if (add.AdminDistrict.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&adminDistrict=" + add.AdminDistrict;
+                        addressString = addressString + "&adminDistrict=" + Uri.EscapeDataString(add.AdminDistrict);
                     }
                     if (add.Postalcode.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&postalCode=" + add.Postalcode;
+                        addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                     }
                     if (add.Country.Trim().CompareTo("") != 0)
                     {
@@ -220,7 +220,7 @@ namespace PeldaRix
                 }
                 if (add.Postalcode.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + ", " + add.Postalcode;
+                    addressString = addressString + ", " + Uri.EscapeDataString(add.Postalcode);
                 }
                 else
                 {
@@ -228,7 +228,7 @@ namespace PeldaRix
                 }
                 if (add.Locality.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + ", " + add.Locality;
+                    addressString = addressString + ", " + Uri.EscapeDataString(add.Locality);
                 }
                 else
                 {
@@ -236,7 +236,7 @@ namespace PeldaRix
                 }
                 if (add.StreetAddress.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + ", " + add.StreetAddress;
+                    addressString = addressString + ", " + Uri.EscapeDataString(add.StreetAddress);
                 }
                 else
                 {
@@ -265,11 +265,11 @@ namespace PeldaRix
                 {
                     if (add.StreetAddress.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&addressLine=" + add.StreetAddress;
+                        addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                     }
                     if (add.Postalcode.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&postalCode=" + add.Postalcode;
+                        addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                     }
                     if (add.Country.Trim().CompareTo("") != 0)
                     {
@@ -291,19 +291,19 @@ namespace PeldaRix
                 {
                     if (add.StreetAddress.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&addressLine=" + add.StreetAddress;
+                        addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                     }
                     if (add.Locality.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&locality=" + add.Locality;
+                        addressString = addressString + "&locality=" + Uri.EscapeDataString(add.Locality);
                     }
                     if (add.AdminDistrict.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&adminDistrict=" + add.AdminDistrict;
+                        addressString = addressString + "&adminDistrict=" + Uri.EscapeDataString(add.AdminDistrict);
                     }
                     if (add.Postalcode.Trim().CompareTo("") != 0)
                     {
-                        addressString = addressString + "&postalCode=" + add.Postalcode;
+                        addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                     }
                     if (add.Country.Trim().CompareTo("") != 0)
                     {
@@ -343,19 +343,19 @@ namespace PeldaRix
                 // Every non-blank field is sent. Blank or whitespace-only fields are left out.
                 if (add.StreetAddress.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + "&addressLine=" + add.StreetAddress;
+                    addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                 }
                 if (add.Locality.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + "&locality=" + add.Locality;
+                    addressString = addressString + "&locality=" + Uri.EscapeDataString(add.Locality);
                 }
                 if (add.AdminDistrict.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + "&adminDistrict=" + add.AdminDistrict;
+                    addressString = addressString + "&adminDistrict=" + Uri.EscapeDataString(add.AdminDistrict);
                 }
                 if (add.Postalcode.Trim().CompareTo("") != 0)
                 {
-                    addressString = addressString + "&postalCode=" + add.Postalcode;
+                    addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                 }
                 if (add.Country.Trim().CompareTo("") != 0)
                 {
@@ -395,23 +395,23 @@ namespace PeldaRix
             {
                 if (add.StreetAddress != null)
                 {
-                    addressString = addressString + "&addressLine=" + add.StreetAddress;
+                    addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                 }
                 if (add.Locality != null)
                 {
-                    addressString = addressString + "&locality=" + add.Locality;
+                    addressString = addressString + "&locality=" + Uri.EscapeDataString(add.Locality);
                 }
                 if (add.Postalcode != null)
                 {
-                    addressString = addressString + "&postalCode=" + add.Postalcode;
+                    addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                 }
                 if (add.Country != null)
                 {
-                    addressString = addressString + "&countryRegion=" + add.Country;
+                    addressString = addressString + "&countryRegion=" + Uri.EscapeDataString(add.Country);
                 }
                 addressString = addressString.Trim();
                 string culture = GetCultureParameter();
-                string url = "http://dev.virtualearth.net/REST/v1/Locations?" + addressString + "&c=" + culture + "&key=" + bkey;
+                string url = "http://dev.virtualearth.net/REST/v1/Locations?" + addressString + culture + "&key=" + bkey;
                 add = SendGeocodeRequest(url, 3, add);
             }
             catch (System.Exception e) { }
@@ -430,20 +430,20 @@ namespace PeldaRix
                 {
                     if (add.Postalcode != null)
                     {
-                        addressString = addressString + "&postalCode=" + add.Postalcode;
+                        addressString = addressString + "&postalCode=" + Uri.EscapeDataString(add.Postalcode);
                     }
                     else if (add.StreetAddress != null)
                     {
-                        addressString = addressString + "&locality=" + add.StreetAddress;
+                        addressString = addressString + "&addressLine=" + Uri.EscapeDataString(add.StreetAddress);
                     }
                 }
                 if (add.Country != null)
                 {
-                    addressString = addressString + "&countryRegion=" + add.Country;
+                    addressString = addressString + "&countryRegion=" + Uri.EscapeDataString(add.Country);
                 }
                 addressString = addressString.Trim();
                 string culture = GetCultureParameter();
-                string url = "http://dev.virtualearth.net/REST/v1/Locations?" + addressString + "&c=" + culture + "&key=" + bkey;
+                string url = "http://dev.virtualearth.net/REST/v1/Locations?" + addressString + culture + "&key=" + bkey;
                 add = SendGeocodeRequest(url, 4, add);
             }
             catch (System.Exception e) { }
@@ -459,11 +459,11 @@ namespace PeldaRix
                 // Only the locality is queried, so a match here is at best town level.
                 if (add.Locality != null)
                 {
-                    addressString = addressString + "&locality=" + add.Locality;
+                    addressString = addressString + "&locality=" + Uri.EscapeDataString(add.Locality);
                 }
                 addressString = addressString.Trim();
                 string culture = GetCultureParameter();
-                string url = "http://dev.virtualearth.net/REST/v1/Locations?" + addressString + "&c=" + culture + "&key=" + bkey;
+                string url = "http://dev.virtualearth.net/REST/v1/Locations?" + addressString + culture + "&key=" + bkey;
                 add = SendGeocodeRequest(url, 5, add);
             }
             catch (System.Exception e) { }
@@ -492,10 +492,12 @@ namespace PeldaRix
                 string value2 = xElement2.Element(xNamespace + "matchCodes").Value;
                 string separator = "";
                 string softValue = xElement2.Element(xNamespace + "usageType").Value;
-                string lat1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
-                string lng1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
-                string lat2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
-                string lng2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Element(xNamespace + "coordinates").Value);
+                // The location's point (its coordinates are latitude, then longitude) against its
+                // geocode point: the distance between them is the result's accuracy.
+                string lat1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Elements(xNamespace + "coordinates").First().Value);
+                string lng1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Elements(xNamespace + "coordinates").Last().Value);
+                string lat2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "latitude").Value);
+                string lng2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "longitude").Value);
                 double num = DistanceCalculator.distance(Convert.ToDouble(lat1), Convert.ToDouble(lng1), Convert.ToDouble(lat2), Convert.ToDouble(lng2), 'K');
                 if (cancelled)
                 {

@@ -166,9 +166,9 @@ namespace PeldaRix
 							Microsoft.Office.Interop.Excel.Range calculationMethodCell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 5];
 							Microsoft.Office.Interop.Excel.Range addressLineCell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 6];
 							Microsoft.Office.Interop.Excel.Range localityCell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 7];
-							// Per-row result cells skip offset Columns.Count+8. The header written
-							// there gets no row value from this method, and admin district lands
-							// under the tenth header.
+							// Offset Columns.Count+8, between locality and admin district, is the
+							// neighbourhood's, in the order the response's address parts are written.
+							Microsoft.Office.Interop.Excel.Range neighborhoodCell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 8];
 							Microsoft.Office.Interop.Excel.Range adminDistrictCell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 9];
 							Microsoft.Office.Interop.Excel.Range adminDistrict2Cell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 10];
 							Microsoft.Office.Interop.Excel.Range postalCodeCell = this.GeoSelectedData.Cells[i, 1].Offset[0, this.GeoSelectedData.Columns.Count + 11];
@@ -182,6 +182,7 @@ namespace PeldaRix
 							address.CalculationMethodCell = calculationMethodCell;
 							address.AddressLinecell = addressLineCell;
 							address.localitycell = localityCell;
+							address.Neighborhoodcell = neighborhoodCell;
 							address.AdminDistrictCell = adminDistrictCell;
 							address.AdminDistrict2Cell = adminDistrict2Cell;
 							address.PostalCodecell = postalCodeCell;

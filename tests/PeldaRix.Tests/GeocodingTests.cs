@@ -74,6 +74,19 @@ namespace PeldaRix.Tests
         }
 
         [Fact]
+        public void WholeColumnsOrRowsAreCutToTheUsedRangeEndingBelowOrRightOfTheFirstCell()
+        {
+            sheet.Cells[3, 3].Value2 = "Oslo";
+            sheet.Cells[4, 4].Value2 = "Norway";
+            foreach (string selected in new[] { "A:D", "1:4" })
+            {
+                var form = new GeoForm { GeoSelectedData = sheet.Range[selected], Geosheet = sheet.Name, Geoworkbook = sheet.Parent.Name };
+                Dialogs.Answer(() => form.ShowDialog(), f => ((Button)f.CancelButton).PerformClick());
+                Assert.Equal("$A$1:$D$4", (string)form.GeoSelectedData.Address);
+            }
+        }
+
+        [Fact]
         public void GeocodeOnTheHeaderRowAloneWritesTheFourteenResultHeadersBesideIt()
         {
             GeoForm form = Open(Head);
@@ -115,11 +128,11 @@ namespace PeldaRix.Tests
                 Chain(form, Row(form.GeoSelectedData, row));
             }
 
-            string london = Url("&addressLine=10 Downing St&locality=London&postalCode=SW1A 2AA&countryRegion=GB" + Culture);
-            Assert.Equal(new object[] { 51.5033635, -0.1276248, "Display", "High", "Good", london, "10 Downing St", "London", null,
+            string london = Url("&addressLine=10%20Downing%20St&locality=London&postalCode=SW1A%202AA&countryRegion=GB" + Culture);
+            Assert.Equal(new object[] { 51.5033635, -0.1276248, "Display", "High", "Good", london, "10 Downing St", "London", "Westminster",
                 "England", "Greater London", "SW1A 2AA", "United Kingdom", "10 Downing St, London SW1A 2AA" }, Results(2));
             Assert.Equal(new object[] { 50.0616945, 19.9373473, "Display", "High", "Good" }, Results(3).Take(5));
-            Assert.Equal(new object[] { "Rynek Główny 1", "Kraków", null, "Małopolskie", "Kraków", "31-042", "Poland", "Rynek Główny 1, 31-042 Kraków" }, Results(3).Skip(6));
+            Assert.Equal(new object[] { "Rynek Główny 1", "Kraków", "Stare Miasto", "Małopolskie", "Kraków", "31-042", "Poland", "Rynek Główny 1, 31-042 Kraków" }, Results(3).Skip(6));
             Assert.All(Results(4), Assert.Null);
         }
 
@@ -127,7 +140,7 @@ namespace PeldaRix.Tests
         public void EachRequestMethodSendsItsOwnFields()
         {
             GeoForm form = Open(Head, "10 Downing St|London|England|SW1A 2AA|United Kingdom", "1 Microsoft Way|Redmond|WA||US",
-                "10 Downing St|London|England|SW1A 2AA|United Kingdom", "|Paris|IdF|75001|France", "Marienplatz 8|München|Bayern|10115|Germany", "|Berlin|Berlin|11011|DE");
+                "10 Downing St|London|England|SW1A 2AA|United Kingdom", "|Paris|IdF|75001|France", "Marienplatz 8|München|Bayern|10115|Germany", "|Berlin|Berlin|11011|DE", "Marienplatz 8|München|Bayern||Germany");
 
             form.geocodeMethod1(Row(form.GeoSelectedData, 2), Key);
             form.geocodeMethod1(Row(form.GeoSelectedData, 3), Key);
@@ -135,19 +148,24 @@ namespace PeldaRix.Tests
             form.geocodeMethod3(Row(form.GeoSelectedData, 5), Key);
             form.geocodeMethod4(Row(form.GeoSelectedData, 6), Key);
             form.geocodeMethod5(Row(form.GeoSelectedData, 7), Key);
+            // With no postcode column chosen, method 4 sends the street instead.
+            addressData noPostcode = Row(form.GeoSelectedData, 8);
+            noPostcode.Postalcode = null;
+            form.geocodeMethod4(noPostcode, Key);
 
             // Method 1 drops locality and region when postcode and country are given; method 2
             // sends every field given; 3 sends street, town, postcode and country, empty or not, the
-            // country as written; 4 the postcode and country; 5 the town.
+            // country as written; 4 the postcode, else the street, and country; 5 the town.
             Assert.Equal(new[]
             {
-                Url("&addressLine=10 Downing St&postalCode=SW1A 2AA&countryRegion=GB" + Culture),
-                Url("&addressLine=1 Microsoft Way&locality=Redmond&adminDistrict=WA&countryRegion=US" + Culture),
-                Url("&addressLine=10 Downing St&locality=London&adminDistrict=England&postalCode=SW1A 2AA&countryRegion=GB" + Culture),
-                Url("&addressLine=&locality=Paris&postalCode=75001&countryRegion=France&c=" + Culture),
-                Url("&postalCode=10115&countryRegion=Germany&c=" + Culture),
-                Url("&locality=Berlin&c=" + Culture),
-            }, Enumerable.Range(2, 6).Select(r => Results(r)[5]));
+                Url("&addressLine=10%20Downing%20St&postalCode=SW1A%202AA&countryRegion=GB" + Culture),
+                Url("&addressLine=1%20Microsoft%20Way&locality=Redmond&adminDistrict=WA&countryRegion=US" + Culture),
+                Url("&addressLine=10%20Downing%20St&locality=London&adminDistrict=England&postalCode=SW1A%202AA&countryRegion=GB" + Culture),
+                Url("&addressLine=&locality=Paris&postalCode=75001&countryRegion=France" + Culture),
+                Url("&postalCode=10115&countryRegion=Germany" + Culture),
+                Url("&locality=Berlin" + Culture),
+                Url("&addressLine=Marienplatz%208&countryRegion=Germany" + Culture),
+            }, Enumerable.Range(2, 7).Select(r => Results(r)[5]));
         }
 
         [Fact]
@@ -157,7 +175,7 @@ namespace PeldaRix.Tests
 
             string[] sent = Enumerable.Range(2, 3).Select(r => (string)form.geocodeMethod2(Row(form.GeoSelectedData, r), Key).CalculationMethodCell.Value).ToArray();
 
-            string fields = "&addressLine=Platz der Republik 1&locality=Berlin&postalCode=11011";
+            string fields = "&addressLine=Platz%20der%20Republik%201&locality=Berlin&postalCode=11011";
             Assert.Equal(new[] { Url(fields + "&countryRegion=DE" + Culture), Url(fields + "&countryRegion=DE" + Culture), Url(fields + Culture) }, sent);
         }
 
@@ -173,7 +191,7 @@ namespace PeldaRix.Tests
             Assert.Equal(2, row.geocodeRating);
 
             form.geocodeMethod3(row, Key);
-            Assert.Equal(Url("&addressLine=Marienplatz 8&locality=München&postalCode=80331&countryRegion=Germany&c=" + Culture), Results(2)[5]);
+            Assert.Equal(Url("&addressLine=Marienplatz%208&locality=M%C3%BCnchen&postalCode=80331&countryRegion=Germany" + Culture), Results(2)[5]);
         }
 
         [Fact]
@@ -188,7 +206,7 @@ namespace PeldaRix.Tests
 
             object[] canberra = Results(2);
             Assert.Null(canberra[10]);
-            Assert.All(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 9, 11, 12, 13 }, i => Assert.NotNull(canberra[i]));
+            Assert.All(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 11, 12, 13 }, i => Assert.NotNull(canberra[i]));
             Assert.Equal(new object[] { null, null, null, null, null, null, "kept", null, null, null, null, null, null, null }, Results(3));
             Assert.Equal(0, nowhere.geocodeRating);
             Assert.Equal("", nowhere.lat);
@@ -252,7 +270,7 @@ namespace PeldaRix.Tests
             {
                 StreetAddress = part(1), Locality = part(2), AdminDistrict = part(3), Postalcode = part(4), Country = part(5),
                 latcell = at(0), lngcell = at(1), diagcell = at(2), ConfiedenceCell = at(3), MatchTypeCell = at(4), CalculationMethodCell = at(5),
-                AddressLinecell = at(6), localitycell = at(7), AdminDistrictCell = at(9), AdminDistrict2Cell = at(10), PostalCodecell = at(11),
+                AddressLinecell = at(6), localitycell = at(7), Neighborhoodcell = at(8), AdminDistrictCell = at(9), AdminDistrict2Cell = at(10), PostalCodecell = at(11),
                 Countrycell = at(12), FormattedAddresscell = at(13),
             };
         }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using PeldaRix;
@@ -49,6 +51,19 @@ namespace PeldaRix.Tests
                 .Select(p => new LatLong { Lon = p.Item1, Lat = p.Item2 }).ToList();
 
             Assert.Equal(inside, InspectPoly.PointInPolygon(new LatLong { Lat = lat, Lon = lon }, polygon));
+        }
+
+        [Fact]
+        public void OrdnanceSurveyGridReferenceConvertsToLatitudeAndLongitude()
+        {
+            var runTime = LicenseManager.CurrentContext;
+            LicenseManager.CurrentContext = new DesigntimeLicenseContext();
+            // The Ordnance Survey's worked example: E 651409.903, N 313177.270 is 52°39'27.2531"N 1°43'4.5177"E.
+            LatLon point = LatLonConversions.ConvertOSToLatLon(651409.903, 313177.270);
+            LicenseManager.CurrentContext = runTime;
+
+            Assert.Equal(52 + 39 / 60.0 + 27.2531 / 3600, point.Latitude, 6);
+            Assert.Equal(1 + 43 / 60.0 + 4.5177 / 3600, point.Longitude, 6);
         }
 
         [Fact]
