@@ -113,7 +113,7 @@ namespace Data
                     EvrovoDataTable thisMDT = new EvrovoDataTable();
                     try
                     {
-                        thisMDT.name = evrovoSheet.Cells[r, 1].Value;
+                        thisMDT.name = Convert.ToString(evrovoSheet.Cells[r, 1].Value);
                         thisMDT.enabled = evrovoSheet.Cells[r, 2].Value;
                         thisMDT.sheet = evrovoSheet.Cells[r, 3].Value;
                         thisMDT.datatype = Convert.ToInt32(evrovoSheet.Cells[r, 4].Value);

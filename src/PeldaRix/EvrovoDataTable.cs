@@ -68,7 +68,7 @@ namespace PeldaRix
                 // match, i stops on the first empty row, so a new entry is appended there.
                 while (i <= sheetX.Cells.Rows.Count && sheetX.Cells[i, 1].Value != null)
                 {
-                    if (sheetX.Cells[i, 1].Value == name)
+                    if (Convert.ToString(sheetX.Cells[i, 1].Value) == name)
                         break;
                     ++i;
                 }
@@ -107,7 +107,7 @@ namespace PeldaRix
                 // reached.
                 while (i <= sheetX.Cells.Rows.Count && sheetX.Cells[i, 1].Value != null)
                 {
-                    if (sheetX.Cells[i, 1].Value == name)
+                    if (Convert.ToString(sheetX.Cells[i, 1].Value) == name)
                     {
                         // Shifting up keeps the saved rows contiguous for the scan in Save. Only
                         // the first row with this name is removed, and nothing happens when no row

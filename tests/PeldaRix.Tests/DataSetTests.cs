@@ -246,6 +246,13 @@ namespace PeldaRix.Tests
             Assert.Equal(new object[] { "Rivers" }, Capitals.Saved());
             tables.SaveAll();
             Assert.Equal(new object[] { false }, Capitals.Saved(2));
+
+            // A numeric name, which the sheet keeps as a number, loads and is found by its text.
+            Capitals.Set("2024").Save();
+            tables = new DataTableCollection();
+            Assert.Equal(new[] { "Rivers", "2024" }, tables.Select(t => t.name));
+            tables.RemoveByName("2024");
+            Assert.Equal(new object[] { "Rivers" }, Capitals.Saved());
         }
 
         [Fact]
