@@ -118,8 +118,8 @@ namespace PeldaRix
             frm.ShowDialog();
             string title = frm.textBox1.Text;
 
-            // If the capture fails, GetImage may return null or an older clipboard image, and that
-            // is what ends up in the PDF.
+            // If the capture fails, GetImage may return an older clipboard image, which ends up in
+            // the PDF, or null, which is reported below.
             captureImage();
             Bitmap bm = (Bitmap)Clipboard.GetImage();
 
