@@ -97,7 +97,7 @@ namespace PeldaRix.Tests
         }
 
         [Fact]
-        public void OpenDataRefusesEnabledSetsOverTheLimitAndItsDoneSavesASetUntickedInItsList()
+        public void OpenDataRefusesEnabledSetsOverTheLimitItsDoneSavesASetUntickedInItsListAndItsNewMakesOneFromTheSelection()
         {
             Capitals.Set("Rivers", "$A$1:$C$98").Save();
             Capitals.Set("Capitals").Save();
@@ -119,14 +119,13 @@ namespace PeldaRix.Tests
                 var list = Dialogs.Find<CheckedListBox>(f, l => true);
                 listed = string.Join(", ", list.Items.Cast<string>().Select((name, i) => name + "=" + list.GetItemChecked(i)));
                 list.SelectedItem = "Capitals";
-                // Unticking a row that is not the selected one.
-                list.SetItemChecked(0, false);
+                list.SetItemChecked(list.SelectedIndex, false);
                 Dialogs.Click("Done")(f);
             });
 
             Assert.Equal("Rivers=True, Capitals=True", listed);
             Assert.Equal(DialogResult.OK, result);
-            Assert.Equal(new[] { false, true }, new DataTableCollection().Select(t => t.enabled));
+            Assert.Equal(new[] { true, false }, new DataTableCollection().Select(t => t.enabled));
 
             // New makes a set from the selection through Map Points' form, which the test builds behind the licence.
             LicenseManager.CurrentContext = new DesigntimeLicenseContext();

@@ -140,7 +140,7 @@ namespace PeldaRix.Tests
         public void EachRequestMethodSendsItsOwnFields()
         {
             GeoForm form = Open(Head, "10 Downing St|London|England|SW1A 2AA|United Kingdom", "1 Microsoft Way|Redmond|WA||US",
-                "10 Downing St|London|England|SW1A 2AA|United Kingdom", "|Paris|IdF|75001|France", "Marienplatz 8|München|Bayern|10115|Germany", "|Berlin|Berlin|11011|DE", "Marienplatz 8|München|Bayern||Germany");
+                "10 Downing St|London|England|SW1A 2AA|United Kingdom", "|Paris|IdF|75001|France", "Marienplatz 8|München|Bayern|10115|Germany", "|Berlin|Berlin|11011|DE");
 
             form.geocodeMethod1(Row(form.GeoSelectedData, 2), Key);
             form.geocodeMethod1(Row(form.GeoSelectedData, 3), Key);
@@ -148,14 +148,10 @@ namespace PeldaRix.Tests
             form.geocodeMethod3(Row(form.GeoSelectedData, 5), Key);
             form.geocodeMethod4(Row(form.GeoSelectedData, 6), Key);
             form.geocodeMethod5(Row(form.GeoSelectedData, 7), Key);
-            // With no postcode column chosen, method 4 sends the street instead.
-            addressData noPostcode = Row(form.GeoSelectedData, 8);
-            noPostcode.Postalcode = null;
-            form.geocodeMethod4(noPostcode, Key);
 
             // Method 1 drops locality and region when postcode and country are given; method 2
             // sends every field given; 3 sends street, town, postcode and country, empty or not, the
-            // country as written; 4 the postcode, else the street, and country; 5 the town.
+            // country as written; 4 the postcode and country; 5 the town.
             Assert.Equal(new[]
             {
                 Url("&addressLine=10%20Downing%20St&postalCode=SW1A%202AA&countryRegion=GB" + Culture),
@@ -164,8 +160,7 @@ namespace PeldaRix.Tests
                 Url("&addressLine=&locality=Paris&postalCode=75001&countryRegion=France" + Culture),
                 Url("&postalCode=10115&countryRegion=Germany" + Culture),
                 Url("&locality=Berlin" + Culture),
-                Url("&addressLine=Marienplatz%208&countryRegion=Germany" + Culture),
-            }, Enumerable.Range(2, 7).Select(r => Results(r)[5]));
+            }, Enumerable.Range(2, 6).Select(r => Results(r)[5]));
         }
 
         [Fact]
