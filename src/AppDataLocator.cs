@@ -15,11 +15,6 @@ public static class AppDataLocator
         return folder + Path.DirectorySeparatorChar;
     }
 
-    public static string dHAtlF4c5X()
-    {
-        return GetDataFolder();
-    }
-
     /// <summary>The licence file: the product key on its first line.</summary>
     public static string GetEvrovoIni()
     {
@@ -53,10 +48,5 @@ public static class AppDataLocator
     public static void WriteMapHtml(string html)
     {
         File.WriteAllText(GetDataFolder() + "map.html", html);
-    }
-
-    public static void SaveHtml(string html)
-    {
-        WriteMapHtml(html);
     }
 }

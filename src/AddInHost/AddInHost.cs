@@ -24,16 +24,16 @@ namespace AddInHost
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return SHCACjH3fi;
+                return thisAddIn;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // Set-once rule: a second assignment throws NotSupportedException, while assigning
                 // null leaves the slot empty so a later set still succeeds.
-                if (SHCACjH3fi == null)
+                if (thisAddIn == null)
                 {
-                    SHCACjH3fi = value;
+                    thisAddIn = value;
                     return;
                 }
                 else
@@ -46,16 +46,16 @@ namespace AddInHost
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static global::Microsoft.Office.Tools.Excel.ApplicationFactory GetApplicationFactory()
         {
-            return uBhAnUdphW;
+            return applicationFactory;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetApplicationFactory(global::Microsoft.Office.Tools.Excel.ApplicationFactory value)
         {
             // Same set-once rule as ThisAddIn.
-            if (uBhAnUdphW == null)
+            if (applicationFactory == null)
             {
-                uBhAnUdphW = value;
+                applicationFactory = value;
                 return;
             }
             else
@@ -69,33 +69,23 @@ namespace AddInHost
         {
             // Built on first call and then reused; SetApplicationFactory must have run first,
             // since the factory supplies the ribbon factory.
-            if ((pfsA1sWNQE == null))
+            if ((ribbonHost == null))
             {
-                pfsA1sWNQE = new global::PeldaRix.ThisRibbonCollection(uBhAnUdphW.GetRibbonFactory());
+                ribbonHost = new global::PeldaRix.ThisRibbonCollection(applicationFactory.GetRibbonFactory());
             }
-            return pfsA1sWNQE;
+            return ribbonHost;
         }
 
-        private static PeldaRix.ThisAddIn SHCACjH3fi;
-        private static global::Microsoft.Office.Tools.Excel.ApplicationFactory uBhAnUdphW;
-        private static global::PeldaRix.ThisRibbonCollection pfsA1sWNQE;
+        private static PeldaRix.ThisAddIn thisAddIn;
+        private static global::Microsoft.Office.Tools.Excel.ApplicationFactory applicationFactory;
+        private static global::PeldaRix.ThisRibbonCollection ribbonHost;
 
         internal static global::Microsoft.Office.Tools.Excel.ApplicationFactory Factory
         {
             get { return GetApplicationFactory(); }
         }
 
-        internal static global::Microsoft.Office.Tools.Excel.ApplicationFactory YT9AigLxEh()
-        {
-            return GetApplicationFactory();
-        }
-
         internal static global::PeldaRix.ThisRibbonCollection GetRibbons()
-        {
-            return GetRibbonHost();
-        }
-
-        internal static global::PeldaRix.ThisRibbonCollection qpAAk15wGf()
         {
             return GetRibbonHost();
         }

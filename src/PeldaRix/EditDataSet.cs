@@ -136,7 +136,7 @@ namespace PeldaRix
                         return;
 
                     table = value;
-                    Worksheet worksheet = global::AddInHost.AddInHost.ThisAddIn.App.ActiveWorkbook.Worksheets[table.sheet];
+                    Worksheet worksheet = global::AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[table.sheet];
                     Range range = worksheet.get_Range(table.dataRange);
 
                     cboLatitude.Items.Clear();

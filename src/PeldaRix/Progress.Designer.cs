@@ -88,7 +88,7 @@ namespace PeldaRix
             AddInHost.AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.Refresh();
             AddInHost.AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.ObjectForScripting = this;
             AddInHost.AddInHost.ThisAddIn.TaskPane.Visible = true;
-            AppDataLocator.SaveHtml(html);
+            AppDataLocator.WriteMapHtml(html);
         }
         private delegate void UpdateHtmlDelegate(string html);
 

@@ -75,10 +75,6 @@ namespace PeldaRix
 
         public int LicenseLevel { get => LicenseStatus; set => LicenseStatus = value; }
 
-        internal Excel.Application App => Application;
-
-        internal Excel.Application iM8AwtWH3b => Application;
-
         public string GetVersionName()
         {
             return CurrentVersion.ToString();

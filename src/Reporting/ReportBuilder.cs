@@ -48,77 +48,77 @@ namespace Reporting {
             // Any exception from here on goes on to the caller, which reports it, so no page is
             // shown half built.
             try {
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40532));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40780));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40796));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40812));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40846));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(47548));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(47654));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(40984));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(47848));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(48068));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(48118));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(48336));
+                page.AppendLine(AppConstants.StringLookup.GetString(40532));
+                page.AppendLine(AppConstants.StringLookup.GetString(40780));
+                page.AppendLine(AppConstants.StringLookup.GetString(40796));
+                page.AppendLine(AppConstants.StringLookup.GetString(40812));
+                page.AppendLine(AppConstants.StringLookup.GetString(40846));
+                page.AppendLine(AppConstants.StringLookup.GetString(47548));
+                page.AppendLine(AppConstants.StringLookup.GetString(47654));
+                page.AppendLine(AppConstants.StringLookup.GetString(40984));
+                page.AppendLine(AppConstants.StringLookup.GetString(47848));
+                page.AppendLine(AppConstants.StringLookup.GetString(48068));
+                page.AppendLine(AppConstants.StringLookup.GetString(48118));
+                page.AppendLine(AppConstants.StringLookup.GetString(48336));
                 // The row count picks one of two alternative lines. Below 20000 rows the first is
                 // used, and from 20000 up the second.
                 if ((rowCount < 20000)) {
-                    page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(48356));
+                    page.AppendLine(AppConstants.StringLookup.GetString(48356));
                 }
                 else {
-                    page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(48556));
+                    page.AppendLine(AppConstants.StringLookup.GetString(48556));
                 }
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(48774));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41210));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41276));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49112));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49172));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49210));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49266));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49318));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49352));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49430));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49492));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49534));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49586));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49674));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49766));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49868));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49884));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49958));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49970));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50026));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50048));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50134));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50156));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50206));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50272));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50368));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50134));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50484));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50592));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(50674));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51052));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51134));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51202));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51290));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51448));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51482));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51588));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49958));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51610));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51648));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41378));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51742));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51864));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(51982));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(52100));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(52270));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49958));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41332));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41378));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41390));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(52368));
+                page.AppendLine(AppConstants.StringLookup.GetString(48774));
+                page.AppendLine(AppConstants.StringLookup.GetString(41210));
+                page.AppendLine(AppConstants.StringLookup.GetString(41276));
+                page.AppendLine(AppConstants.StringLookup.GetString(49112));
+                page.AppendLine(AppConstants.StringLookup.GetString(49172));
+                page.AppendLine(AppConstants.StringLookup.GetString(49210));
+                page.AppendLine(AppConstants.StringLookup.GetString(49266));
+                page.AppendLine(AppConstants.StringLookup.GetString(49318));
+                page.AppendLine(AppConstants.StringLookup.GetString(49352));
+                page.AppendLine(AppConstants.StringLookup.GetString(49430));
+                page.AppendLine(AppConstants.StringLookup.GetString(49492));
+                page.AppendLine(AppConstants.StringLookup.GetString(49534));
+                page.AppendLine(AppConstants.StringLookup.GetString(49586));
+                page.AppendLine(AppConstants.StringLookup.GetString(49674));
+                page.AppendLine(AppConstants.StringLookup.GetString(49766));
+                page.AppendLine(AppConstants.StringLookup.GetString(49868));
+                page.AppendLine(AppConstants.StringLookup.GetString(49884));
+                page.AppendLine(AppConstants.StringLookup.GetString(49958));
+                page.AppendLine(AppConstants.StringLookup.GetString(49970));
+                page.AppendLine(AppConstants.StringLookup.GetString(50026));
+                page.AppendLine(AppConstants.StringLookup.GetString(50048));
+                page.AppendLine(AppConstants.StringLookup.GetString(50134));
+                page.AppendLine(AppConstants.StringLookup.GetString(50156));
+                page.AppendLine(AppConstants.StringLookup.GetString(50206));
+                page.AppendLine(AppConstants.StringLookup.GetString(50272));
+                page.AppendLine(AppConstants.StringLookup.GetString(50368));
+                page.AppendLine(AppConstants.StringLookup.GetString(50134));
+                page.AppendLine(AppConstants.StringLookup.GetString(50484));
+                page.AppendLine(AppConstants.StringLookup.GetString(50592));
+                page.AppendLine(AppConstants.StringLookup.GetString(50674));
+                page.AppendLine(AppConstants.StringLookup.GetString(51052));
+                page.AppendLine(AppConstants.StringLookup.GetString(51134));
+                page.AppendLine(AppConstants.StringLookup.GetString(51202));
+                page.AppendLine(AppConstants.StringLookup.GetString(51290));
+                page.AppendLine(AppConstants.StringLookup.GetString(51448));
+                page.AppendLine(AppConstants.StringLookup.GetString(51482));
+                page.AppendLine(AppConstants.StringLookup.GetString(51588));
+                page.AppendLine(AppConstants.StringLookup.GetString(49958));
+                page.AppendLine(AppConstants.StringLookup.GetString(51610));
+                page.AppendLine(AppConstants.StringLookup.GetString(51648));
+                page.AppendLine(AppConstants.StringLookup.GetString(41378));
+                page.AppendLine(AppConstants.StringLookup.GetString(51742));
+                page.AppendLine(AppConstants.StringLookup.GetString(51864));
+                page.AppendLine(AppConstants.StringLookup.GetString(51982));
+                page.AppendLine(AppConstants.StringLookup.GetString(52100));
+                page.AppendLine(AppConstants.StringLookup.GetString(52270));
+                page.AppendLine(AppConstants.StringLookup.GetString(49958));
+                page.AppendLine(AppConstants.StringLookup.GetString(41332));
+                page.AppendLine(AppConstants.StringLookup.GetString(41378));
+                page.AppendLine(AppConstants.StringLookup.GetString(41390));
+                page.AppendLine(AppConstants.StringLookup.GetString(52368));
                 // An empty CurLatLng means there is no current view, so the saved default location
                 // is used instead. Both sources are split on the same separator and must give at
                 // least three parts: the first two go into one line and the third into the next.
@@ -128,15 +128,15 @@ namespace Reporting {
                     // then built without these two lines, and no error reaches the outer catch.
                     try {
                         defaultParts = PeldaRix.Properties.Settings.Default.defaultLocation.Split(new char[] {
-                                    System.Convert.ToChar(AppConstants.StringLookup.BgeQfhHiIi(3602))});
+                                    System.Convert.ToChar(AppConstants.StringLookup.GetString(3602))});
                         page.AppendLine(string.Concat(new string[] {
-                                    AppConstants.StringLookup.BgeQfhHiIi(52408),
+                                    AppConstants.StringLookup.GetString(52408),
                                     defaultParts[0],
-                                    AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                    AppConstants.StringLookup.GetString(3602),
                                     defaultParts[1],
-                                    AppConstants.StringLookup.BgeQfhHiIi(42232)}));
-                        page.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(52496), 
-                                defaultParts[2], AppConstants.StringLookup.BgeQfhHiIi(52524)));
+                                    AppConstants.StringLookup.GetString(42232)}));
+                        page.AppendLine(string.Concat(AppConstants.StringLookup.GetString(52496), 
+                                defaultParts[2], AppConstants.StringLookup.GetString(52524)));
                     }
                     catch (System.Exception ex) {
                         ex.Message.ToString();
@@ -148,72 +148,72 @@ namespace Reporting {
                     // line is missing.
                     string[] currentParts;
                     currentParts = AddInHost.AddInHost.ThisAddIn.CurLatLng.Split(new char[] {
-                                System.Convert.ToChar(AppConstants.StringLookup.BgeQfhHiIi(3602))});
+                                System.Convert.ToChar(AppConstants.StringLookup.GetString(3602))});
                     page.AppendLine(string.Concat(new string[] {
-                                AppConstants.StringLookup.BgeQfhHiIi(52408),
+                                AppConstants.StringLookup.GetString(52408),
                                 currentParts[0],
-                                AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                AppConstants.StringLookup.GetString(3602),
                                 currentParts[1],
-                                AppConstants.StringLookup.BgeQfhHiIi(42232)}));
-                    page.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(52496), 
-                            currentParts[2], AppConstants.StringLookup.BgeQfhHiIi(52524)));
+                                AppConstants.StringLookup.GetString(42232)}));
+                    page.AppendLine(string.Concat(AppConstants.StringLookup.GetString(52496), 
+                            currentParts[2], AppConstants.StringLookup.GetString(52524)));
                 }
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41528));
+                page.AppendLine(AppConstants.StringLookup.GetString(41528));
                 // The key from the settings is inserted verbatim between two fixed fragments.
-                page.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(52532), 
-                        PeldaRix.Properties.Settings.Default.BMKey, AppConstants.StringLookup.BgeQfhHiIi(52698)));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(52850));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53028));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53200));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53290));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53384));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53534));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53606));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53670));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53766));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53932));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53944));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54072));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54124));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54260));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54372));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54788));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54862));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54942));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(54992));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55144));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55196));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55224));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55380));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55196));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55496));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55650));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55196));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55902));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56062));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56148));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55144));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(55196));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(49868));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(53932));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56228));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56334));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56414));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56518));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56568));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56588));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56906));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(56954));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57018));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57086));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57146));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57206));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57262));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57330));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57418));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57506));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57594));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57706));
+                page.AppendLine(string.Concat(AppConstants.StringLookup.GetString(52532), 
+                        PeldaRix.Properties.Settings.Default.BMKey, AppConstants.StringLookup.GetString(52698)));
+                page.AppendLine(AppConstants.StringLookup.GetString(52850));
+                page.AppendLine(AppConstants.StringLookup.GetString(53028));
+                page.AppendLine(AppConstants.StringLookup.GetString(53200));
+                page.AppendLine(AppConstants.StringLookup.GetString(53290));
+                page.AppendLine(AppConstants.StringLookup.GetString(53384));
+                page.AppendLine(AppConstants.StringLookup.GetString(53534));
+                page.AppendLine(AppConstants.StringLookup.GetString(53606));
+                page.AppendLine(AppConstants.StringLookup.GetString(53670));
+                page.AppendLine(AppConstants.StringLookup.GetString(53766));
+                page.AppendLine(AppConstants.StringLookup.GetString(53932));
+                page.AppendLine(AppConstants.StringLookup.GetString(53944));
+                page.AppendLine(AppConstants.StringLookup.GetString(54072));
+                page.AppendLine(AppConstants.StringLookup.GetString(54124));
+                page.AppendLine(AppConstants.StringLookup.GetString(54260));
+                page.AppendLine(AppConstants.StringLookup.GetString(54372));
+                page.AppendLine(AppConstants.StringLookup.GetString(54788));
+                page.AppendLine(AppConstants.StringLookup.GetString(54862));
+                page.AppendLine(AppConstants.StringLookup.GetString(54942));
+                page.AppendLine(AppConstants.StringLookup.GetString(54992));
+                page.AppendLine(AppConstants.StringLookup.GetString(55144));
+                page.AppendLine(AppConstants.StringLookup.GetString(55196));
+                page.AppendLine(AppConstants.StringLookup.GetString(55224));
+                page.AppendLine(AppConstants.StringLookup.GetString(55380));
+                page.AppendLine(AppConstants.StringLookup.GetString(55196));
+                page.AppendLine(AppConstants.StringLookup.GetString(55496));
+                page.AppendLine(AppConstants.StringLookup.GetString(55650));
+                page.AppendLine(AppConstants.StringLookup.GetString(55196));
+                page.AppendLine(AppConstants.StringLookup.GetString(55902));
+                page.AppendLine(AppConstants.StringLookup.GetString(56062));
+                page.AppendLine(AppConstants.StringLookup.GetString(56148));
+                page.AppendLine(AppConstants.StringLookup.GetString(55144));
+                page.AppendLine(AppConstants.StringLookup.GetString(55196));
+                page.AppendLine(AppConstants.StringLookup.GetString(49868));
+                page.AppendLine(AppConstants.StringLookup.GetString(53932));
+                page.AppendLine(AppConstants.StringLookup.GetString(56228));
+                page.AppendLine(AppConstants.StringLookup.GetString(56334));
+                page.AppendLine(AppConstants.StringLookup.GetString(56414));
+                page.AppendLine(AppConstants.StringLookup.GetString(56518));
+                page.AppendLine(AppConstants.StringLookup.GetString(56568));
+                page.AppendLine(AppConstants.StringLookup.GetString(56588));
+                page.AppendLine(AppConstants.StringLookup.GetString(56906));
+                page.AppendLine(AppConstants.StringLookup.GetString(56954));
+                page.AppendLine(AppConstants.StringLookup.GetString(57018));
+                page.AppendLine(AppConstants.StringLookup.GetString(57086));
+                page.AppendLine(AppConstants.StringLookup.GetString(57146));
+                page.AppendLine(AppConstants.StringLookup.GetString(57206));
+                page.AppendLine(AppConstants.StringLookup.GetString(57262));
+                page.AppendLine(AppConstants.StringLookup.GetString(57330));
+                page.AppendLine(AppConstants.StringLookup.GetString(57418));
+                page.AppendLine(AppConstants.StringLookup.GetString(57506));
+                page.AppendLine(AppConstants.StringLookup.GetString(57594));
+                page.AppendLine(AppConstants.StringLookup.GetString(57706));
                 // The layers go after the header lines and before the heatmap or plain closing
                 // line. BuildLayers also sets chunkCount, which it uses itself.
                 string layers = this.BuildLayers();
@@ -225,8 +225,8 @@ namespace Reporting {
                     // The value assigned here and the one on the next line are both overwritten by
                     // the switch below.
                     int radius = 2;
-                    radius = AddInHost.AddInHost.qpAAk15wGf().EvrovoRibbon.Heatmapsize.SelectedItemIndex;
-                    int sizeIndex = AddInHost.AddInHost.qpAAk15wGf().EvrovoRibbon.Heatmapsize.SelectedItemIndex;
+                    radius = AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.Heatmapsize.SelectedItemIndex;
+                    int sizeIndex = AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.Heatmapsize.SelectedItemIndex;
                     // The size index maps to a radius of index + 1, so 0 gives 1 and 6 gives 7.
                     // Any other index, including -1 when nothing is selected, gives 4.
                     switch (sizeIndex) {
@@ -255,115 +255,115 @@ namespace Reporting {
                             radius = 4;
                             break;
                     }
-                    int intensityIndex = AddInHost.AddInHost.qpAAk15wGf().EvrovoRibbon.HeatmapIntensity.SelectedItemIndex;
+                    int intensityIndex = AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.HeatmapIntensity.SelectedItemIndex;
                     // Intensity indices 3 and 4 share the same string. Any index outside 0 to 6
                     // falls back to the same string as index 1.
                     switch (intensityIndex) {
                         case 0:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45360);
+                            intensity = AppConstants.StringLookup.GetString(45360);
                             break;
                         case 1:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45372);
+                            intensity = AppConstants.StringLookup.GetString(45372);
                             break;
                         case 2:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45384);
+                            intensity = AppConstants.StringLookup.GetString(45384);
                             break;
                         case 3:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45396);
+                            intensity = AppConstants.StringLookup.GetString(45396);
                             break;
                         case 4:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45396);
+                            intensity = AppConstants.StringLookup.GetString(45396);
                             break;
                         case 5:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45408);
+                            intensity = AppConstants.StringLookup.GetString(45408);
                             break;
                         case 6:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45420);
+                            intensity = AppConstants.StringLookup.GetString(45420);
                             break;
                         default:
-                            intensity = AppConstants.StringLookup.BgeQfhHiIi(45372);
+                            intensity = AppConstants.StringLookup.GetString(45372);
                             break;
                     }
                     page.AppendLine(string.Concat(new string[] {
-                                AppConstants.StringLookup.BgeQfhHiIi(57720),
+                                AppConstants.StringLookup.GetString(57720),
                                 radius.ToString(),
-                                AppConstants.StringLookup.BgeQfhHiIi(57800),
+                                AppConstants.StringLookup.GetString(57800),
                                 intensity.ToString(),
-                                AppConstants.StringLookup.BgeQfhHiIi(57828)}));
+                                AppConstants.StringLookup.GetString(57828)}));
                 }
                 else {
-                    page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57838));
+                    page.AppendLine(AppConstants.StringLookup.GetString(57838));
                 }
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41934));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57894));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(57958));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(58666));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(58726));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(58804));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(58864));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(58922));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59018));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59114));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59210));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59330));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59474));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59614));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59702));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59878));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59900));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59936));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59950));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60026));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60040));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60176));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60266));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59878));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59936));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60444));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60516));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60658));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60750));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60836));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(60920));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61016));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59936));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61096));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61202));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61292));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59330));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59900));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59936));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61716));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61788));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61864));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61958));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(61978));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62174));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62380));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62510));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62632));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62842));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62868));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62886));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(63114));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59936));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(63134));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(63196));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(63318));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(62868));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41942));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41966));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(41986));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(42042));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(63414));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(63724));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(64172));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(64364));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(64724));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(64930));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(64930));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(42100));
-                page.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(42120));
+                page.AppendLine(AppConstants.StringLookup.GetString(41934));
+                page.AppendLine(AppConstants.StringLookup.GetString(57894));
+                page.AppendLine(AppConstants.StringLookup.GetString(57958));
+                page.AppendLine(AppConstants.StringLookup.GetString(58666));
+                page.AppendLine(AppConstants.StringLookup.GetString(58726));
+                page.AppendLine(AppConstants.StringLookup.GetString(58804));
+                page.AppendLine(AppConstants.StringLookup.GetString(58864));
+                page.AppendLine(AppConstants.StringLookup.GetString(58922));
+                page.AppendLine(AppConstants.StringLookup.GetString(59018));
+                page.AppendLine(AppConstants.StringLookup.GetString(59114));
+                page.AppendLine(AppConstants.StringLookup.GetString(59210));
+                page.AppendLine(AppConstants.StringLookup.GetString(59330));
+                page.AppendLine(AppConstants.StringLookup.GetString(59474));
+                page.AppendLine(AppConstants.StringLookup.GetString(59614));
+                page.AppendLine(AppConstants.StringLookup.GetString(59702));
+                page.AppendLine(AppConstants.StringLookup.GetString(59878));
+                page.AppendLine(AppConstants.StringLookup.GetString(59900));
+                page.AppendLine(AppConstants.StringLookup.GetString(59936));
+                page.AppendLine(AppConstants.StringLookup.GetString(59950));
+                page.AppendLine(AppConstants.StringLookup.GetString(60026));
+                page.AppendLine(AppConstants.StringLookup.GetString(60040));
+                page.AppendLine(AppConstants.StringLookup.GetString(60176));
+                page.AppendLine(AppConstants.StringLookup.GetString(60266));
+                page.AppendLine(AppConstants.StringLookup.GetString(59878));
+                page.AppendLine(AppConstants.StringLookup.GetString(59936));
+                page.AppendLine(AppConstants.StringLookup.GetString(60444));
+                page.AppendLine(AppConstants.StringLookup.GetString(60516));
+                page.AppendLine(AppConstants.StringLookup.GetString(60658));
+                page.AppendLine(AppConstants.StringLookup.GetString(60750));
+                page.AppendLine(AppConstants.StringLookup.GetString(60836));
+                page.AppendLine(AppConstants.StringLookup.GetString(60920));
+                page.AppendLine(AppConstants.StringLookup.GetString(61016));
+                page.AppendLine(AppConstants.StringLookup.GetString(59936));
+                page.AppendLine(AppConstants.StringLookup.GetString(61096));
+                page.AppendLine(AppConstants.StringLookup.GetString(61202));
+                page.AppendLine(AppConstants.StringLookup.GetString(61292));
+                page.AppendLine(AppConstants.StringLookup.GetString(59330));
+                page.AppendLine(AppConstants.StringLookup.GetString(59900));
+                page.AppendLine(AppConstants.StringLookup.GetString(59936));
+                page.AppendLine(AppConstants.StringLookup.GetString(61716));
+                page.AppendLine(AppConstants.StringLookup.GetString(61788));
+                page.AppendLine(AppConstants.StringLookup.GetString(61864));
+                page.AppendLine(AppConstants.StringLookup.GetString(61958));
+                page.AppendLine(AppConstants.StringLookup.GetString(61978));
+                page.AppendLine(AppConstants.StringLookup.GetString(62174));
+                page.AppendLine(AppConstants.StringLookup.GetString(62380));
+                page.AppendLine(AppConstants.StringLookup.GetString(62510));
+                page.AppendLine(AppConstants.StringLookup.GetString(62632));
+                page.AppendLine(AppConstants.StringLookup.GetString(62842));
+                page.AppendLine(AppConstants.StringLookup.GetString(62868));
+                page.AppendLine(AppConstants.StringLookup.GetString(62886));
+                page.AppendLine(AppConstants.StringLookup.GetString(63114));
+                page.AppendLine(AppConstants.StringLookup.GetString(59936));
+                page.AppendLine(AppConstants.StringLookup.GetString(63134));
+                page.AppendLine(AppConstants.StringLookup.GetString(63196));
+                page.AppendLine(AppConstants.StringLookup.GetString(63318));
+                page.AppendLine(AppConstants.StringLookup.GetString(62868));
+                page.AppendLine(AppConstants.StringLookup.GetString(41942));
+                page.AppendLine(AppConstants.StringLookup.GetString(41966));
+                page.AppendLine(AppConstants.StringLookup.GetString(41986));
+                page.AppendLine(AppConstants.StringLookup.GetString(42042));
+                page.AppendLine(AppConstants.StringLookup.GetString(63414));
+                page.AppendLine(AppConstants.StringLookup.GetString(63724));
+                page.AppendLine(AppConstants.StringLookup.GetString(64172));
+                page.AppendLine(AppConstants.StringLookup.GetString(64364));
+                page.AppendLine(AppConstants.StringLookup.GetString(64724));
+                page.AppendLine(AppConstants.StringLookup.GetString(64930));
+                page.AppendLine(AppConstants.StringLookup.GetString(64930));
+                page.AppendLine(AppConstants.StringLookup.GetString(42100));
+                page.AppendLine(AppConstants.StringLookup.GetString(42120));
             }
             catch (System.Exception) {
                 throw;
@@ -373,8 +373,8 @@ namespace Reporting {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string CleanLabel(string label) {
-            return System.Text.RegularExpressions.Regex.Replace(label, AppConstants.StringLookup.BgeQfhHiIi(64954), 
-                    AppConstants.StringLookup.BgeQfhHiIi(64974));
+            return System.Text.RegularExpressions.Regex.Replace(label, AppConstants.StringLookup.GetString(64954), 
+                    AppConstants.StringLookup.GetString(64974));
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -383,7 +383,7 @@ namespace Reporting {
             System.Text.StringBuilder script = new System.Text.StringBuilder();
             // Labels are blanked for every pin whenever the ribbon check box is cleared, even if a
             // label column is set.
-            if ((AddInHost.AddInHost.qpAAk15wGf().EvrovoRibbon.ToggleShowLabels.Checked 
+            if ((AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.ToggleShowLabels.Checked 
                         == false)) {
                 label = "";
             }
@@ -391,116 +391,116 @@ namespace Reporting {
                 // The array is object[] because the bool table settings are concatenated with
                 // their ToString form, so they become "True" or "False".
                 script.AppendLine(string.Concat(new object[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(64984),
+                            AppConstants.StringLookup.GetString(64984),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(42224),
+                            AppConstants.StringLookup.GetString(42224),
                             latitude,
-                            AppConstants.StringLookup.BgeQfhHiIi(42224),
+                            AppConstants.StringLookup.GetString(42224),
                             longitude,
-                            AppConstants.StringLookup.BgeQfhHiIi(65056),
+                            AppConstants.StringLookup.GetString(65056),
                             pinIcon,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             label,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             cellAddress,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             table.AllowPinDrag,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             table.DisplayInfobox,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             table.InfoboxColumns,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             table.ClickToDataRow,
-                            AppConstants.StringLookup.BgeQfhHiIi(65064),
+                            AppConstants.StringLookup.GetString(65064),
                             table.ClickHyperlinkColumn,
-                            AppConstants.StringLookup.BgeQfhHiIi(65074)}));
+                            AppConstants.StringLookup.GetString(65074)}));
             }
             else {
                 // Path pins insert the label twice as given. Point pins insert it once as given
                 // and once HTML-decoded.
                 if (isPathPin) {
                     script.AppendLine(string.Concat(new string[] {
-                                AppConstants.StringLookup.BgeQfhHiIi(65084),
+                                AppConstants.StringLookup.GetString(65084),
                                 pinId,
-                                AppConstants.StringLookup.BgeQfhHiIi(65112),
+                                AppConstants.StringLookup.GetString(65112),
                                 latitude,
-                                AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                AppConstants.StringLookup.GetString(3602),
                                 longitude,
-                                AppConstants.StringLookup.BgeQfhHiIi(65232),
+                                AppConstants.StringLookup.GetString(65232),
                                 pinIcon,
-                                AppConstants.StringLookup.BgeQfhHiIi(65320),
-                                table.AllowPinDrag ? AppConstants.StringLookup.BgeQfhHiIi(65366) : 
-                                    AppConstants.StringLookup.BgeQfhHiIi(65352), 
-                                AppConstants.StringLookup.BgeQfhHiIi(65378), label, AppConstants.StringLookup.BgeQfhHiIi(65536), 
-                        label, AppConstants.StringLookup.BgeQfhHiIi(65560)}));
+                                AppConstants.StringLookup.GetString(65320),
+                                table.AllowPinDrag ? AppConstants.StringLookup.GetString(65366) : 
+                                    AppConstants.StringLookup.GetString(65352), 
+                                AppConstants.StringLookup.GetString(65378), label, AppConstants.StringLookup.GetString(65536), 
+                        label, AppConstants.StringLookup.GetString(65560)}));
                 }
                 else {
                     script.AppendLine(string.Concat(new string[] {
-                                AppConstants.StringLookup.BgeQfhHiIi(65084),
+                                AppConstants.StringLookup.GetString(65084),
                                 pinId,
-                                AppConstants.StringLookup.BgeQfhHiIi(65112),
+                                AppConstants.StringLookup.GetString(65112),
                                 latitude,
-                                AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                AppConstants.StringLookup.GetString(3602),
                                 longitude,
-                                AppConstants.StringLookup.BgeQfhHiIi(65232),
+                                AppConstants.StringLookup.GetString(65232),
                                 pinIcon,
-                                AppConstants.StringLookup.BgeQfhHiIi(65320),
-                                table.AllowPinDrag ? AppConstants.StringLookup.BgeQfhHiIi(65366) : 
-                                    AppConstants.StringLookup.BgeQfhHiIi(65352), 
-                                AppConstants.StringLookup.BgeQfhHiIi(65710), 
-                        label, AppConstants.StringLookup.BgeQfhHiIi(65536), System.Net.WebUtility.HtmlDecode(label), AppConstants.StringLookup.BgeQfhHiIi(65560)}));
+                                AppConstants.StringLookup.GetString(65320),
+                                table.AllowPinDrag ? AppConstants.StringLookup.GetString(65366) : 
+                                    AppConstants.StringLookup.GetString(65352), 
+                                AppConstants.StringLookup.GetString(65710), 
+                        label, AppConstants.StringLookup.GetString(65536), System.Net.WebUtility.HtmlDecode(label), AppConstants.StringLookup.GetString(65560)}));
                 }
                 // These per-pin lines run in this order after the marker line and all refer to the
                 // same pinId. Changing the order can touch a marker before it exists.
                 script.AppendLine(string.Concat(new object[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(65876),
+                            AppConstants.StringLookup.GetString(65876),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(65896),
+                            AppConstants.StringLookup.GetString(65896),
                             table.DisplayInfobox,
-                            AppConstants.StringLookup.BgeQfhHiIi(65938)}));
+                            AppConstants.StringLookup.GetString(65938)}));
                 script.AppendLine(string.Concat(new string[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(65876),
+                            AppConstants.StringLookup.GetString(65876),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(65946),
+                            AppConstants.StringLookup.GetString(65946),
                             table.InfoboxColumns,
-                            AppConstants.StringLookup.BgeQfhHiIi(65938)}));
+                            AppConstants.StringLookup.GetString(65938)}));
                 script.AppendLine(string.Concat(new object[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(65876),
+                            AppConstants.StringLookup.GetString(65876),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(65988),
+                            AppConstants.StringLookup.GetString(65988),
                             table.ClickToDataRow,
-                            AppConstants.StringLookup.BgeQfhHiIi(65938)}));
+                            AppConstants.StringLookup.GetString(65938)}));
                 script.AppendLine(string.Concat(new object[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(65876),
+                            AppConstants.StringLookup.GetString(65876),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(66030),
+                            AppConstants.StringLookup.GetString(66030),
                             table.ClickHyperlinkColumn,
-                            AppConstants.StringLookup.BgeQfhHiIi(65938)}));
-                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(65876), 
-                        pinId, AppConstants.StringLookup.BgeQfhHiIi(66084)));
+                            AppConstants.StringLookup.GetString(65938)}));
+                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(65876), 
+                        pinId, AppConstants.StringLookup.GetString(66084)));
                 script.AppendLine(string.Concat(new string[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(65876),
+                            AppConstants.StringLookup.GetString(65876),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(66128),
+                            AppConstants.StringLookup.GetString(66128),
                             cellAddress,
-                            AppConstants.StringLookup.BgeQfhHiIi(65938)}));
+                            AppConstants.StringLookup.GetString(65938)}));
                 script.AppendLine(string.Concat(new string[] {
-                            AppConstants.StringLookup.BgeQfhHiIi(65876),
+                            AppConstants.StringLookup.GetString(65876),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(66150),
+                            AppConstants.StringLookup.GetString(66150),
                             pinId,
-                            AppConstants.StringLookup.BgeQfhHiIi(66186)}));
-                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66196), 
-                        pinId, AppConstants.StringLookup.BgeQfhHiIi(66282)));
-                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66344), 
-                        pinId, AppConstants.StringLookup.BgeQfhHiIi(66432)));
-                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66488), 
-                        pinId, AppConstants.StringLookup.BgeQfhHiIi(66546)));
-                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66580), 
-                        pinId, AppConstants.StringLookup.BgeQfhHiIi(66656)));
-                script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(59878));
-                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66760), 
-                        pinId, AppConstants.StringLookup.BgeQfhHiIi(42232)));
+                            AppConstants.StringLookup.GetString(66186)}));
+                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66196), 
+                        pinId, AppConstants.StringLookup.GetString(66282)));
+                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66344), 
+                        pinId, AppConstants.StringLookup.GetString(66432)));
+                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66488), 
+                        pinId, AppConstants.StringLookup.GetString(66546)));
+                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66580), 
+                        pinId, AppConstants.StringLookup.GetString(66656)));
+                script.AppendLine(AppConstants.StringLookup.GetString(59878));
+                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66760), 
+                        pinId, AppConstants.StringLookup.GetString(42232)));
             }
             return script.ToString();
         }
@@ -521,7 +521,7 @@ namespace Reporting {
             try {
                 // Removal of the named control is attempted on every build. The catch makes a
                 // missing control harmless.
-                worksheet.Controls.Remove(AppConstants.StringLookup.BgeQfhHiIi(66818));
+                worksheet.Controls.Remove(AppConstants.StringLookup.GetString(66818));
             }
             catch {
             }
@@ -532,9 +532,9 @@ namespace Reporting {
             this.chunkCount = (this.chunkCount + 1);
             // The table name, with one character sequence removed, is used as an identifier in the
             // script, so the same replacement must be applied everywhere the name appears.
-            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66850), table.name.Replace(AppConstants.StringLookup.BgeQfhHiIi(23244), ""), AppConstants.StringLookup.BgeQfhHiIi(66870)));
-            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66904), 
-                    this.chunkCount, AppConstants.StringLookup.BgeQfhHiIi(66934)));
+            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66850), table.name.Replace(AppConstants.StringLookup.GetString(23244), ""), AppConstants.StringLookup.GetString(66870)));
+            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66904), 
+                    this.chunkCount, AppConstants.StringLookup.GetString(66934)));
             System.Collections.IEnumerator areas = visibleCells.Areas.GetEnumerator();
             try {
                 for (
@@ -558,32 +558,32 @@ namespace Reporting {
                                 longitude = PeldaRix.Utility.ConvertToJS(longitude);
                                 if (AddInHost.AddInHost.ThisAddIn.Heatmap) {
                                     script.AppendLine(string.Concat(new string[] {
-                                                AppConstants.StringLookup.BgeQfhHiIi(67364),
+                                                AppConstants.StringLookup.GetString(67364),
                                                 latitude,
-                                                AppConstants.StringLookup.BgeQfhHiIi(42224),
+                                                AppConstants.StringLookup.GetString(42224),
                                                 longitude,
-                                                AppConstants.StringLookup.BgeQfhHiIi(42232)}));
+                                                AppConstants.StringLookup.GetString(42232)}));
                                 }
                                 else {
                                     Microsoft.Office.Interop.Excel.Range latitudeCell = (Microsoft.Office.Interop.Excel.Range)row.Cells[table.latFieldId + 1];
                                     Microsoft.Office.Interop.Excel.Range longitudeCell = (Microsoft.Office.Interop.Excel.Range)row.Cells[table.lngFieldId + 1];
                                     string cellAddress = string.Concat(new string[] {
                                                 table.sheet,
-                                                AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                                AppConstants.StringLookup.GetString(3602),
                                                 latitudeCell.get_Address(System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value),
-                                                AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                                AppConstants.StringLookup.GetString(3602),
                                                 longitudeCell.get_Address(System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value)});
                                     script.Append(this.BuildPinScript(latitude, longitude, pinIndex.ToString(), table.PinIcon, "", cellAddress, true, table));
                                     script.AppendLine(string.Concat(new string[] {
-                                                AppConstants.StringLookup.BgeQfhHiIi(66944),
-                                                table.name.Replace(AppConstants.StringLookup.BgeQfhHiIi(23244), ""),
-                                                AppConstants.StringLookup.BgeQfhHiIi(66956),
-                                                table.name.Replace(AppConstants.StringLookup.BgeQfhHiIi(23244), ""),
-                                                AppConstants.StringLookup.BgeQfhHiIi(66970),
+                                                AppConstants.StringLookup.GetString(66944),
+                                                table.name.Replace(AppConstants.StringLookup.GetString(23244), ""),
+                                                AppConstants.StringLookup.GetString(66956),
+                                                table.name.Replace(AppConstants.StringLookup.GetString(23244), ""),
+                                                AppConstants.StringLookup.GetString(66970),
                                                 latitude,
-                                                AppConstants.StringLookup.BgeQfhHiIi(42224),
+                                                AppConstants.StringLookup.GetString(42224),
                                                 longitude,
-                                                AppConstants.StringLookup.BgeQfhHiIi(42232)}));
+                                                AppConstants.StringLookup.GetString(42232)}));
                                 }
                             }
                         }
@@ -604,9 +604,9 @@ namespace Reporting {
                         if ((chunkRows > 9999)) {
                             chunkRows = 0;
                             this.chunkCount = (this.chunkCount + 1);
-                            script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(67052));
-                            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66904), 
-                                    this.chunkCount.ToString(), AppConstants.StringLookup.BgeQfhHiIi(66934)));
+                            script.AppendLine(AppConstants.StringLookup.GetString(67052));
+                            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66904), 
+                                    this.chunkCount.ToString(), AppConstants.StringLookup.GetString(66934)));
                         }
                     }
                 }
@@ -621,17 +621,17 @@ namespace Reporting {
             }
             // Closes the chunk left open by the loop, even when the chunk is empty because the row
             // count was an exact multiple of 10000.
-            script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(67052));
-            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(67468), 
-                    this.chunkCount.ToString(), AppConstants.StringLookup.BgeQfhHiIi(67480)));
+            script.AppendLine(AppConstants.StringLookup.GetString(67052));
+            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(67468), 
+                    this.chunkCount.ToString(), AppConstants.StringLookup.GetString(67480)));
             script.AppendLine(string.Concat(new string[] {
-                        AppConstants.StringLookup.BgeQfhHiIi(67058),
-                        table.name.Replace(AppConstants.StringLookup.BgeQfhHiIi(23244), ""),
-                        AppConstants.StringLookup.BgeQfhHiIi(67082),
-                        table.name.Replace(AppConstants.StringLookup.BgeQfhHiIi(23244), ""),
-                        AppConstants.StringLookup.BgeQfhHiIi(67156)}));
-            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(67314), 
-                    table.name.Replace(AppConstants.StringLookup.BgeQfhHiIi(23244), ""), AppConstants.StringLookup.BgeQfhHiIi(42232)));
+                        AppConstants.StringLookup.GetString(67058),
+                        table.name.Replace(AppConstants.StringLookup.GetString(23244), ""),
+                        AppConstants.StringLookup.GetString(67082),
+                        table.name.Replace(AppConstants.StringLookup.GetString(23244), ""),
+                        AppConstants.StringLookup.GetString(67156)}));
+            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(67314), 
+                    table.name.Replace(AppConstants.StringLookup.GetString(23244), ""), AppConstants.StringLookup.GetString(42232)));
             return script.ToString();
         }
         
@@ -648,15 +648,15 @@ namespace Reporting {
                 return script.ToString();
             }
             try {
-                worksheet.Controls.Remove(AppConstants.StringLookup.BgeQfhHiIi(66818));
+                worksheet.Controls.Remove(AppConstants.StringLookup.GetString(66818));
             }
             catch {
             }
             int pinIndex = 0;
             int chunkRows = 0;
             this.chunkCount = (this.chunkCount + 1);
-            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66904), 
-                    this.chunkCount, AppConstants.StringLookup.BgeQfhHiIi(66934)));
+            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66904), 
+                    this.chunkCount, AppConstants.StringLookup.GetString(66934)));
             // maximum starts at 0. Only values above zero raise it, so negative or zero weights
             // never set it.
             double maximum = 0;
@@ -722,32 +722,32 @@ namespace Reporting {
                                             catch {
                                             }
                                             script.AppendLine(string.Concat(new string[] {
-                                                        AppConstants.StringLookup.BgeQfhHiIi(67508),
+                                                        AppConstants.StringLookup.GetString(67508),
                                                         latitude,
-                                                        AppConstants.StringLookup.BgeQfhHiIi(42224),
+                                                        AppConstants.StringLookup.GetString(42224),
                                                         longitude,
-                                                        AppConstants.StringLookup.BgeQfhHiIi(42232)}));
+                                                        AppConstants.StringLookup.GetString(42232)}));
                                             if ((weight > 0)) {
                                                 // Scales the weight to a range of about 3 to 30. For
                                                 // example, weight = maximum gives 100 / 3.7 + 3 =
                                                 // 30.03, which becomes 30; half the maximum gives
                                                 // 13.51 + 3 = 16.51, which becomes 16. The int cast
                                                 // truncates.
-                                                script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(67588), 
-                                                        ((int)(weight / maximum * 100 / 3.7 + 3)), AppConstants.StringLookup.BgeQfhHiIi(67612)));
+                                                script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(67588), 
+                                                        ((int)(weight / maximum * 100 / 3.7 + 3)), AppConstants.StringLookup.GetString(67612)));
                                             }
                                             else {
-                                                script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(67618));
+                                                script.AppendLine(AppConstants.StringLookup.GetString(67618));
                                             }
-                                            script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(67646));
+                                            script.AppendLine(AppConstants.StringLookup.GetString(67646));
                                         }
                                         else {
                                             script.AppendLine(string.Concat(new string[] {
-                                                        AppConstants.StringLookup.BgeQfhHiIi(67364),
+                                                        AppConstants.StringLookup.GetString(67364),
                                                         latitude,
-                                                        AppConstants.StringLookup.BgeQfhHiIi(42224),
+                                                        AppConstants.StringLookup.GetString(42224),
                                                         longitude,
-                                                        AppConstants.StringLookup.BgeQfhHiIi(42232)}));
+                                                        AppConstants.StringLookup.GetString(42232)}));
                                         }
                                     }
                                     else {
@@ -762,9 +762,9 @@ namespace Reporting {
                                         }
                                         string cellAddress = string.Concat(new string[] {
                                                     table.sheet,
-                                                    AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                                    AppConstants.StringLookup.GetString(3602),
                                                     latitudeCell.get_Address(System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value),
-                                                    AppConstants.StringLookup.BgeQfhHiIi(3602),
+                                                    AppConstants.StringLookup.GetString(3602),
                                                     longitudeCell.get_Address(System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value)});
                                         script.Append(this.BuildPinScript(latitude, longitude, pinIndex.ToString(), table.PinIcon, label, cellAddress, false, table));
                                     }
@@ -780,9 +780,9 @@ namespace Reporting {
                         if ((chunkRows > 9999)) {
                             chunkRows = 0;
                             this.chunkCount = (this.chunkCount + 1);
-                            script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(67052));
-                            script.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(66904), 
-                                    this.chunkCount.ToString(), AppConstants.StringLookup.BgeQfhHiIi(66934)));
+                            script.AppendLine(AppConstants.StringLookup.GetString(67052));
+                            script.AppendLine(string.Concat(AppConstants.StringLookup.GetString(66904), 
+                                    this.chunkCount.ToString(), AppConstants.StringLookup.GetString(66934)));
                         }
                     }
                 }
@@ -795,7 +795,7 @@ namespace Reporting {
             }
             // Unlike BuildPathLayer, the point layer adds nothing to a chunk here. It only closes
             // the open chunk, and BuildLayers adds every chunk afterwards.
-            script.AppendLine(AppConstants.StringLookup.BgeQfhHiIi(67052));
+            script.AppendLine(AppConstants.StringLookup.GetString(67052));
             return script.ToString();
         }
         
@@ -825,8 +825,8 @@ namespace Reporting {
             // This runs once per chunk opened by any table, so chunkCount must hold the total from
             // this call only, as set in BuildPage.
             for (chunk = 1; (chunk <= this.chunkCount); chunk = (chunk + 1)) {
-                layers.AppendLine(string.Concat(AppConstants.StringLookup.BgeQfhHiIi(67468), chunk.ToString(), 
-                        AppConstants.StringLookup.BgeQfhHiIi(67702)));
+                layers.AppendLine(string.Concat(AppConstants.StringLookup.GetString(67468), chunk.ToString(), 
+                        AppConstants.StringLookup.GetString(67702)));
             }
             return layers.ToString();
         }
@@ -869,13 +869,13 @@ namespace Reporting {
         private static Microsoft.Office.Tools.Excel.Worksheet GetWorksheet(string sheetName) {
             if (worksheetSite == null) {
                 worksheetSite = CallSite<System.Func<CallSite, Microsoft.Office.Tools.Excel.ApplicationFactory, object, object>>.Create(
-                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(15892), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(15892), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null),
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
             }
-            Microsoft.Office.Tools.Excel.ApplicationFactory factory = AddInHost.AddInHost.YT9AigLxEh();
+            Microsoft.Office.Tools.Excel.ApplicationFactory factory = AddInHost.AddInHost.Factory;
             // Indexing Worksheets by a name that does not exist throws a COM exception.
-            object nativeSheet = AddInHost.AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets[sheetName];
+            object nativeSheet = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[sheetName];
             return (Microsoft.Office.Tools.Excel.Worksheet)worksheetSite.Target(worksheetSite, factory, nativeSheet);
         }
         
@@ -895,7 +895,7 @@ namespace Reporting {
         private static object ReadCellValue(object cell) {
             if (cellValueSite == null) {
                 cellValueSite = CallSite<System.Func<CallSite, object, object>>.Create(
-                        Binder.GetMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(16076), typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.GetMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(16076), typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
             }
             return cellValueSite.Target(cellValueSite, cell);
@@ -908,7 +908,7 @@ namespace Reporting {
             }
             if (textCallSite == null) {
                 textCallSite = CallSite<System.Func<CallSite, System.Type, object, object>>.Create(
-                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(11996), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(11996), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.IsStaticType, null),
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
             }
@@ -925,7 +925,7 @@ namespace Reporting {
             }
             if (numberCallSite == null) {
                 numberCallSite = CallSite<System.Func<CallSite, System.Type, object, object>>.Create(
-                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(67488), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(67488), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.IsStaticType, null),
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
             }
@@ -938,14 +938,14 @@ namespace Reporting {
         private static bool TryParseCellNumber(object cell, out double number) {
             if (numberParseSite == null) {
                 numberParseSite = CallSite<StaticCallWithOutDouble>.Create(
-                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(16056), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(16056), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.IsStaticType, null),
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null),
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType | CSharpArgumentInfoFlags.IsOut, null)}));
             }
             if (valueTextSite == null) {
                 valueTextSite = CallSite<System.Func<CallSite, object, object>>.Create(
-                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(11996), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.InvokeMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(11996), null, typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
             }
             object text = valueTextSite.Target(valueTextSite, ReadCellValue(cell));
@@ -961,13 +961,13 @@ namespace Reporting {
         private static void MarkCellInvalid(object cell) {
             if (colorSite == null) {
                 colorSite = CallSite<System.Func<CallSite, object, int, object>>.Create(
-                        Binder.SetMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(29218), typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.SetMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(29218), typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null),
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.UseCompileTimeType, null)}));
             }
             if (interiorSite == null) {
                 interiorSite = CallSite<System.Func<CallSite, object, object>>.Create(
-                        Binder.GetMember(CSharpBinderFlags.None, AppConstants.StringLookup.BgeQfhHiIi(29232), typeof(ReportBuilder), new CSharpArgumentInfo[] {
+                        Binder.GetMember(CSharpBinderFlags.None, AppConstants.StringLookup.GetString(29232), typeof(ReportBuilder), new CSharpArgumentInfo[] {
                             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)}));
             }
             object interior = interiorSite.Target(interiorSite, cell);

@@ -37,10 +37,10 @@ namespace WorksheetTools {
         }
 
         public static Worksheet FindSheet() {
-            foreach (Worksheet sheet in AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets) {
+            foreach (Worksheet sheet in AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets) {
                 // The sheet name is upper-cased before comparing, so a match is case-insensitive
                 // only if the looked-up name is itself upper case.
-                if ((sheet.Name.ToUpper() == StringLookup.BgeQfhHiIi(106))) {
+                if ((sheet.Name.ToUpper() == StringLookup.GetString(106))) {
                     return sheet;
                 }
             }
@@ -50,17 +50,17 @@ namespace WorksheetTools {
         public static Worksheet GetOrCreateSheet() {
             Worksheet worksheet = WorksheetLocator.FindSheet();
             if ((worksheet == null)) {
-                Worksheet current = AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.ActiveSheet;
+                Worksheet current = AddInHost.ThisAddIn.Application.ActiveWorkbook.ActiveSheet;
                 // Passing the last sheet as the "After" argument appends the new sheet at the end
                 // of the workbook, so existing sheet positions stay unchanged.
-                worksheet = AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets.Add(Type.Missing, AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets[AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Worksheets.Count], Type.Missing, Type.Missing);
-                worksheet.Name = StringLookup.BgeQfhHiIi(106);
+                worksheet = AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add(Type.Missing, AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets.Count], Type.Missing, Type.Missing);
+                worksheet.Name = StringLookup.GetString(106);
                 // Very hidden means the sheet does not appear in the Unhide dialog; only code can
                 // show it again, as SetSheetVisible does.
                 worksheet.Visible = XlSheetVisibility.xlSheetVeryHidden;
                 // Adding a sheet makes it active, so the sheet that was active before is restored.
                 current.Activate();
-                System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(AppDataLocator.dHAtlF4c5X());
+                System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(AppDataLocator.GetDataFolder());
                 System.IO.FileInfo[] files = directoryInfo.GetFiles();
                 foreach (System.IO.FileInfo fileInfo in files) {
                     try {
@@ -72,7 +72,7 @@ namespace WorksheetTools {
                         }
                         // Only tables whose stored workbook name exactly matches the active
                         // workbook's name are saved again; tables for other workbooks are skipped.
-                        if ((evrovoDataTable.workbook.CompareTo(AddInHost.ThisAddIn.iM8AwtWH3b.ActiveWorkbook.Name) == 0)) {
+                        if ((evrovoDataTable.workbook.CompareTo(AddInHost.ThisAddIn.Application.ActiveWorkbook.Name) == 0)) {
                             evrovoDataTable.Save();
                         }
                     }

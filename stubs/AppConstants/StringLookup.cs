@@ -9,11 +9,6 @@ namespace AppConstants
             return "#" + id;
         }
 
-        public static string BgeQfhHiIi(int id)
-        {
-            return GetString(id);
-        }
-
         public static bool ShouldSkip(int id)
         {
             return false;
