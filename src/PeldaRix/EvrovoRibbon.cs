@@ -317,12 +317,12 @@ namespace PeldaRix
                 myMap.LoadMap(rowstomap);
                 // The share buttons are enabled only after LoadMap returns. An exception jumps to
                 // the catch and leaves them as they were.
-                ButtonExportPdf.Enabled = true;
+                ButtonPrintMap.Enabled = true;
+                ButtonExportOutlook.Enabled = true;
                 ButtonExportImage.Enabled = true;
                 ButtonExportPowerPoint.Enabled = true;
-                ButtonEmailMap.Enabled = true;
                 ButtonExportWord.Enabled = true;
-                ButtonRefreshMap.Enabled = true;
+                ButtonExportPdf.Enabled = true;
             }
             catch (Exception ex)
             {
@@ -385,12 +385,12 @@ namespace PeldaRix
             // The task pane and all six share buttons follow the toggle state. The map is reloaded
             // only when it is being shown.
             AddInHost.ThisAddIn.TaskPane.Visible = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
-            ButtonExportPdf.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
+            ButtonPrintMap.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
+            ButtonExportOutlook.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
             ButtonExportImage.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
             ButtonExportPowerPoint.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
-            ButtonEmailMap.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
             ButtonExportWord.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
-            ButtonRefreshMap.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
+            ButtonExportPdf.Enabled = AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked;
             if (AddInHost.GetRibbonHost().EvrovoRibbon.ToggleMapVisible.Checked)
             {
                 loadmap();

@@ -39,16 +39,16 @@ namespace PeldaRix
             this.GroupLayers = this.Factory.CreateRibbonGroup();
             this.ButtonShowMap = this.Factory.CreateRibbonButton();
             this.GroupSettings = this.Factory.CreateRibbonGroup();
-            this.ButtonSaveMap = this.Factory.CreateRibbonButton();
-            this.ButtonLoadMap = this.Factory.CreateRibbonButton();
-            this.ButtonOpenSavedMaps = this.Factory.CreateRibbonButton();
+            this.ButtonMapPoints = this.Factory.CreateRibbonButton();
+            this.ButtonOpenData = this.Factory.CreateRibbonButton();
+            this.ButtonRefreshMap = this.Factory.CreateRibbonButton();
             this.ToggleMapVisible = this.Factory.CreateRibbonToggleButton();
             this.cmdGeocodeData = this.Factory.CreateRibbonButton();
-            this.ButtonAddData = this.Factory.CreateRibbonButton();
+            this.ButtonGeocodeKey = this.Factory.CreateRibbonButton();
             this.cmdToggleCluster = this.Factory.CreateRibbonToggleButton();
             this.GroupClusters = this.Factory.CreateRibbonGroup();
             this.EditBoxBingKey = this.Factory.CreateRibbonEditBox();
-            this.ButtonRunPrediction = this.Factory.CreateRibbonButton();
+            this.ButtonRunSearch = this.Factory.CreateRibbonButton();
             this.LabelStatus = this.Factory.CreateRibbonLabel();
             this.ToggleHeatmap = this.Factory.CreateRibbonToggleButton();
             this.Heatmapsize = this.Factory.CreateRibbonDropDown();
@@ -58,22 +58,22 @@ namespace PeldaRix
             this.TogglePins = this.Factory.CreateRibbonToggleButton();
             this.GroupDataTables = this.Factory.CreateRibbonGroup();
             this.ButtonPredictionSend = this.Factory.CreateRibbonButton();
-            this.ButtonDataTables = this.Factory.CreateRibbonButton();
-            this.ButtonClearPins = this.Factory.CreateRibbonButton();
+            this.ButtonFilterData = this.Factory.CreateRibbonButton();
+            this.ButtonMapSettings = this.Factory.CreateRibbonButton();
             this.GroupExport = this.Factory.CreateRibbonGroup();
-            this.ButtonExportPdf = this.Factory.CreateRibbonButton();
+            this.ButtonPrintMap = this.Factory.CreateRibbonButton();
             this.ButtonExportWord = this.Factory.CreateRibbonButton();
-            this.ButtonExportPowerPoint = this.Factory.CreateRibbonButton();
             this.ButtonExportImage = this.Factory.CreateRibbonButton();
-            this.ButtonEmailMap = this.Factory.CreateRibbonButton();
-            this.ButtonRefreshMap = this.Factory.CreateRibbonButton();
+            this.ButtonExportOutlook = this.Factory.CreateRibbonButton();
+            this.ButtonExportPowerPoint = this.Factory.CreateRibbonButton();
+            this.ButtonExportPdf = this.Factory.CreateRibbonButton();
             this.ButtonPrint = this.Factory.CreateRibbonButton();
             this.SeparatorExport = this.Factory.CreateRibbonSeparator();
             this.GroupOptions = this.Factory.CreateRibbonGroup();
             this.ToggleShowLabels = this.Factory.CreateRibbonToggleButton();
-            this.ToggleShowTraffic = this.Factory.CreateRibbonToggleButton();
-            this.ToggleShowLegend = this.Factory.CreateRibbonToggleButton();
-            this.ToggleShowGrid = this.Factory.CreateRibbonToggleButton();
+            this.ToggleBingSearch = this.Factory.CreateRibbonToggleButton();
+            this.ToggleSearchBox = this.Factory.CreateRibbonToggleButton();
+            this.ToggleTour = this.Factory.CreateRibbonToggleButton();
             this.ToggleAutoLoad = this.Factory.CreateRibbonToggleButton();
             this.BoxHeatmapOptions = this.Factory.CreateRibbonBox();
             this.BoxIntensity = this.Factory.CreateRibbonBox();
@@ -139,39 +139,39 @@ namespace PeldaRix
             // 
             // GroupSettings
             // 
-            this.GroupSettings.Items.Add(this.ButtonSaveMap);
-            this.GroupSettings.Items.Add(this.ButtonLoadMap);
-            this.GroupSettings.Items.Add(this.ButtonOpenSavedMaps);
+            this.GroupSettings.Items.Add(this.ButtonMapPoints);
+            this.GroupSettings.Items.Add(this.ButtonOpenData);
+            this.GroupSettings.Items.Add(this.ButtonRefreshMap);
             this.GroupSettings.Items.Add(this.ToggleMapVisible);
             this.GroupSettings.Items.Add(this.cmdGeocodeData);
-            this.GroupSettings.Items.Add(this.ButtonAddData);
+            this.GroupSettings.Items.Add(this.ButtonGeocodeKey);
             this.GroupSettings.Items.Add(this.cmdToggleCluster);
             this.GroupSettings.Label = "Get Data";
             this.GroupSettings.Name = "GroupSettings";
             // 
-            // ButtonSaveMap
+            // ButtonMapPoints
             // 
-            this.ButtonSaveMap.Image = global::PeldaRix.Properties.Resources.addpoint;
-            this.ButtonSaveMap.Label = "Map Points";
-            this.ButtonSaveMap.Name = "ButtonSaveMap";
-            this.ButtonSaveMap.ShowImage = true;
-            this.ButtonSaveMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddData_Click);
+            this.ButtonMapPoints.Image = global::PeldaRix.Properties.Resources.addpoint;
+            this.ButtonMapPoints.Label = "Map Points";
+            this.ButtonMapPoints.Name = "ButtonSaveMap";
+            this.ButtonMapPoints.ShowImage = true;
+            this.ButtonMapPoints.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.AddData_Click);
             // 
-            // ButtonLoadMap
+            // ButtonOpenData
             // 
-            this.ButtonLoadMap.Image = global::PeldaRix.Properties.Resources.opendata;
-            this.ButtonLoadMap.Label = "Open Data";
-            this.ButtonLoadMap.Name = "ButtonLoadMap";
-            this.ButtonLoadMap.ShowImage = true;
-            this.ButtonLoadMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.OpenData_Click);
+            this.ButtonOpenData.Image = global::PeldaRix.Properties.Resources.opendata;
+            this.ButtonOpenData.Label = "Open Data";
+            this.ButtonOpenData.Name = "ButtonLoadMap";
+            this.ButtonOpenData.ShowImage = true;
+            this.ButtonOpenData.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.OpenData_Click);
             // 
-            // ButtonOpenSavedMaps
+            // ButtonRefreshMap
             // 
-            this.ButtonOpenSavedMaps.Image = global::PeldaRix.Properties.Resources.refresh;
-            this.ButtonOpenSavedMaps.Label = "Refresh";
-            this.ButtonOpenSavedMaps.Name = "ButtonOpenSavedMaps";
-            this.ButtonOpenSavedMaps.ShowImage = true;
-            this.ButtonOpenSavedMaps.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Refresh_Click);
+            this.ButtonRefreshMap.Image = global::PeldaRix.Properties.Resources.refresh;
+            this.ButtonRefreshMap.Label = "Refresh";
+            this.ButtonRefreshMap.Name = "ButtonOpenSavedMaps";
+            this.ButtonRefreshMap.ShowImage = true;
+            this.ButtonRefreshMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Refresh_Click);
             // 
             // ToggleMapVisible
             // 
@@ -190,13 +190,13 @@ namespace PeldaRix
             this.cmdGeocodeData.ShowImage = true;
             this.cmdGeocodeData.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Geocode_Click);
             // 
-            // ButtonAddData
+            // ButtonGeocodeKey
             // 
-            this.ButtonAddData.Image = global::PeldaRix.Properties.Resources.geocodekey;
-            this.ButtonAddData.Label = "Geocode Key";
-            this.ButtonAddData.Name = "ButtonAddData";
-            this.ButtonAddData.ShowImage = true;
-            this.ButtonAddData.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.GeocodeKey_Click);
+            this.ButtonGeocodeKey.Image = global::PeldaRix.Properties.Resources.geocodekey;
+            this.ButtonGeocodeKey.Label = "Geocode Key";
+            this.ButtonGeocodeKey.Name = "ButtonAddData";
+            this.ButtonGeocodeKey.ShowImage = true;
+            this.ButtonGeocodeKey.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.GeocodeKey_Click);
             // 
             // cmdToggleCluster
             // 
@@ -208,7 +208,7 @@ namespace PeldaRix
             // GroupClusters
             // 
             this.GroupClusters.Items.Add(this.EditBoxBingKey);
-            this.GroupClusters.Items.Add(this.ButtonRunPrediction);
+            this.GroupClusters.Items.Add(this.ButtonRunSearch);
             this.GroupClusters.Items.Add(this.LabelStatus);
             this.GroupClusters.Label = "Географски код на";
             this.GroupClusters.Name = "GroupClusters";
@@ -219,12 +219,12 @@ namespace PeldaRix
             this.EditBoxBingKey.ShowLabel = false;
             this.EditBoxBingKey.Text = null;
             // 
-            // ButtonRunPrediction
+            // ButtonRunSearch
             // 
-            this.ButtonRunPrediction.Label = "Провери ключ";
-            this.ButtonRunPrediction.Name = "ButtonRunPrediction";
-            this.ButtonRunPrediction.Visible = false;
-            this.ButtonRunPrediction.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RunSearch_Click);
+            this.ButtonRunSearch.Label = "Провери ключ";
+            this.ButtonRunSearch.Name = "ButtonRunPrediction";
+            this.ButtonRunSearch.Visible = false;
+            this.ButtonRunSearch.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RunSearch_Click);
             // 
             // LabelStatus
             // 
@@ -274,8 +274,8 @@ namespace PeldaRix
             // GroupPins
             // 
             this.GroupPins.Items.Add(this.TogglePins);
-            this.GroupPins.Items.Add(this.ButtonDataTables);
-            this.GroupPins.Items.Add(this.ButtonClearPins);
+            this.GroupPins.Items.Add(this.ButtonFilterData);
+            this.GroupPins.Items.Add(this.ButtonMapSettings);
             this.GroupPins.Items.Add(this.ToggleHeatOverlay);
             this.GroupPins.Items.Add(this.ToggleHeatmap);
             this.GroupPins.Items.Add(this.Heatmapsize);
@@ -322,43 +322,43 @@ namespace PeldaRix
             this.lblFreeVersionName.Label = " ";
             this.lblFreeVersionName.Name = "lblFreeVersionName";
             // 
-            // ButtonDataTables
+            // ButtonFilterData
             // 
-            this.ButtonDataTables.Image = global::PeldaRix.Properties.Resources.filter;
-            this.ButtonDataTables.Label = "Filter Data";
-            this.ButtonDataTables.Name = "ButtonDataTables";
-            this.ButtonDataTables.ScreenTip = "Query data using filter builder";
-            this.ButtonDataTables.ShowImage = true;
-            this.ButtonDataTables.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.FilterData_Click);
+            this.ButtonFilterData.Image = global::PeldaRix.Properties.Resources.filter;
+            this.ButtonFilterData.Label = "Filter Data";
+            this.ButtonFilterData.Name = "ButtonDataTables";
+            this.ButtonFilterData.ScreenTip = "Query data using filter builder";
+            this.ButtonFilterData.ShowImage = true;
+            this.ButtonFilterData.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.FilterData_Click);
             // 
-            // ButtonClearPins
+            // ButtonMapSettings
             // 
-            this.ButtonClearPins.Image = global::PeldaRix.Properties.Resources.map_edit;
-            this.ButtonClearPins.Label = "MapSettings";
-            this.ButtonClearPins.Name = "ButtonClearPins";
-            this.ButtonClearPins.ShowImage = true;
-            this.ButtonClearPins.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.MapSettings_Click);
+            this.ButtonMapSettings.Image = global::PeldaRix.Properties.Resources.map_edit;
+            this.ButtonMapSettings.Label = "MapSettings";
+            this.ButtonMapSettings.Name = "ButtonClearPins";
+            this.ButtonMapSettings.ShowImage = true;
+            this.ButtonMapSettings.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.MapSettings_Click);
             // 
             // GroupExport
             // 
-            this.GroupExport.Items.Add(this.ButtonExportPdf);
+            this.GroupExport.Items.Add(this.ButtonPrintMap);
             this.GroupExport.Items.Add(this.ButtonExportWord);
-            this.GroupExport.Items.Add(this.ButtonExportPowerPoint);
             this.GroupExport.Items.Add(this.ButtonExportImage);
-            this.GroupExport.Items.Add(this.ButtonEmailMap);
-            this.GroupExport.Items.Add(this.ButtonRefreshMap);
+            this.GroupExport.Items.Add(this.ButtonExportOutlook);
+            this.GroupExport.Items.Add(this.ButtonExportPowerPoint);
+            this.GroupExport.Items.Add(this.ButtonExportPdf);
             this.GroupExport.Items.Add(this.ButtonPrint);
             this.GroupExport.Items.Add(this.SeparatorExport);
             this.GroupExport.Label = "Share";
             this.GroupExport.Name = "GroupExport";
             // 
-            // ButtonExportPdf
+            // ButtonPrintMap
             // 
-            this.ButtonExportPdf.Image = global::PeldaRix.Properties.Resources.printmap;
-            this.ButtonExportPdf.Label = "Print Map";
-            this.ButtonExportPdf.Name = "ButtonExportPdf";
-            this.ButtonExportPdf.ShowImage = true;
-            this.ButtonExportPdf.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PrintMap_Click);
+            this.ButtonPrintMap.Image = global::PeldaRix.Properties.Resources.printmap;
+            this.ButtonPrintMap.Label = "Print Map";
+            this.ButtonPrintMap.Name = "ButtonExportPdf";
+            this.ButtonPrintMap.ShowImage = true;
+            this.ButtonPrintMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PrintMap_Click);
             // 
             // ButtonExportWord
             // 
@@ -368,37 +368,37 @@ namespace PeldaRix
             this.ButtonExportWord.ShowImage = true;
             this.ButtonExportWord.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportWord_Click);
             // 
-            // ButtonExportPowerPoint
-            // 
-            this.ButtonExportPowerPoint.Image = global::PeldaRix.Properties.Resources.imageexport;
-            this.ButtonExportPowerPoint.Label = "Image Export";
-            this.ButtonExportPowerPoint.Name = "ButtonExportPowerPoint";
-            this.ButtonExportPowerPoint.ShowImage = true;
-            this.ButtonExportPowerPoint.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ImageExport_Click);
-            // 
             // ButtonExportImage
             // 
-            this.ButtonExportImage.Image = global::PeldaRix.Properties.Resources.outlook;
-            this.ButtonExportImage.Label = "Outlook";
-            this.ButtonExportImage.Name = "ButtonExportImage";
+            this.ButtonExportImage.Image = global::PeldaRix.Properties.Resources.imageexport;
+            this.ButtonExportImage.Label = "Image Export";
+            this.ButtonExportImage.Name = "ButtonExportPowerPoint";
             this.ButtonExportImage.ShowImage = true;
-            this.ButtonExportImage.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportOutlook_Click);
+            this.ButtonExportImage.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ImageExport_Click);
             // 
-            // ButtonEmailMap
+            // ButtonExportOutlook
             // 
-            this.ButtonEmailMap.Image = global::PeldaRix.Properties.Resources.ppt;
-            this.ButtonEmailMap.Label = "PowerPoint";
-            this.ButtonEmailMap.Name = "ButtonEmailMap";
-            this.ButtonEmailMap.ShowImage = true;
-            this.ButtonEmailMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportPowerPoint_Click);
+            this.ButtonExportOutlook.Image = global::PeldaRix.Properties.Resources.outlook;
+            this.ButtonExportOutlook.Label = "Outlook";
+            this.ButtonExportOutlook.Name = "ButtonExportImage";
+            this.ButtonExportOutlook.ShowImage = true;
+            this.ButtonExportOutlook.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportOutlook_Click);
             // 
-            // ButtonRefreshMap
+            // ButtonExportPowerPoint
             // 
-            this.ButtonRefreshMap.Image = global::PeldaRix.Properties.Resources.pdf;
-            this.ButtonRefreshMap.Label = "PDF";
-            this.ButtonRefreshMap.Name = "ButtonRefreshMap";
-            this.ButtonRefreshMap.ShowImage = true;
-            this.ButtonRefreshMap.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportPdf_Click);
+            this.ButtonExportPowerPoint.Image = global::PeldaRix.Properties.Resources.ppt;
+            this.ButtonExportPowerPoint.Label = "PowerPoint";
+            this.ButtonExportPowerPoint.Name = "ButtonEmailMap";
+            this.ButtonExportPowerPoint.ShowImage = true;
+            this.ButtonExportPowerPoint.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportPowerPoint_Click);
+            // 
+            // ButtonExportPdf
+            // 
+            this.ButtonExportPdf.Image = global::PeldaRix.Properties.Resources.pdf;
+            this.ButtonExportPdf.Label = "PDF";
+            this.ButtonExportPdf.Name = "ButtonRefreshMap";
+            this.ButtonExportPdf.ShowImage = true;
+            this.ButtonExportPdf.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ExportPdf_Click);
             // 
             // ButtonPrint
             // 
@@ -416,9 +416,9 @@ namespace PeldaRix
             // GroupOptions
             // 
             this.GroupOptions.Items.Add(this.ToggleShowLabels);
-            this.GroupOptions.Items.Add(this.ToggleShowTraffic);
-            this.GroupOptions.Items.Add(this.ToggleShowLegend);
-            this.GroupOptions.Items.Add(this.ToggleShowGrid);
+            this.GroupOptions.Items.Add(this.ToggleBingSearch);
+            this.GroupOptions.Items.Add(this.ToggleSearchBox);
+            this.GroupOptions.Items.Add(this.ToggleTour);
             this.GroupOptions.Items.Add(this.ToggleAutoLoad);
             this.GroupOptions.Items.Add(this.ButtonImportGpx);
             this.GroupOptions.Items.Add(this.ButtonShowSheetMap);
@@ -434,30 +434,30 @@ namespace PeldaRix
             this.ToggleShowLabels.Name = "ToggleShowLabels";
             this.ToggleShowLabels.ShowImage = true;
             // 
-            // ToggleShowTraffic
+            // ToggleBingSearch
             // 
-            this.ToggleShowTraffic.Image = global::PeldaRix.Properties.Resources.bingsearch;
-            this.ToggleShowTraffic.Label = "Bing Search";
-            this.ToggleShowTraffic.Name = "ToggleShowTraffic";
-            this.ToggleShowTraffic.ShowImage = true;
-            this.ToggleShowTraffic.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.BingSearch_Click);
+            this.ToggleBingSearch.Image = global::PeldaRix.Properties.Resources.bingsearch;
+            this.ToggleBingSearch.Label = "Bing Search";
+            this.ToggleBingSearch.Name = "ToggleShowTraffic";
+            this.ToggleBingSearch.ShowImage = true;
+            this.ToggleBingSearch.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.BingSearch_Click);
             // 
-            // ToggleShowLegend
+            // ToggleSearchBox
             // 
-            this.ToggleShowLegend.Image = global::PeldaRix.Properties.Resources.bingsbox;
-            this.ToggleShowLegend.Label = "Bing Search Box";
-            this.ToggleShowLegend.Name = "ToggleShowLegend";
-            this.ToggleShowLegend.ShowImage = true;
-            this.ToggleShowLegend.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ShowSearchBox_Click);
+            this.ToggleSearchBox.Image = global::PeldaRix.Properties.Resources.bingsbox;
+            this.ToggleSearchBox.Label = "Bing Search Box";
+            this.ToggleSearchBox.Name = "ToggleShowLegend";
+            this.ToggleSearchBox.ShowImage = true;
+            this.ToggleSearchBox.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.ShowSearchBox_Click);
             // 
-            // ToggleShowGrid
+            // ToggleTour
             // 
-            this.ToggleShowGrid.Image = global::PeldaRix.Properties.Resources.tour;
-            this.ToggleShowGrid.Label = "Б®«ҐўӘ·  бҐ аҐ­жҐ";
-            this.ToggleShowGrid.Name = "ToggleShowGrid";
-            this.ToggleShowGrid.ShowImage = true;
-            this.ToggleShowGrid.Visible = false;
-            this.ToggleShowGrid.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.StartTour_Click);
+            this.ToggleTour.Image = global::PeldaRix.Properties.Resources.tour;
+            this.ToggleTour.Label = "Б®«ҐўӘ·  бҐ аҐ­жҐ";
+            this.ToggleTour.Name = "ToggleShowGrid";
+            this.ToggleTour.ShowImage = true;
+            this.ToggleTour.Visible = false;
+            this.ToggleTour.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.StartTour_Click);
             // 
             // ToggleAutoLoad
             // 
@@ -561,16 +561,16 @@ namespace PeldaRix
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupLayers;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonShowMap;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupSettings;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonSaveMap;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonLoadMap;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonOpenSavedMaps;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonMapPoints;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonOpenData;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonRefreshMap;
         internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleMapVisible;
         public Microsoft.Office.Tools.Ribbon.RibbonButton cmdGeocodeData;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonAddData;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonGeocodeKey;
         public Microsoft.Office.Tools.Ribbon.RibbonToggleButton cmdToggleCluster;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupClusters;
         internal Microsoft.Office.Tools.Ribbon.RibbonEditBox EditBoxBingKey;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonRunPrediction;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonRunSearch;
         internal Microsoft.Office.Tools.Ribbon.RibbonLabel LabelStatus;
         internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleHeatmap;
         public Microsoft.Office.Tools.Ribbon.RibbonDropDown Heatmapsize;
@@ -579,22 +579,22 @@ namespace PeldaRix
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupPins;
         internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton TogglePins;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupDataTables;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonDataTables;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonClearPins;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonFilterData;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonMapSettings;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonPrint;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupExport;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportPdf;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonPrintMap;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportWord;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportPowerPoint;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportImage;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonEmailMap;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonRefreshMap;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportOutlook;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportPowerPoint;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ButtonExportPdf;
         internal Microsoft.Office.Tools.Ribbon.RibbonSeparator SeparatorExport;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup GroupOptions;
         internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowLabels;
-        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowTraffic;
-        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowLegend;
-        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleShowGrid;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleBingSearch;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleSearchBox;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleTour;
         internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton ToggleAutoLoad;
         internal Microsoft.Office.Tools.Ribbon.RibbonBox BoxHeatmapOptions;
         internal Microsoft.Office.Tools.Ribbon.RibbonBox BoxIntensity;

@@ -24,7 +24,7 @@ namespace PeldaRix.Tests
         private readonly LicenseContext runTime = LicenseManager.CurrentContext;
         private readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
         private readonly BingMapsStandIn.Server bing = new BingMapsStandIn.Server().Start();
-        private readonly bool legend = Office.Ribbon.ToggleShowLegend.Checked, search = Office.Ribbon.ToggleShowTraffic.Checked, map = Office.Ribbon.ToggleMapVisible.Checked;
+        private readonly bool legend = Office.Ribbon.ToggleSearchBox.Checked, search = Office.Ribbon.ToggleBingSearch.Checked, map = Office.Ribbon.ToggleMapVisible.Checked;
         private readonly Excel.Worksheet sheet = Office.Excel.Workbooks.Add().ActiveSheet;
         private readonly int workers, ports;
 
@@ -39,8 +39,8 @@ namespace PeldaRix.Tests
         {
             LicenseManager.CurrentContext = runTime;
             WebRequest.DefaultWebProxy = proxy;
-            Office.Ribbon.ToggleShowLegend.Checked = legend;
-            Office.Ribbon.ToggleShowTraffic.Checked = search;
+            Office.Ribbon.ToggleSearchBox.Checked = legend;
+            Office.Ribbon.ToggleBingSearch.Checked = search;
             Office.Ribbon.ToggleMapVisible.Checked = map;
             System.Threading.ThreadPool.SetMaxThreads(workers, ports);
             bing.Stop();
@@ -213,7 +213,7 @@ namespace PeldaRix.Tests
             LicenseManager.CurrentContext = runTime;
 
             // Whatever the map's loading shows is closed; the map pane then reads the key.
-            Dialogs.Answer(Office.Ribbon.ToggleShowTraffic.PerformClick);
+            Dialogs.Answer(Office.Ribbon.ToggleBingSearch.PerformClick);
 
             Assert.True(Office.Ribbon.ToggleMapVisible.Checked);
             Assert.Null(sheet.UsedRange.Value2);
@@ -224,8 +224,8 @@ namespace PeldaRix.Tests
         {
             LicenseManager.CurrentContext = runTime;
 
-            Office.Ribbon.ToggleShowLegend.PerformClick();
-            Office.Ribbon.ToggleShowLegend.PerformClick();
+            Office.Ribbon.ToggleSearchBox.PerformClick();
+            Office.Ribbon.ToggleSearchBox.PerformClick();
 
             Excel.Worksheet[] sheets = sheet.Parent.Worksheets.Cast<Excel.Worksheet>().ToArray();
             Assert.Equal(2, sheets.Length);

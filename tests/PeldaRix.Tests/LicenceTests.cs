@@ -41,7 +41,7 @@ namespace PeldaRix.Tests
         [Fact]
         public void GatedJobsWelcomeANewUserAndStop()
         {
-            foreach (var button in new[] { Office.Ribbon.ButtonSaveMap, Office.Ribbon.ButtonLoadMap, Office.Ribbon.cmdGeocodeData })
+            foreach (var button in new[] { Office.Ribbon.ButtonMapPoints, Office.Ribbon.ButtonOpenData, Office.Ribbon.cmdGeocodeData })
             {
                 Assert.Equal(new[] { "frmWelcomeToEvrovo" }, Dialogs.Answer(button.PerformClick));
             }
@@ -54,7 +54,7 @@ namespace PeldaRix.Tests
             Office.AddIn.LicenseStatus = 1;
 
             Assert.False(EvrovoLicensing.isLicensed());
-            Assert.Equal(new[] { "frmDemoExpired" }, Dialogs.Answer(Office.Ribbon.ButtonSaveMap.PerformClick));
+            Assert.Equal(new[] { "frmDemoExpired" }, Dialogs.Answer(Office.Ribbon.ButtonMapPoints.PerformClick));
         }
 
         [Fact]
@@ -62,7 +62,7 @@ namespace PeldaRix.Tests
         {
             string status = null, product = null, conditions = null;
             Exception stopped = null;
-            var seen = Dialogs.Answer(() => stopped = Record.Exception(Office.Ribbon.ButtonAddData.PerformClick), form =>
+            var seen = Dialogs.Answer(() => stopped = Record.Exception(Office.Ribbon.ButtonGeocodeKey.PerformClick), form =>
             {
                 status = Dialogs.Find<Label>(form, l => l.Name == "lblLicenseStatus").Text;
                 product = Dialogs.Find<Label>(form, l => l.Name == "lblAssemblyProduct").Text;

@@ -112,7 +112,7 @@ namespace PeldaRix.Tests
             var desktop = AppDataLocator.GetDesktopPath();
             var before = Directory.GetFiles(desktop, "MapCopy-*.pdf");
 
-            var seen = Dialogs.Answer(Office.Ribbon.ButtonRefreshMap.PerformClick, Dialogs.Type("Depots in May", "OK"));
+            var seen = Dialogs.Answer(Office.Ribbon.ButtonExportPdf.PerformClick, Dialogs.Type("Depots in May", "OK"));
 
             // The map pane can't be built here, so no image reaches the clipboard, and the user is told.
             Assert.StartsWith("MessageBox: Object reference not set", seen.Last());
