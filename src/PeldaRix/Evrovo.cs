@@ -366,9 +366,7 @@ namespace PeldaRix
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Export.captureImage();
-            Bitmap b = (Bitmap)System.Windows.Forms.Clipboard.GetImage();
-
-            Export.PrintBitmap(b);
+            Export.PrintBitmap((Bitmap)System.Windows.Forms.Clipboard.GetImage());
         }
         private void saveToFileToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -43,14 +43,14 @@ namespace PeldaRix
             xlw.Controls.Remove(browser);
             browser = new System.Windows.Forms.WebBrowser();
             xlw.Controls.AddControl(browser, 400, 0, 600, 600, "browser");
-            string SLSAAKDF = BuildMapHtml();
+            string mapHtml = BuildMapHtml();
             // Navigating to about:blank gives the control a document for Write to fill.
             browser.Navigate("about:blank");
-            browser.Document.Write(SLSAAKDF);
+            browser.Document.Write(mapHtml);
 
             browser.Refresh();
 
-            AppDataLocator.WriteMapHtml(SLSAAKDF);
+            AppDataLocator.WriteMapHtml(mapHtml);
         }
         private string BuildMapHtml()
         {
@@ -100,7 +100,7 @@ namespace PeldaRix
         }
         private string BuildMarkersFromSelection()
         {
-            StringBuilder msgBUILDER = new StringBuilder();
+            StringBuilder markerScripts = new StringBuilder();
   
             Worksheet xlw = AddInHost.GetApplicationFactory().GetVstoObject(AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[1]);
             Range rowsSelected = AddInHost.ThisAddIn.Application.Selection;
@@ -124,7 +124,7 @@ namespace PeldaRix
                     }
                     else
                     {
-                        msgBUILDER.Append(BuildMarkerScript(Latitude, Longitude, i.ToString()));
+                        markerScripts.Append(BuildMarkerScript(Latitude, Longitude, i.ToString()));
                     }
                 }
                 catch
@@ -134,7 +134,7 @@ namespace PeldaRix
                 }
 
             }
-            return msgBUILDER.ToString();
+            return markerScripts.ToString();
 
         }
 
@@ -156,12 +156,12 @@ namespace PeldaRix
         }
         private void OpenSavedMaps_Click(object sender, RibbonControlEventArgs e)
         {
-            frmMyMap frmDataTables = new frmMyMap();
+            frmMyMap savedMapsForm = new frmMyMap();
             // Only file names are added to the list, not full paths.
             DirectoryInfo info = new DirectoryInfo(AppDataLocator.GetSavedMapsFolder());
             foreach (FileInfo file in info.GetFiles())
-                frmDataTables.cmbSavedMaps.Items.Add(file.Name);
-            frmDataTables.ShowDialog();
+                savedMapsForm.cmbSavedMaps.Items.Add(file.Name);
+            savedMapsForm.ShowDialog();
         }
         private void AddData_Click(object sender, RibbonControlEventArgs e)
         {
@@ -182,7 +182,7 @@ namespace PeldaRix
                     }
                     frmAddData frmdata = new frmAddData();
 
-                    frmdata.SelectedData = (Range)rowsSelected;
+                    frmdata.SelectedData = rowsSelected;
                     frmdata.sheet = xlw.Name;
                     frmdata.workbook = AddInHost.ThisAddIn.Application.ActiveWorkbook.Name;
                     if (frmdata.ShowDialog() == DialogResult.OK)
@@ -339,7 +339,7 @@ namespace PeldaRix
             loadmap();
         }
 
-        private void ShowMapHtml(string st)
+        private void ShowMapHtml(string html)
         {
             try
             {
@@ -350,7 +350,7 @@ namespace PeldaRix
                 AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.ScriptErrorsSuppressed = true;
                 AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.Navigate("about:blank");
 
-                AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.Document.Write(st);
+                AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.Document.Write(html);
                 AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.Refresh();
                 // Page script can reach the public members of this ribbon through window.external.
                 AddInHost.ThisAddIn.MyMapTaskPane.MapBrowser.ObjectForScripting = this;
@@ -358,7 +358,7 @@ namespace PeldaRix
                 AddInHost.ThisAddIn.TaskPane.Visible = true;
 
                 // The same HTML is also written to disk each time it is shown.
-                AppDataLocator.WriteMapHtml(st);
+                AppDataLocator.WriteMapHtml(html);
 
             }
             catch
@@ -554,14 +554,14 @@ namespace PeldaRix
         {
             try
             {
-                GeocodingHelpers.GeocodeLookup sp = new GeocodingHelpers.GeocodeLookup();
-                String s = sp.LookupAddressFromLatLong(EditBoxBingKey.Text, PeldaRix.Properties.Settings.Default.BMKey);
+                GeocodingHelpers.GeocodeLookup geocodeLookup = new GeocodingHelpers.GeocodeLookup();
+                String lookupResult = geocodeLookup.LookupAddressFromLatLong(EditBoxBingKey.Text, PeldaRix.Properties.Settings.Default.BMKey);
                 // An empty result means there is nothing to show. Only the first six parts are
                 // passed to the page, and a shorter result throws into the empty catch.
-                if (s.CompareTo("") != 0)
+                if (lookupResult.CompareTo("") != 0)
                 {
-                    String[] SplString = s.Split(Convert.ToChar("rPaA5A=="));
-                    myScripting.MyInvokeScript("6jmWo60SWzyRR5B6404GZw7QqsKfals=", new object[] { SplString[0], SplString[1], SplString[2], SplString[3], SplString[4], SplString[5] });
+                    String[] resultParts = lookupResult.Split(Convert.ToChar("rPaA5A=="));
+                    myScripting.MyInvokeScript("6jmWo60SWzyRR5B6404GZw7QqsKfals=", new object[] { resultParts[0], resultParts[1], resultParts[2], resultParts[3], resultParts[4], resultParts[5] });
                 };
             }
             catch
@@ -586,7 +586,7 @@ namespace PeldaRix
             {
 
 
-                Microsoft.Office.Interop.Excel.Worksheet wsTemp;
+                Microsoft.Office.Interop.Excel.Worksheet newSheet;
                 try
                 {
 
@@ -596,8 +596,8 @@ namespace PeldaRix
                 }
                 catch
                 {
-                    wsTemp = AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add();
-                    wsTemp.Name = "6jmWo60SWzyRR5B6405DmA==";
+                    newSheet = AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add();
+                    newSheet.Name = "6jmWo60SWzyRR5B6405DmA==";
                 }
                 Worksheet xlw = AddInHost.GetApplicationFactory().GetVstoObject(AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets["6jmWo60SWzyRR5B6405DmA=="]);
 
@@ -801,8 +801,8 @@ namespace PeldaRix
                 if (gpxreader.recs.Count > 0)
                 {
                     // The sheet is named after the last part of the split file path.
-                    String[] path = dialog.FileName.Split(Convert.ToChar("006"));
-                    gpxsheet = myData.createSheet(path[path.Length - 1]);
+                    String[] pathParts = dialog.FileName.Split(Convert.ToChar("006"));
+                    gpxsheet = myData.createSheet(pathParts[pathParts.Length - 1]);
                     // Anything already on the returned sheet is cleared before the header and the
                     // rows are written.
                     gpxsheet.Cells.Clear();
@@ -855,7 +855,7 @@ namespace PeldaRix
 
 
 
-                ((Microsoft.Office.Interop.Word._Document)document).Range(System.Type.Missing, System.Type.Missing).PasteSpecial(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                document.Range(System.Type.Missing, System.Type.Missing).PasteSpecial(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 appWord.Visible = true;
 
 
@@ -871,9 +871,7 @@ namespace PeldaRix
         {
             Export.captureImage();
             // Clipboard.GetImage returns null when the clipboard holds no image.
-            Bitmap bmp = (Bitmap)System.Windows.Forms.Clipboard.GetImage();
-
-            Export.PrintBitmap(bmp);
+            Export.PrintBitmap((Bitmap)System.Windows.Forms.Clipboard.GetImage());
         }
         private void ExportOutlook_Click(object sender, RibbonControlEventArgs e)
         {
@@ -905,12 +903,12 @@ namespace PeldaRix
             // bytes, upper-cased, and written back.
             if (Path.GetExtension(Attachment.FileName) == "966xLUc1p7IsZerWoJWrIg==")
             {
-                object pa = Attachment.PropertyAccessor.GetProperty("9plHkn2GhwwZ7NZgNIuCna8+chc2iV0NYUCopV/6TOI=");
+                object propertyValue = Attachment.PropertyAccessor.GetProperty("9plHkn2GhwwZ7NZgNIuCna8+chc2iV0NYUCopV/6TOI=");
 
-                string pn = System.Text.Encoding.Unicode.GetString(((byte[])pa));
-                pn = pn.ToUpper();
-                pa = System.Text.Encoding.Unicode.GetBytes(pn);
-                Attachment.PropertyAccessor.SetProperty("9plHkn2GhwwZ7NZgNIuCna8+chc2iV0NYUCopV/6TOI=", pa);
+                string propertyText = System.Text.Encoding.Unicode.GetString(((byte[])propertyValue));
+                propertyText = propertyText.ToUpper();
+                propertyValue = System.Text.Encoding.Unicode.GetBytes(propertyText);
+                Attachment.PropertyAccessor.SetProperty("9plHkn2GhwwZ7NZgNIuCna8+chc2iV0NYUCopV/6TOI=", propertyValue);
             }
         }
         private void ExportPowerPoint_Click(object sender, RibbonControlEventArgs e)

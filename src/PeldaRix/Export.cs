@@ -29,24 +29,24 @@ namespace PeldaRix
                 // grabbed.
                 System.Threading.Thread.Sleep(500);
 
-                Point p = AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Parent.PointToScreen(AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Location);
+                Point mapOrigin = AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Parent.PointToScreen(AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Location);
 
-                Bitmap b = new Bitmap(AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Width, AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Height);
-                Graphics BitGraph = Graphics.FromImage(b);
+                Bitmap mapImage = new Bitmap(AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Width, AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Height);
+                Graphics BitGraph = Graphics.FromImage(mapImage);
 
 
                 // This copies from the screen rather than from the control, so anything covering
                 // the map pane at this moment ends up in the image.
-                BitGraph.CopyFromScreen(p.X, p.Y, 0, 0, AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Size);
+                BitGraph.CopyFromScreen(mapOrigin.X, mapOrigin.Y, 0, 0, AddInHost.ThisAddIn.TaskPaneControl1.MapBrowser.Size);
 
-                Image i1 = b;
+                Image i1 = mapImage;
 
 
 
                 Image logo = Resources.def689598__approved;
 
 
-                BitGraph.DrawImage(logo, new Point(0, 0));
+                BitGraph.DrawImage(logo, Point.Empty);
 
                 Image logo2 = Resources.basic1301289__turned;
 
@@ -78,19 +78,17 @@ namespace PeldaRix
             catch
             { }
         }
-        public static void PrintBitmap(Bitmap bm)
+        public static void PrintBitmap(Bitmap bitmap)
         {
-            PrintDocument pd;
-            BitmapPrinter bm1 = new BitmapPrinter();
-            bm1.Picture = bm;
-            pd = new PrintDocument();
-            pd.PrintPage += new PrintPageEventHandler(bm1.PrintPage);
-            PrintDialog printDialog = new PrintDialog { Document = pd };
-            var result = printDialog.ShowDialog();
-            if (result == DialogResult.OK)
+            BitmapPrinter printer = new BitmapPrinter();
+            printer.Picture = bitmap;
+            PrintDocument printDocument = new PrintDocument();
+            printDocument.PrintPage += new PrintPageEventHandler(printer.PrintPage);
+            PrintDialog printDialog = new PrintDialog { Document = printDocument };
+            if (printDialog.ShowDialog() == DialogResult.OK)
             {
 
-                pd.Print();
+                printDocument.Print();
             }
 
         }

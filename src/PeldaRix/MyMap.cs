@@ -16,8 +16,7 @@ namespace PeldaRix
 
         public void LoadMap(int rows)
         {
-            string html = new Reporting.ReportBuilder().BuildPage(rows);
-            ReturnResultDelegate(html);
+            ReturnResultDelegate(new Reporting.ReportBuilder().BuildPage(rows));
         }
     }
 }

@@ -216,20 +216,15 @@ namespace Reporting {
                 page.AppendLine(AppConstants.StringLookup.GetString(57706));
                 // The layers go after the header lines and before the heatmap or plain closing
                 // line. BuildLayers also sets chunkCount, which it uses itself.
-                string layers = this.BuildLayers();
-                page.Append(layers);
+                page.Append(this.BuildLayers());
                 // In heatmap mode the ribbon's size and intensity choices are written into one
                 // line. Otherwise a single fixed line replaces it.
                 if (AddInHost.AddInHost.ThisAddIn.Heatmap) {
                     string intensity = "";
-                    // The value assigned here and the one on the next line are both overwritten by
-                    // the switch below.
-                    int radius = 2;
-                    radius = AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.Heatmapsize.SelectedItemIndex;
-                    int sizeIndex = AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.Heatmapsize.SelectedItemIndex;
+                    int radius;
                     // The size index maps to a radius of index + 1, so 0 gives 1 and 6 gives 7.
                     // Any other index, including -1 when nothing is selected, gives 4.
-                    switch (sizeIndex) {
+                    switch (AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.Heatmapsize.SelectedItemIndex) {
                         case 0:
                             radius = 1;
                             break;
@@ -255,10 +250,9 @@ namespace Reporting {
                             radius = 4;
                             break;
                     }
-                    int intensityIndex = AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.HeatmapIntensity.SelectedItemIndex;
                     // Intensity indices 3 and 4 share the same string. Any index outside 0 to 6
                     // falls back to the same string as index 1.
-                    switch (intensityIndex) {
+                    switch (AddInHost.AddInHost.GetRibbonHost().EvrovoRibbon.HeatmapIntensity.SelectedItemIndex) {
                         case 0:
                             intensity = AppConstants.StringLookup.GetString(45360);
                             break;
@@ -537,8 +531,7 @@ namespace Reporting {
                     this.chunkCount, AppConstants.StringLookup.GetString(66934)));
             System.Collections.IEnumerator areas = visibleCells.Areas.GetEnumerator();
             try {
-                for (
-                ; areas.MoveNext(); ) {
+                while (areas.MoveNext()) {
                     Microsoft.Office.Interop.Excel.Range area = ((Microsoft.Office.Interop.Excel.Range)(areas.Current));
                     foreach (Microsoft.Office.Interop.Excel.Range row in area.Rows) {
                         try {
@@ -666,8 +659,7 @@ namespace Reporting {
                         && AddInHost.AddInHost.ThisAddIn.Heatmap)) {
                 System.Collections.IEnumerator scanAreas = visibleCells.Areas.GetEnumerator();
                 try {
-                    for (
-                    ; scanAreas.MoveNext(); ) {
+                    while (scanAreas.MoveNext()) {
                         Microsoft.Office.Interop.Excel.Range area = ((Microsoft.Office.Interop.Excel.Range)(scanAreas.Current));
                         foreach (Microsoft.Office.Interop.Excel.Range row in area.Rows) {
                             // Unreadable weight cells are ignored in this scan. They are neither
@@ -694,8 +686,7 @@ namespace Reporting {
             }
             System.Collections.IEnumerator areas = visibleCells.Areas.GetEnumerator();
             try {
-                for (
-                ; areas.MoveNext(); ) {
+                while (areas.MoveNext()) {
                     Microsoft.Office.Interop.Excel.Range area = ((Microsoft.Office.Interop.Excel.Range)(areas.Current));
                     foreach (Microsoft.Office.Interop.Excel.Range row in area.Rows) {
                         try {
@@ -843,8 +834,7 @@ namespace Reporting {
                     Microsoft.Office.Interop.Excel.Range visibleCells = worksheet.Range[table.dataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
                     System.Collections.IEnumerator areas = visibleCells.Areas.GetEnumerator();
                     try {
-                        for (
-                        ; areas.MoveNext(); ) {
+                        while (areas.MoveNext()) {
                             Microsoft.Office.Interop.Excel.Range area = ((Microsoft.Office.Interop.Excel.Range)(areas.Current));
                             foreach (Microsoft.Office.Interop.Excel.Range row in area.Rows) {
                                 count = (count + 1);
