@@ -18,16 +18,14 @@ public class GPXLoader
         using (FileStream stream = File.OpenRead(sFile))
         using (XmlReader reader = XmlReader.Create(stream, settings))
         {
-            XDocument xdoc = XDocument.Load(reader);
-            return xdoc;
+            return XDocument.Load(reader);
         }
     }
     private XNamespace getGPXnamespace()
     {
         // Only elements in the GPX 1.0 namespace match, so a file using any other namespace yields
         // no records.
-        XNamespace gpx = XNamespace.Get("http://www.topografix.com/GPX/1/0");
-        return gpx;
+        return XNamespace.Get("http://www.topografix.com/GPX/1/0");
     }
 
     public void LoadGPXWaypoints(string sFile)
@@ -113,28 +111,28 @@ public class GPXLoader
         XNamespace gpx = getGPXnamespace();
 
         var lookupitems =
-            from track
+            from route
             in xdoc.Descendants(gpx + "rte")
             select
             new
             {
-                Name = track.Element(gpx + "name") != null ? track.Element(gpx + "name").Value : null,
+                Name = route.Element(gpx + "name") != null ? route.Element(gpx + "name").Value : null,
                 Segs =
-                from trackpoint
-                in track.Descendants(gpx + "rtept")
+                from routePoint
+                in route.Descendants(gpx + "rtept")
                 select
                 new
                 {
-                    Latitude = trackpoint.Attribute("lat").Value,
-                    Longitude = trackpoint.Attribute("lon").Value,
-                    Elevation = trackpoint.Element(gpx + "ele") != null ? trackpoint.Element(gpx + "ele").Value : null,
-                    Time = trackpoint.Element(gpx + "time") != null ? trackpoint.Element(gpx + "time").Value : null
+                    Latitude = routePoint.Attribute("lat").Value,
+                    Longitude = routePoint.Attribute("lon").Value,
+                    Elevation = routePoint.Element(gpx + "ele") != null ? routePoint.Element(gpx + "ele").Value : null,
+                    Time = routePoint.Element(gpx + "time") != null ? routePoint.Element(gpx + "time").Value : null
                 }
             };
 
-        foreach (var track in lookupitems)
+        foreach (var route in lookupitems)
         {
-            foreach (var item in track.Segs)
+            foreach (var item in route.Segs)
             {
                 gpxRec rec = new gpxRec();
                 rec.type = "R";

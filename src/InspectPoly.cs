@@ -15,12 +15,12 @@ public class InspectPoly
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static bool PointInPolygon(LatLong p, List<LatLong> poly)
     {
-        int num;
+        int pointCount;
 
-        // Count is taken before the closing point is appended, so the loop walks exactly num
+        // Count is taken before the closing point is appended, so the loop walks exactly pointCount
         // edges. The closing point is taken off the caller's list again once copied, and an empty
         // list throws at poly[0].
-        num = poly.Count();
+        pointCount = poly.Count();
         // Add the first point to the end
         poly.Add(new LatLong()
         {
@@ -28,27 +28,27 @@ public class InspectPoly
             Lon = poly[0].Lon
         });
 
-        LatLong[] p2 = poly.ToArray();
-        poly.RemoveAt(num);
+        LatLong[] closedPoly = poly.ToArray();
+        poly.RemoveAt(pointCount);
 
-        int wn = 0; ;
-        for (int i = 0; i < num; i++)
+        int wn = 0;
+        for (int i = 0; i < pointCount; i++)
         {
             // Winding number: an upward crossing with the point left of the edge adds one; a
             // downward crossing with it right subtracts one.
-            if (p2[i].Lat <= p.Lat)
+            if (closedPoly[i].Lat <= p.Lat)
             {
-                if (p2[i + 1].Lat > p.Lat)
+                if (closedPoly[i + 1].Lat > p.Lat)
                 {
-                    if (IsLeft(p2[i], p2[i + 1], p) > 0)
+                    if (IsLeft(closedPoly[i], closedPoly[i + 1], p) > 0)
                     {
                         wn++;
                     }
                 }
             }
-            else if (p2[i + 1].Lat <= p.Lat)
+            else if (closedPoly[i + 1].Lat <= p.Lat)
             {
-                if (IsLeft(p2[i], p2[i + 1], p) < 0)
+                if (IsLeft(closedPoly[i], closedPoly[i + 1], p) < 0)
                 {
                     wn--;
                 }

@@ -10,7 +10,7 @@ namespace PeldaRix
         /// that button.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnCancelClicked(object a, EventArgs e)
+        private void OnCancelClicked(object sender, EventArgs e)
         {
             // Set before Close so anything reacting to the close already sees the cancellation.
             cancelled = true;
@@ -57,7 +57,7 @@ namespace PeldaRix
             this.cmbStreetAdd2 = new System.Windows.Forms.ComboBox();
             this.cmbStreetAdd3 = new System.Windows.Forms.ComboBox();
             this.alternateMethodCheckBox = new System.Windows.Forms.CheckBox();
-            this.loadButton = new System.Windows.Forms.Button();
+            this.cancelButton = new System.Windows.Forms.Button();
             this.FieldLabel8 = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
@@ -237,16 +237,16 @@ namespace PeldaRix
             this.alternateMethodCheckBox.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.alternateMethodCheckBox.UseVisualStyleBackColor = true;
             // 
-            // loadButton
+            // cancelButton
             // 
-            this.loadButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.loadButton.Location = new System.Drawing.Point(784, 329);
-            this.loadButton.Name = AppConstants.StringLookup.GetString(146);
-            this.loadButton.Size = new System.Drawing.Size(75, 23);
-            this.loadButton.TabIndex = 10;
-            this.loadButton.Text = AppConstants.StringLookup.GetString(168);
-            this.loadButton.UseVisualStyleBackColor = true;
-            this.loadButton.Click += new System.EventHandler(this.OnCancelClicked);
+            this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cancelButton.Location = new System.Drawing.Point(784, 329);
+            this.cancelButton.Name = AppConstants.StringLookup.GetString(146);
+            this.cancelButton.Size = new System.Drawing.Size(75, 23);
+            this.cancelButton.TabIndex = 10;
+            this.cancelButton.Text = AppConstants.StringLookup.GetString(168);
+            this.cancelButton.UseVisualStyleBackColor = true;
+            this.cancelButton.Click += new System.EventHandler(this.OnCancelClicked);
             // 
             // FieldLabel8
             // 
@@ -263,10 +263,10 @@ namespace PeldaRix
             this.AcceptButton = this.geocodeButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.loadButton;
+            this.CancelButton = this.cancelButton;
             this.ClientSize = new System.Drawing.Size(869, 364);
             this.Controls.Add(this.FieldLabel8);
-            this.Controls.Add(this.loadButton);
+            this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.alternateMethodCheckBox);
             this.Controls.Add(this.cmbStreetAdd3);
             this.Controls.Add(this.cmbStreetAdd2);

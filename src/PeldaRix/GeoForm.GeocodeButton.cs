@@ -10,7 +10,7 @@ namespace PeldaRix
 {
     public partial class GeoForm : Form
     {
-        private bool forcode;
+        private bool batchRunning;
 
         /// <summary>
         /// Starts one background thread per selected row; the click returns before any lookup
@@ -19,7 +19,7 @@ namespace PeldaRix
         void GeocodeButtonClick(object sender, EventArgs e)
         {
             FieldLabel8.Text = "Geocoding, please wait.";
-            if (forcode == true)
+            if (batchRunning == true)
             {
                 MessageBox.Show("Please wait until the existing batch is complete before starting another");
                 return;
@@ -27,7 +27,7 @@ namespace PeldaRix
             //Check connection 
             if (ThisAddIn.connected != true)
             {
-                var mustcon = MessageBox.Show("An active Internet connection is required to geocode.", "Information");
+                MessageBox.Show("An active Internet connection is required to geocode.", "Information");
                 return;
             }
             ThisAddIn.processingGeo = true;

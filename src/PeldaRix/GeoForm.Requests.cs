@@ -27,65 +27,65 @@ namespace PeldaRix
         /// returns before any web call is made.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Geocode(object a)
+        public void Geocode(object state)
         {
             if (cancelled)
             {
                 return;
             }
-            addressData omadr = (addressData)a;
+            addressData address = (addressData)state;
             string bkey = global::PeldaRix.Properties.Settings.Default.BMKey;
             // The alternate option runs only the method-3 query. Otherwise the structured queries
             // run in a fixed order, from most to least specific, and each later one runs only
             // while the result is still weak.
             if (alternateMethodCheckBox.Checked)
             {
-                omadr = geocodeMethod3(omadr, bkey);
+                address = geocodeMethod3(address, bkey);
             }
             else
             {
-                omadr = geocodeMethod1(omadr, bkey);
+                address = geocodeMethod1(address, bkey);
                 // A result counts as weak when its rating is below 3 (less than an "Exact"
                 // confidence) or its accuracy is over 10. Accuracy is the distance in kilometres
                 // held in geocodeAccuracy.
-                if (omadr.geocodeRating < 3 || omadr.geocodeAccuracy > 10.0)
+                if (address.geocodeRating < 3 || address.geocodeAccuracy > 10.0)
                 {
 
                     // Cancellation is checked again before each fallback, so a cancel during a
                     // slow request stops the rest of the chain for this row.
                     if (!cancelled)
                     {
-                        geocodeMethod2(omadr, bkey);
+                        geocodeMethod2(address, bkey);
                     }
                 }
-                if (omadr.geocodeRating < 3 || omadr.geocodeAccuracy > 10.0)
+                if (address.geocodeRating < 3 || address.geocodeAccuracy > 10.0)
                 {
                     if (!cancelled)
                     {
-                        geocodeMethod3(omadr, bkey);
+                        geocodeMethod3(address, bkey);
                     }
                 }
-                if (omadr.geocodeRating < 3 || omadr.geocodeAccuracy > 10.0)
+                if (address.geocodeRating < 3 || address.geocodeAccuracy > 10.0)
                 {
                     if (!cancelled)
                     {
-                      geocodeMethod4(omadr, bkey);
+                      geocodeMethod4(address, bkey);
                     }
                 }
-                if (omadr.geocodeRating < 3 || omadr.geocodeAccuracy > 10.0)
+                if (address.geocodeRating < 3 || address.geocodeAccuracy > 10.0)
                 {
                     if (!cancelled)
                     {
-                        geocodeMethod5(omadr, bkey);
+                        geocodeMethod5(address, bkey);
                     }
                 }
-                if (omadr.geocodeRating < 3 || omadr.geocodeAccuracy > 10.0)
+                if (address.geocodeRating < 3 || address.geocodeAccuracy > 10.0)
                 {
                     if (!cancelled)
                     {
                         // Method 2 runs a second time as the last fallback, after the narrower
                         // locality-only query.
-                        geocodeMethod2(omadr, bkey);
+                        geocodeMethod2(address, bkey);
                     }
                 }
             }
@@ -242,7 +242,6 @@ namespace PeldaRix
                 {
                     addressString += ", ";
                 }
-                GetCultureParameter();
                 string url = "http://dev.virtualearth.net/REST/v1/Locations?q=" + addressString + "&key=" + bkey;
                 add = SendGeocodeRequest(url, 1, add);
             }
@@ -362,14 +361,12 @@ namespace PeldaRix
                     if (add.Country.Length == 2)
                     {
                         addressString = addressString + "&countryRegion=" + add.Country.ToUpper();
-                        add.Country.ToUpper();
                     }
                     else
                     {
                         try
                         {
                             addressString = addressString + "&countryRegion=" + countryCodes.getcode(add.Country.ToLower()).ToUpper();
-                            countryCodes.getcode(add.Country.ToLower()).ToUpper();
                         }
                         catch { }
                     }
@@ -482,31 +479,31 @@ namespace PeldaRix
             try
             {
                 WebClient webClient = new WebClient();
-                XElement xElement = XElement.Parse(webClient.DownloadString(url));
+                XElement response = XElement.Parse(webClient.DownloadString(url));
                 XNamespace xNamespace = "http://schemas.microsoft.com/search/local/ws/rest/v1";
                 // Only the first Location in the response is used. The service lists its
                 // candidates in its own order.
-                XElement xElement2 = xElement.Descendants(xNamespace + "Location").FirstOrDefault();
-                _ = xElement2.Element(xNamespace + "name").Value;
-                string value = xElement2.Element(xNamespace + "confidence").Value;
-                string value2 = xElement2.Element(xNamespace + "matchCodes").Value;
+                XElement location = response.Descendants(xNamespace + "Location").FirstOrDefault();
+                _ = location.Element(xNamespace + "name").Value;
+                string confidence = location.Element(xNamespace + "confidence").Value;
+                string matchCodes = location.Element(xNamespace + "matchCodes").Value;
                 string separator = "";
-                string softValue = xElement2.Element(xNamespace + "usageType").Value;
+                string usageType = location.Element(xNamespace + "usageType").Value;
                 // The location's point (its coordinates are latitude, then longitude) against its
                 // geocode point: the distance between them is the result's accuracy.
-                string lat1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Elements(xNamespace + "coordinates").First().Value);
-                string lng1 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "point").Elements(xNamespace + "coordinates").Last().Value);
-                string lat2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "latitude").Value);
-                string lng2 = Utility.ConvertFromJS(xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "longitude").Value);
-                double num = DistanceCalculator.distance(Convert.ToDouble(lat1), Convert.ToDouble(lng1), Convert.ToDouble(lat2), Convert.ToDouble(lng2), 'K');
+                string lat1 = Utility.ConvertFromJS(location.Element(xNamespace + "point").Elements(xNamespace + "coordinates").First().Value);
+                string lng1 = Utility.ConvertFromJS(location.Element(xNamespace + "point").Elements(xNamespace + "coordinates").Last().Value);
+                string lat2 = Utility.ConvertFromJS(location.Element(xNamespace + "geocodePoint").Element(xNamespace + "latitude").Value);
+                string lng2 = Utility.ConvertFromJS(location.Element(xNamespace + "geocodePoint").Element(xNamespace + "longitude").Value);
+                double distance = DistanceCalculator.distance(Convert.ToDouble(lat1), Convert.ToDouble(lng1), Convert.ToDouble(lat2), Convert.ToDouble(lng2), 'K');
                 if (cancelled)
                 {
                     return add;
                 }
                 // Confidence maps to a rating of Medium=1, High=2 and Exact=3. "Low" or any other
-                // value stays at 0.
+                // confidence stays at 0.
                 int rating = 0;
-                switch (value)
+                switch (confidence)
                 {
                     case "Medium":
                         rating = 1;
@@ -522,7 +519,7 @@ namespace PeldaRix
                 // than what the row already holds. Ties replace the old result. Example: a stored
                 // rating of 2 with accuracy 5 is replaced by rating 2 with accuracy 5, but kept
                 // against rating 1 with accuracy 0.
-                if (add.geocodeRating > rating || num > add.geocodeAccuracy)
+                if (add.geocodeRating > rating || distance > add.geocodeAccuracy)
                 {
                     return add;
                 }
@@ -530,64 +527,64 @@ namespace PeldaRix
 
                 //Record output
                 add.geocodeRating = rating;
-                add.geocodeAccuracy = num;
-                add.diagcell.set_Value(Missing.Value, softValue);
-                add.ConfiedenceCell.set_Value(Missing.Value, value);
-                add.MatchTypeCell.set_Value(Missing.Value, value2);
+                add.geocodeAccuracy = distance;
+                add.diagcell.set_Value(Missing.Value, usageType);
+                add.ConfidenceCell.set_Value(Missing.Value, confidence);
+                add.MatchTypeCell.set_Value(Missing.Value, matchCodes);
                 add.CalculationMethodCell.set_Value(Missing.Value, separator);
                 // Each address part is written in its own try block. A part missing from the
                 // response leaves only that cell unchanged, and the remaining cells are still
                 // filled.
                 try
                 {
-                    add.AddressLinecell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "addressLine").Value);
+                    add.AddressLinecell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "addressLine").Value);
                 }
                 catch { }
                 try
                 {
-                    add.localitycell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "locality").Value);
+                    add.localitycell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "locality").Value);
                 }
                 catch
                 {
                 }
                 try
                 {
-                    add.Neighborhoodcell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "neighborhood").Value);
+                    add.Neighborhoodcell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "neighborhood").Value);
                 }
                 catch { }
                 try
                 {
-                    add.AdminDistrictCell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "adminDistrict").Value);
+                    add.AdminDistrictCell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "adminDistrict").Value);
                 }
                 catch { }
                 try
                 {
-                    add.AdminDistrict2Cell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "adminDistrict2").Value);
+                    add.AdminDistrict2Cell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "adminDistrict2").Value);
                 }
                 catch { }
                 try
                 {
-                    add.PostalCodecell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "postalCode").Value);
+                    add.PostalCodecell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "postalCode").Value);
                 }
                 catch { }
                 try
                 {
-                    add.Countrycell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "countryRegion").Value);
+                    add.Countrycell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "countryRegion").Value);
                 }
                 catch { }
                 try
                 {
-                    add.FormattedAddresscell.set_Value(Missing.Value, xElement2.Element(xNamespace + "address").Element(xNamespace + "formattedAddress").Value);
+                    add.FormattedAddresscell.set_Value(Missing.Value, location.Element(xNamespace + "address").Element(xNamespace + "formattedAddress").Value);
                 }
                 catch { }
 
-                // CalculationMethodCell is written three times in this method. The value it keeps
+                // CalculationMethodCell is written three times in this method. The confidence it keeps
                 // is the request URL, set further down.
-                add.CalculationMethodCell.set_Value(Missing.Value, xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "calculationMethod").Value);
+                add.CalculationMethodCell.set_Value(Missing.Value, location.Element(xNamespace + "geocodePoint").Element(xNamespace + "calculationMethod").Value);
                 // Latitude and longitude are kept as the text returned by the service, not parsed
                 // into numbers.
-                add.lat = xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "latitude").Value;
-                add.lng = xElement2.Element(xNamespace + "geocodePoint").Element(xNamespace + "longitude").Value;
+                add.lat = location.Element(xNamespace + "geocodePoint").Element(xNamespace + "latitude").Value;
+                add.lng = location.Element(xNamespace + "geocodePoint").Element(xNamespace + "longitude").Value;
                 add.CalculationMethodCell.set_Value(Missing.Value, url);
                 add.latcell.set_Value(Missing.Value, add.lat);
                 add.lngcell.set_Value(Missing.Value, add.lng);
@@ -607,9 +604,9 @@ namespace PeldaRix
             // Geocode ensures through Invoke.
             try
             {
-                columnCount++;
-                progressBar.Value = columnCount;
-                FieldLabel7.Text = columnCount.ToString() + " / " + rowCount.ToString();
+                completedCount++;
+                progressBar.Value = completedCount;
+                FieldLabel7.Text = completedCount.ToString() + " / " + rowCount.ToString();
                 // The form shows the completion message and closes once the count reaches the
                 // bar's Maximum. This only happens if Maximum matches the number of rows queued.
                 if (progressBar.Value == progressBar.Maximum)

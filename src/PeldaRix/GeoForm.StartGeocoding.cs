@@ -10,7 +10,7 @@ namespace PeldaRix
 {
 	public partial class GeoForm : Form
 	{
-		private void StartGeocoding(object a, EventArgs e)
+		private void StartGeocoding(object sender, EventArgs e)
 		{
 		// Disabled so a second click cannot queue the same rows again while this run is in
 		// progress.
@@ -22,10 +22,10 @@ namespace PeldaRix
 				// Items beyond that wait in the pool queue.
 				ThreadPool.SetMaxThreads(50, 200);
 				// First sheet row to geocode, 1-based. Row 1 is skipped when it holds headers.
-				int num = 1;
+				int firstRow = 1;
 					if (this.useFirstRowAsHeader.Checked)
 					{
-						num = 2;
+						firstRow = 2;
 						// Header row only: result headers go in the 14 columns right after the
 						// selection, at offsets Columns.Count+0 to +13, in the order the per-row
 						// cells use below.
@@ -66,7 +66,7 @@ namespace PeldaRix
 						this.rowCount = this.GeoSelectedData.Rows.Count;
 					}
 					this.progressBar.Maximum = this.rowCount;
-					for (int i = num; i <= this.GeoSelectedData.Rows.Count; i++)
+					for (int i = firstRow; i <= this.GeoSelectedData.Rows.Count; i++)
 					{
 						// A failure on one row is swallowed so the loop goes on to the next row.
 						// That row then gets no work item and no results.
@@ -177,7 +177,7 @@ namespace PeldaRix
 							address.latcell = latCell;
 							address.lngcell = lngCell;
 							address.diagcell = diagCell;
-							address.ConfiedenceCell = confidenceCell;
+							address.ConfidenceCell = confidenceCell;
 							address.MatchTypeCell = matchTypeCell;
 							address.CalculationMethodCell = calculationMethodCell;
 							address.AddressLinecell = addressLineCell;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Excel = PeldaRix;
 using Microsoft.Office.Interop.Excel;
 using System.Data;
 using System.Linq;
@@ -14,7 +13,7 @@ using System.Runtime.ConstrainedExecution;
 
 
 
-using Excel33 = Microsoft.Office.Interop.Excel;
+
 
 
 namespace PeldaRix
@@ -28,7 +27,7 @@ namespace PeldaRix
 
 
         bool cancelled;
-        int rowCount, columnCount;
+        int rowCount, completedCount;
         isocode countryCodes;
 
         private System.ComponentModel.IContainer components;
@@ -51,7 +50,7 @@ namespace PeldaRix
         public System.Windows.Forms.ComboBox cmbStreetAdd2;
         public System.Windows.Forms.ComboBox cmbStreetAdd3;
         private System.Windows.Forms.CheckBox alternateMethodCheckBox;
-        private System.Windows.Forms.Button loadButton;
+        private System.Windows.Forms.Button cancelButton;
         private System.Windows.Forms.Label FieldLabel8;
 
         public GeoForm()

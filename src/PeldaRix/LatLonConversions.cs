@@ -18,7 +18,6 @@ namespace PeldaRix
         {
             double phi = 0, m = 0, nu, phi0, F0, lambda0, a, b, n, afl, bfl, cfl, dfl, rho, eta2, M, VII, VIII, IX, X, XI, XII, XIIA, E_prime_Prime, N_Prime_Prime;
             double lat, lon;
-            phi = 00;
             
             phi = ((N - -100000) / (6375020.48290224)) + 0.855211333;
 

@@ -96,8 +96,7 @@ namespace PeldaRix
         public void CheckReturnedResult(string html)
         {
 
-            UpdateHtmlDelegate update_delegate = new UpdateHtmlDelegate(UpdateBox);
-            this.Invoke(update_delegate, new object[] { html });
+            this.Invoke(new UpdateHtmlDelegate(UpdateBox), new object[] { html });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

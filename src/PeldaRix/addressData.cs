@@ -14,7 +14,7 @@ namespace PeldaRix
         public Microsoft.Office.Interop.Excel.Range latcell;
         public Microsoft.Office.Interop.Excel.Range lngcell;
         public Microsoft.Office.Interop.Excel.Range diagcell;
-        public Microsoft.Office.Interop.Excel.Range ConfiedenceCell;
+        public Microsoft.Office.Interop.Excel.Range ConfidenceCell;
         public Microsoft.Office.Interop.Excel.Range MatchTypeCell;
         public Microsoft.Office.Interop.Excel.Range CalculationMethodCell;
         public Microsoft.Office.Interop.Excel.Range AddressLinecell;
@@ -71,12 +71,12 @@ namespace PeldaRix
 
 
                 System.Xml.Linq.XNamespace xmlns = AppConstants.StringLookup.GetString(23378);
-                System.Xml.Linq.XElement xElem1 = xRoot.Descendants(xmlns + AppConstants.StringLookup.GetString(23486)).SingleOrDefault();
+                System.Xml.Linq.XElement location = xRoot.Descendants(xmlns + AppConstants.StringLookup.GetString(23486)).SingleOrDefault();
 
-                string ignored = xElem1.Element(xmlns + AppConstants.StringLookup.GetString(23506)).Value;
+                string ignored = location.Element(xmlns + AppConstants.StringLookup.GetString(23506)).Value;
 
-                lat = xElem1.Element(xmlns + AppConstants.StringLookup.GetString(24088)).Element(xmlns + AppConstants.StringLookup.GetString(24102)).Value;
-                lng = xElem1.Element(xmlns + AppConstants.StringLookup.GetString(24088)).Element(xmlns + AppConstants.StringLookup.GetString(24122)).Value;
+                lat = location.Element(xmlns + AppConstants.StringLookup.GetString(24088)).Element(xmlns + AppConstants.StringLookup.GetString(24102)).Value;
+                lng = location.Element(xmlns + AppConstants.StringLookup.GetString(24088)).Element(xmlns + AppConstants.StringLookup.GetString(24122)).Value;
 
                 latcell.set_Value(System.Reflection.Missing.Value, lat);
                 lngcell.set_Value(System.Reflection.Missing.Value, lng);
@@ -125,12 +125,7 @@ public class isocode
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getcode(string countryName)
     {
-        string cd = "";
-
-        cd = (string)codes[countryName];
-
-
-        return cd;
+        return (string)codes[countryName];
 
     }
 

@@ -16,9 +16,7 @@ namespace PeldaRix
         /// </summary>
         public static int countPinsInPoly(List<LatLong> poly)
         {
-            int count = 0;
-            count = countPinsInPolyImpl();
-            return (count);
+            return countPinsInPolyImpl();
         }
 
         private static int outputRow = 1;
@@ -52,20 +50,20 @@ namespace PeldaRix
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static int countPinsInPolyTable(EvrovoDataTable dateTable, Microsoft.Office.Tools.Excel.Worksheet recordSheet)
+        static int countPinsInPolyTable(EvrovoDataTable dataTable, Microsoft.Office.Tools.Excel.Worksheet recordSheet)
         {
             int count = 0;
             Microsoft.Office.Tools.Excel.Worksheet worksheet;
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            worksheet = (Microsoft.Office.Tools.Excel.Worksheet)AddInHost.AddInHost.Factory.GetVstoObject(AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[dateTable.sheet]);
+            worksheet = (Microsoft.Office.Tools.Excel.Worksheet)AddInHost.AddInHost.Factory.GetVstoObject(AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[dataTable.sheet]);
             // SpecialCells(xlCellTypeVisible) skips hidden or filtered rows, and a filter can
             // leave several separate blocks, so the loop below walks each Area and then each row
             // in it.
-            Microsoft.Office.Interop.Excel.Range data_rows = worksheet.Range[dateTable.dataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
+            Microsoft.Office.Interop.Excel.Range visibleRows = worksheet.Range[dataTable.dataRange, System.Reflection.Missing.Value].SpecialCells(Microsoft.Office.Interop.Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
             List<string> matchingRows = new List<string>();
             string matchingRowsList = "";
             int count1 = 0;
-            foreach (Microsoft.Office.Interop.Excel.Range area in data_rows.Areas)
+            foreach (Microsoft.Office.Interop.Excel.Range area in visibleRows.Areas)
             {
                 foreach (Microsoft.Office.Interop.Excel.Range row in area.Rows)
                 {
@@ -75,30 +73,29 @@ namespace PeldaRix
                     {
                         // Field ids are zero-based while Cells is one-based, hence the +1:
                         // latFieldId 0 reads the row's first cell.
-                        string lat = Convert.ToString(row.Cells[dateTable.latFieldId + 1].Value2);
-                        string lng = Convert.ToString(row.Cells[dateTable.lngFieldId + 1].Value2);
+                        string lat = Convert.ToString(row.Cells[dataTable.latFieldId + 1].Value2);
+                        string lng = Convert.ToString(row.Cells[dataTable.lngFieldId + 1].Value2);
                         double d_lat = Convert.ToDouble(lat);
                         double d_lng = Convert.ToDouble(lng);
-                        LatLong test = new LatLong { Lat = d_lat, Lon = d_lng };
-                        bool nIn = InspectPoly.PointInPolygon(test, AddInHost.AddInHost.ThisAddIn.Polygon);
-                        if (nIn)
+                        LatLong point = new LatLong { Lat = d_lat, Lon = d_lng };
+                        if (InspectPoly.PointInPolygon(point, AddInHost.AddInHost.ThisAddIn.Polygon))
                         {
                             count++;
                             matchingRowsList += row.Address[System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value] + ";";
                             matchingRows.Add(row.Address[System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value]);
-                            row.Cells[dateTable.latFieldId + 1].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Red);
-                            row.Cells[dateTable.lngFieldId + 1].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Red);
+                            row.Cells[dataTable.latFieldId + 1].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Red);
+                            row.Cells[dataTable.lngFieldId + 1].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Red);
                             System.Text.RegularExpressions.Regex rgx = new System.Text.RegularExpressions.Regex(@"\d+");
                             // Every run of digits in the source address is replaced with the next
                             // output row, so a match at A5:F5 with outputRow 3 is copied to A3:F3
                             // of the results sheet, keeping its columns.
-                            string result = rgx.Replace(row.Address[System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value], outputRow.ToString());
+                            string targetAddress = rgx.Replace(row.Address[System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, System.Reflection.Missing.Value, System.Reflection.Missing.Value], outputRow.ToString());
 
-                            Microsoft.Office.Interop.Excel.Range result_row = recordSheet.Range[result, System.Reflection.Missing.Value];
+                            Microsoft.Office.Interop.Excel.Range targetRange = recordSheet.Range[targetAddress, System.Reflection.Missing.Value];
                             // outputRow only advances after the target range is resolved, so a
                             // failure there leaves no gap in the results.
                             outputRow++;
-                            result_row.Value2 = row.Value2;
+                            targetRange.Value2 = row.Value2;
 
 
                         }

@@ -264,7 +264,7 @@ namespace PeldaRix.Tests
             return new addressData
             {
                 StreetAddress = part(1), Locality = part(2), AdminDistrict = part(3), Postalcode = part(4), Country = part(5),
-                latcell = at(0), lngcell = at(1), diagcell = at(2), ConfiedenceCell = at(3), MatchTypeCell = at(4), CalculationMethodCell = at(5),
+                latcell = at(0), lngcell = at(1), diagcell = at(2), ConfidenceCell = at(3), MatchTypeCell = at(4), CalculationMethodCell = at(5),
                 AddressLinecell = at(6), localitycell = at(7), Neighborhoodcell = at(8), AdminDistrictCell = at(9), AdminDistrict2Cell = at(10), PostalCodecell = at(11),
                 Countrycell = at(12), FormattedAddresscell = at(13),
             };
