@@ -157,9 +157,9 @@ namespace Data
                         {
                             XmlSerializer ser = new XmlSerializer(typeof(EvrovoDataTable));
                             EvrovoDataTable thisMDT;
-                            using (TextReader lineItems = new StreamReader(thisFile.FullName))
+                            using (TextReader reader = new StreamReader(thisFile.FullName))
                             {
-                                thisMDT = (EvrovoDataTable)ser.Deserialize(lineItems);
+                                thisMDT = (EvrovoDataTable)ser.Deserialize(reader);
                             }
                             // Only files whose stored workbook name matches the active workbook's
                             // name are imported; an import that fails is skipped without notice.

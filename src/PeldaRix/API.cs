@@ -47,7 +47,6 @@ namespace PeldaRix
             bool enabled = true,
             bool firstRowHeadings = true)
         {
-            DataSet dataSet;
             // The duplicate check runs only for a non-empty name, so several unnamed data sets can
             // be created.
             if (name != null && name != "")
@@ -60,7 +59,7 @@ namespace PeldaRix
             }
             // Nothing in this method saves the new data set to the collection; it only fills in
             // the returned object.
-            dataSet = new DataSet();
+            DataSet dataSet = new DataSet();
             dataSet.Name = name;
             dataSet.Worksheet = worksheet;
 
@@ -82,16 +81,14 @@ namespace PeldaRix
 
         public DataSet Find(string name)
         {
-            DataTableCollection md = new DataTableCollection();
             // The looked-up table is wrapped as it is, with no check here for a name that is not
             // found.
-            return new DataSet(md.FindByName(name));
+            return new DataSet(new DataTableCollection().FindByName(name));
         }
 
         public void Delete(string name)
         {
-            DataTableCollection md = new DataTableCollection();
-            md.RemoveByName(name);
+            new DataTableCollection().RemoveByName(name);
         }
 
         public void DisableAll()

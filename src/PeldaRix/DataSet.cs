@@ -20,7 +20,7 @@ namespace PeldaRix
         
 
         private EvrovoDataTable mdt;
-        private string lName;
+        private string originalName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal DataSet()
@@ -36,7 +36,7 @@ namespace PeldaRix
         {
             LicenseManager.Validate(typeof(DataSet));
             this.mdt = mdt;
-            lName = mdt.name;
+            originalName = mdt.name;
         }
 
         public string Name
@@ -44,9 +44,9 @@ namespace PeldaRix
             get { return mdt.name; }
             set
             {
-                // The uniqueness check is skipped when the value equals lName. lName is set only
-                // when wrapping an existing table and is never updated after a rename.
-                if (lName != value)
+                // The uniqueness check is skipped when the value equals originalName, which is set
+                // only when wrapping an existing table and is never updated after a rename.
+                if (originalName != value)
                 {
                     Data.DataTableCollection tables = new Data.DataTableCollection();
                     if (tables.FindByName(value) != null)
@@ -221,32 +221,32 @@ namespace PeldaRix
 
             // Check if the worksheet already exits in the workbook. Will overwrite any
             // existing sheet with matching name
-            Excel.Worksheet ws = null;
-            foreach(Excel.Worksheet wsx in AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets)
+            Excel.Worksheet targetSheet = null;
+            foreach(Excel.Worksheet sheet in AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets)
             {
-                if(wsx.Name.ToLower() == worksheetName.ToLower())
+                if(sheet.Name.ToLower() == worksheetName.ToLower())
                 {
-                    ws = wsx;
+                    targetSheet = sheet;
                     // A sheet that already has the target name is cleared and reused rather than
                     // added again.
-                    ws.Cells.Clear();
+                    targetSheet.Cells.Clear();
                     break;
                 }
             }
-            if(ws == null)
+            if(targetSheet == null)
             {
-                ws = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add();
-                ws.Name = worksheetName;
+                targetSheet = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add();
+                targetSheet.Name = worksheetName;
             }
 
 
             
 
-            Excel.Worksheet dws = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[mdt.sheet];
+            Excel.Worksheet dataSheet = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Worksheets[mdt.sheet];
 
             // Only visible cells are taken, so rows hidden by a filter are never copied, and a
             // filtered range can split into several areas.
-            Excel.Range fr = (Excel.Range)dws.Range[mdt.dataRange]
+            Excel.Range visibleRange = dataSheet.Range[mdt.dataRange]
                 .SpecialCells(Excel.XlCellType.xlCellTypeVisible, System.Reflection.Missing.Value);
 
             
@@ -255,10 +255,10 @@ namespace PeldaRix
             float lat, lon;
                 
 
-            foreach (Excel.Range rctmp2 in fr.Areas)
+            foreach (Excel.Range area in visibleRange.Areas)
             {
                    
-                foreach(Excel.Range drc in rctmp2.Rows)
+                foreach(Excel.Range row in area.Rows)
                 {
 
                     lat = lon = 0f;
@@ -267,8 +267,8 @@ namespace PeldaRix
                     // is 0 and FirstRowHeadings is set, the first row skips parsing so the heading
                     // row is always copied.
                     if ((cnt != 0 || !mdt.firstRowHeadings) &&
-                        !(float.TryParse("" + drc.Cells[mdt.latFieldId + 1].Value, out lat) &&
-                        float.TryParse("" + drc.Cells[mdt.lngFieldId + 1].Value, out lon)))
+                        !(float.TryParse("" + row.Cells[mdt.latFieldId + 1].Value, out lat) &&
+                        float.TryParse("" + row.Cells[mdt.lngFieldId + 1].Value, out lon)))
                     {
                         continue;
                     }
@@ -280,10 +280,10 @@ namespace PeldaRix
                         // Both row numbers of the source row's address are swapped for the running
                         // count, so the header and each matching row are written to rows 1, 2, 3…
                         // of the target sheet.
-                        string range = rr1.Replace(drc.Address[Excel.XlReferenceStyle.xlA1], (++cnt).ToString());
-                        rr = ws.Range[range];
+                        string range = rr1.Replace(row.Address[Excel.XlReferenceStyle.xlA1], (++cnt).ToString());
+                        rr = targetSheet.Range[range];
 
-                        rr.Value = drc.Value;
+                        rr.Value = row.Value;
                     }
                         
                        

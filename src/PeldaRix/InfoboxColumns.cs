@@ -79,10 +79,10 @@ namespace PeldaRix
                 cboPointsNotes.SelectedIndex = 0;
                 if (SelectedColumns != "")
                 {
-                    string[] Array = SelectedColumns.Split(',');
-                    for (int i = 0; i <= Array.GetUpperBound(0); i++)
+                    string[] pairs = SelectedColumns.Split(',');
+                    for (int i = 0; i <= pairs.GetUpperBound(0); i++)
                     {
-                        string[] NumPair = Array[i].Split('/');
+                        string[] pair = pairs[i].Split('/');
                         // Pairs after the first are found by control Name ("cbo" + i), not by
                         // field name, so cboPointsName is "cbo1". A fifth pair finds no control,
                         // and indexing it throws into the catch.
@@ -90,15 +90,15 @@ namespace PeldaRix
                         {
                             // An index beyond the list keeps the default. Non-numeric text throws
                             // and stops restoring the remaining pairs.
-                            if (NumPair[0] != "") { if (Convert.ToInt32(NumPair[0]) < cboMarkerLatLong.Items.Count) {cboMarkerLatLong.SelectedIndex = Convert.ToInt32(NumPair[0]);} }
-                            if (NumPair.GetUpperBound(0) > 0) {if (NumPair[1] != "" && Convert.ToInt32(NumPair[1]) < cboMarkerLatLong.Items.Count ) { cboPointsLatLong.SelectedIndex = Convert.ToInt32(NumPair[1]); } }
+                            if (pair[0] != "") { if (Convert.ToInt32(pair[0]) < cboMarkerLatLong.Items.Count) {cboMarkerLatLong.SelectedIndex = Convert.ToInt32(pair[0]);} }
+                            if (pair.GetUpperBound(0) > 0) {if (pair[1] != "" && Convert.ToInt32(pair[1]) < cboMarkerLatLong.Items.Count ) { cboPointsLatLong.SelectedIndex = Convert.ToInt32(pair[1]); } }
                         }
                         else
                         {
                             // place-specific
                             
-                            if (NumPair[0] != "") {ComboBox cboX = (ComboBox)Controls.Find("cbo" + i, false)[0]; if (Convert.ToInt32(NumPair[0]) < cboX.Items.Count) { cboX.SelectedIndex = Convert.ToInt32(NumPair[0]); }}
-                            if (NumPair.GetUpperBound(0) > 0 && NumPair[1] != "") { ComboBox cboX = (ComboBox)Controls.Find("cbo" + i + "_X", false)[0]; if (Convert.ToInt32(NumPair[1]) < cboX.Items.Count) { cboX.SelectedIndex = Convert.ToInt32(NumPair[1]); } }
+                            if (pair[0] != "") {ComboBox cboX = (ComboBox)Controls.Find("cbo" + i, false)[0]; if (Convert.ToInt32(pair[0]) < cboX.Items.Count) { cboX.SelectedIndex = Convert.ToInt32(pair[0]); }}
+                            if (pair.GetUpperBound(0) > 0 && pair[1] != "") { ComboBox cboX = (ComboBox)Controls.Find("cbo" + i + "_X", false)[0]; if (Convert.ToInt32(pair[1]) < cboX.Items.Count) { cboX.SelectedIndex = Convert.ToInt32(pair[1]); } }
                         }
                     }
 

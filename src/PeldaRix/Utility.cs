@@ -292,9 +292,9 @@ namespace PeldaRix
                 else if (value.GetType() == typeof(System.Int32) || value.GetType() == typeof(System.Double))
                 {
 
-                    string up = "";
-                    string Negative = up;
-                    string Zero = up;
+                    string Positive = "";
+                    string Negative = Positive;
+                    string Zero = Positive;
 
                     string cur = "@";
                     string Positive_prefix = cur;
@@ -345,11 +345,11 @@ namespace PeldaRix
 
                         if (i == 0)
                         {
-                            up = arrFormat[i];
+                            Positive = arrFormat[i];
 
                             if (arrFormat.GetUpperBound(0) == 1)
                             {
-                                Zero = up;
+                                Zero = Positive;
                             }
                         }
                         else if (i == 1)
@@ -365,7 +365,7 @@ namespace PeldaRix
 
                     if (System.Convert.ToDecimal(value) > 0 || (System.Convert.ToDecimal(value) == 0 && arrFormat.GetUpperBound(0) < 2))
                     {
-                        rVal = Positive_prefix.Replace("@", System.Convert.ToDecimal(value).ToString(up));
+                        rVal = Positive_prefix.Replace("@", System.Convert.ToDecimal(value).ToString(Positive));
 
                     } else if (arrFormat.GetUpperBound(0)>0  && System.Convert.ToDecimal(value) < 0)
                     {

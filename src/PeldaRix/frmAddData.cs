@@ -49,8 +49,7 @@ namespace PeldaRix
                     previewRange = SelectedData.Resize[20, SelectedData.Columns.Count];
                 }
 
-                DataTable data = RangetoDataTable(previewRange, true);
-                dataGridView1.DataSource = data;
+                dataGridView1.DataSource = RangetoDataTable(previewRange, true);
 
                 EvrovoDataTable newDt = new EvrovoDataTable();
                 newDt.sheet = sheet;
@@ -149,8 +148,7 @@ namespace PeldaRix
         {
             // Uses the full selection rather than the 20-row preview, so toggling can show up to
             // the 100-row cap in RangetoDataTable.
-            DataTable data = RangetoDataTable(this.SelectedData, hasColumnHeadings.Checked);
-            dataGridView1.DataSource = data;
+            dataGridView1.DataSource = RangetoDataTable(this.SelectedData, hasColumnHeadings.Checked);
         }
 
         private void OKbtn_Click(object sender, EventArgs e)

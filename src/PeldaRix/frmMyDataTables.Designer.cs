@@ -30,7 +30,7 @@ namespace PeldaRix
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMyDataTables));
-            this.btnGenerate = new System.Windows.Forms.Button();
+            this.btnDataTableNew = new System.Windows.Forms.Button();
             this.chkDataTables = new System.Windows.Forms.CheckedListBox();
             this.imgDataTableSelected = new System.Windows.Forms.ImageList(this.components);
             this.imgDataTableEmpty = new System.Windows.Forms.ImageList(this.components);
@@ -44,24 +44,24 @@ namespace PeldaRix
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnDone = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.btnCancel2 = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.editDataSet1 = new PeldaRix.EditDataSet();
             this.panelHelp.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // btnGenerate
+            // btnDataTableNew
             // 
-            this.btnGenerate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnGenerate.Location = new System.Drawing.Point(454, 19);
-            this.btnGenerate.Name = "btnGenerate";
-            this.btnGenerate.Size = new System.Drawing.Size(99, 23);
-            this.btnGenerate.TabIndex = 3;
-            this.btnGenerate.Text = "New";
-            this.btnGenerate.UseVisualStyleBackColor = true;
-            this.btnGenerate.Click += new System.EventHandler(this.btnDataTableNew_Click);
+            this.btnDataTableNew.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnDataTableNew.Location = new System.Drawing.Point(454, 19);
+            this.btnDataTableNew.Name = "btnGenerate";
+            this.btnDataTableNew.Size = new System.Drawing.Size(99, 23);
+            this.btnDataTableNew.TabIndex = 3;
+            this.btnDataTableNew.Text = "New";
+            this.btnDataTableNew.UseVisualStyleBackColor = true;
+            this.btnDataTableNew.Click += new System.EventHandler(this.btnDataTableNew_Click);
             // 
             // chkDataTables
             // 
@@ -282,20 +282,20 @@ namespace PeldaRix
             this.label9.TabIndex = 0;
             this.label9.Text = "3. Service Checks";
             // 
-            // btnCancel
+            // btnDone
             // 
-            this.btnCancel.Location = new System.Drawing.Point(423, 435);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.TabIndex = 8;
-            this.btnCancel.Text = "&Done";
-            this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnDone.Location = new System.Drawing.Point(423, 435);
+            this.btnDone.Name = "btnCancel";
+            this.btnDone.Size = new System.Drawing.Size(75, 23);
+            this.btnDone.TabIndex = 8;
+            this.btnDone.Text = "&Done";
+            this.btnDone.UseVisualStyleBackColor = true;
+            this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
             // 
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.chkDataTables);
-            this.groupBox1.Controls.Add(this.btnGenerate);
+            this.groupBox1.Controls.Add(this.btnDataTableNew);
             this.groupBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
@@ -304,15 +304,15 @@ namespace PeldaRix
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "MyDataTables";
             // 
-            // btnCancel2
+            // btnCancel
             // 
-            this.btnCancel2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel2.Location = new System.Drawing.Point(504, 434);
-            this.btnCancel2.Name = "btnCancel2";
-            this.btnCancel2.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel2.TabIndex = 17;
-            this.btnCancel2.Text = "Cancel";
-            this.btnCancel2.UseVisualStyleBackColor = true;
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(504, 434);
+            this.btnCancel.Name = "btnCancel2";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 17;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
             // 
             // editDataSet1
             // 
@@ -324,15 +324,15 @@ namespace PeldaRix
             // 
             // frmMyDataTables
             // 
-            this.AcceptButton = this.btnCancel;
+            this.AcceptButton = this.btnDone;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnCancel2;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(589, 470);
             this.Controls.Add(this.editDataSet1);
-            this.Controls.Add(this.btnCancel2);
-            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.btnDone);
             this.Controls.Add(this.panelHelp);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.HelpButton = true;
@@ -349,7 +349,7 @@ namespace PeldaRix
 
         #endregion
 
-        private System.Windows.Forms.Button btnGenerate;
+        private System.Windows.Forms.Button btnDataTableNew;
         private System.Windows.Forms.CheckedListBox chkDataTables;
         private System.Windows.Forms.ImageList imgDataTableSelected;
         private System.Windows.Forms.ImageList imgDataTableEmpty;
@@ -363,9 +363,9 @@ namespace PeldaRix
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnDone;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button btnCancel2;
+        private System.Windows.Forms.Button btnCancel;
         private EditDataSet editDataSet1;
     }
 }

@@ -26,7 +26,7 @@ namespace PeldaRix
         {
             try
             {
-                frmMyDataTables_Load();
+                LoadDataTables();
             }
             catch
             {
@@ -34,7 +34,7 @@ namespace PeldaRix
             }
         }
 
-        void frmMyDataTables_Load() 
+        void LoadDataTables() 
         {
             if (LicenseManager.UsageMode != LicenseUsageMode.Runtime)
             {
@@ -51,7 +51,7 @@ namespace PeldaRix
                 {
                     try
                     {
-                        this.chkDataTables.Items.Add((object)mdt.name, mdt.enabled);
+                        this.chkDataTables.Items.Add(mdt.name, mdt.enabled);
                     }
                     catch (Exception e)
                     {
@@ -77,7 +77,7 @@ namespace PeldaRix
                 return;
             }
             new frmAddData { SelectedData = rowsSelected, sheet = rowsSelected.Worksheet.Name, workbook = AddInHost.AddInHost.ThisAddIn.Application.ActiveWorkbook.Name }.ShowDialog();
-            this.frmMyDataTables_Load();
+            this.LoadDataTables();
         }
 
         private void chkDataTables_SelectedIndexChanged(object sender, EventArgs e)
@@ -141,7 +141,7 @@ namespace PeldaRix
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
+        private void btnDone_Click(object sender, EventArgs e)
         {
             if (!this.editDataSet1.IsValid())
             {

@@ -61,8 +61,7 @@ namespace WorksheetTools {
                 // Adding a sheet makes it active, so the sheet that was active before is restored.
                 current.Activate();
                 System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(AppDataLocator.GetDataFolder());
-                System.IO.FileInfo[] files = directoryInfo.GetFiles();
-                foreach (System.IO.FileInfo fileInfo in files) {
+                foreach (System.IO.FileInfo fileInfo in directoryInfo.GetFiles()) {
                     try {
                         System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(EvrovoDataTable));
                         EvrovoDataTable evrovoDataTable;
