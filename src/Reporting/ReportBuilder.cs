@@ -282,7 +282,7 @@ namespace Reporting {
                                 AppConstants.StringLookup.GetString(57720),
                                 radius.ToString(),
                                 AppConstants.StringLookup.GetString(57800),
-                                intensity.ToString(),
+                                intensity,
                                 AppConstants.StringLookup.GetString(57828)}));
                 }
                 else {
